@@ -14,7 +14,7 @@ namespace GalneRa
     /// fields below, which getruler overwrites on every call, so one instance must finish a rule
     /// before starting the next.
     /// </summary>
-    class ClassPPT
+    partial class ClassPPT
     {
         /// <summary>
         /// The first slide number of the rule, 1-based, from column 1 of the rule row.

@@ -116,7 +116,7 @@ namespace GalneRa
         /// </summary>
         /// <param name="strErrorFile">写入文件</param>
         /// <param name="strErrorString">写入内容</param>
-        private void WriteError(string strErrorFile, string strErrorString)
+        private static void WriteError(string strErrorFile, string strErrorString)
         {
             //写入文字
             try
