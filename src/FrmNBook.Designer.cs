@@ -187,7 +187,7 @@ namespace GalneRa
                 OleDbDataReader myReader = myCommandSon.ExecuteReader();
                 while (myReader.Read())
                 {//读取从数据库中查到的所有结点
-                    this.TrViewErr.Nodes.Insert(i+1,Convert.ToString(myReader["NotebookName"]));
+                    this.TrViewErr.Nodes.Insert(i++,Convert.ToString(myReader["NotebookName"]));
                 }
                 myReader.Close();
                 this.ButtonExe.Visible = false;
@@ -200,7 +200,7 @@ namespace GalneRa
                 OleDbDataReader myReader = myCommandSon.ExecuteReader();
                 while (myReader.Read())
                 {//读取从数据库中查到的所有结点
-                    this.TrViewErr.Nodes.Insert(i+1,Convert.ToString(myReader["ExeLogName"]));
+                    this.TrViewErr.Nodes.Insert(i++,Convert.ToString(myReader["ExeLogName"]));
                 }
                 myReader.Close();
                 this.ButtonExe.Visible = true;
