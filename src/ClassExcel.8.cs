@@ -11,7 +11,7 @@ namespace GalneRa
         /// <summary>
         /// 单元格边框颜色
         /// </summary>
-        private float Biankuang_Melromex(Excel.Workbook book, DataRow r)
+        private float Biankuang_Yangs(Excel.Workbook book, DataRow r)
         {
             // Grades a rule that requires the same border style and weight on all four outer edges
             // of the range strStar:strEnd. Returns fltScor on a full match. Returns 0 after
@@ -157,10 +157,10 @@ namespace GalneRa
         /// <summary>
         /// 单条边框
         /// </summary>
-        private float DanBiankuang_Melromex(Excel.Workbook book, DataRow r)
+        private float DanBiankuang_Yangs(Excel.Workbook book, DataRow r)
         {
             // Grades a single border of the range, chosen by strOld: top, bottom, left, right, or
-            // one of the two diagonals. strNew1 gives the expected style, as in Biankuang_Melromex.
+            // one of the two diagonals. strNew1 gives the expected style, as in Biankuang_Yangs.
             string LineStyle = "";
             string Weight = "";
             int Mark = 0;

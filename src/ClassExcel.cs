@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Data.SqlClient;
 using System.Diagnostics;
 using System.IO;
+using System.Data.OleDb;
 using System.Windows.Forms;
 using Microsoft.Office.Interop.Excel;
 
@@ -14,6 +15,25 @@ namespace GalneRa
     {
         #region Declaration
         private Workbook stud;
+        // getruler fills these from one rule row, so one instance must finish a rule before the
+        // next one starts.
+        private string strSheet = "";//工作表序号（从1开始）
+        private string strStar = "";//开始单元格
+        private string strEnd = "";//结束单元格
+        private string strOld = "";//老字段
+        private string strNew1 = "";//新1字段
+        private string strNew2 = "";//新2字段
+        private string strNew3 = "";//新3字段
+        private string strfen = "";//分数
+        private string strError = "";//错误提示
+        private string strBackError = "";//错误文件路径
+        private float fltScor = 0;//每个规则的分值
+        private float fltPz = 0;//关联组已得的分
+        private int intKG = 2;//关联状态：2 无关联组，1 组内都通过，0 组内有失败
+        /// <summary>
+        /// GetWorkbook assigns a new application instance here on every call.
+        /// </summary>
+        Microsoft.Office.Interop.Excel.Application myexcel = null;
         #endregion
         #region Excel读取结束结果
         public float CheckExcel(string strFile, string strExcel, string strError)
@@ -95,6 +115,105 @@ namespace GalneRa
             return fltScor;
         }
 
+        #endregion
+        #region 公用方法
+        /// <summary>
+        /// //写错误行号到文件
+        /// </summary>
+        private void WriteError(string strErrorFile, string strErrorString)
+        {
+            // Errors while writing are swallowed so grading can go on with the next rule.
+            try
+            {
+                strErrorString += System.Environment.NewLine; //换行
+                System.IO.File.AppendAllText(strErrorFile, strErrorString);
+            }
+            catch { }
+        }
+        /// <summary>
+        /// 获得规则分割
+        /// Columns: 0 key, 1 sheet number, 2 start cell, 3 end cell, 4 old, 5-7 new1-3 (column 7
+        /// also holds the 关联 marker that CheckExcel reads), 8 score, 9 and 10 error text.
+        /// </summary>
+        private void getruler(DataRow r)
+        {
+            if (r == null) return;
+            strSheet = r[1].ToString().Trim();//取工作表
+            strStar = r[2].ToString().Trim();//取开始单元格
+            strEnd = r[3].ToString().Trim();//取结束单元格
+            strOld = r[4].ToString().Trim();//取老字段
+            strNew1 = r[5].ToString().Trim();//取新1字段
+            strNew2 = r[6].ToString().Trim();//取新2字段
+            strNew3 = r[7].ToString().Trim();//取新3字段
+            strfen = r[8].ToString().Trim();//分数
+            // A blank score cell makes the rule worth 0 points; non-numeric text throws.
+            if (strfen.Trim().Length < 1)
+                fltScor = 0;
+            else
+                fltScor = Convert.ToSingle(strfen);
+            // Columns 9 and 10 joined by ^ form the line logged when the rule fails.
+            strError = r[9].ToString().Trim() + "^" + r[10].ToString().Trim();
+        }
+        /// <summary>
+        /// 拆分单元格地址：列字母放入strX，行号放入strY，例如 "B12" 得 "B" 和 "12"。
+        /// A part that is missing, or an address that is not letters then digits, leaves that part
+        /// empty, which the callers treat as a bad address.
+        /// </summary>
+        private void GetXpoint(string strXY, ref string strX, ref string strY)
+        {
+            string str = strXY.Trim().Replace("$", "").ToUpper();
+            int i = 0;
+            while (i < str.Length && str[i] >= 'A' && str[i] <= 'Z') i++;
+            strX = str.Substring(0, i);
+            strY = str.Substring(i);
+            if (strY.Length < 1 || !strY.All(char.IsDigit)) strY = "";
+        }
+        /// <summary>
+        /// 获得excel文件
+        /// </summary>
+        private Workbook GetWorkbook(string strFile)
+        {
+            // A blank path returns null without starting Excel.
+            if (strFile.Trim().Length < 1) return null;
+            try
+            {
+                myexcel = new Microsoft.Office.Interop.Excel.Application();
+                return myexcel.Workbooks.Open(strFile);
+            }
+            catch (Exception e)
+            {
+                throw e;
+            }
+        }
+        /// <summary>
+        /// Excel转换为数据集
+        /// </summary>
+        public System.Data.DataTable importExcelToDataSet(string FilePath)
+        {
+            // HDR=Yes treats the first sheet row as column headers, so rule rows start after it.
+            // IMEX=1 reads mixed-type columns as text.
+            string connStr = "Provider= Microsoft.ACE.OLEDB.12.0;Data Source=" + FilePath + ";Extended Properties='Excel 12.0;HDR=Yes;IMEX=1'";
+            OleDbConnection objConn = new OleDbConnection(connStr);
+            // Only the sheet named Sheet1 is read.
+            OleDbDataAdapter DataAdapter = new OleDbDataAdapter("SELECT * FROM [Sheet1$]", connStr);
+            DataSet EDS = new DataSet();
+            try
+            {
+                DataAdapter.Fill(EDS);
+                if (EDS.Tables.Count > 0)
+                {
+                    return EDS.Tables[0];
+                }
+                else
+                {
+                    return null;
+                }
+            }
+            catch (Exception erre)
+            {
+                throw erre;
+            }
+        }
         #endregion
         #region 销毁EXCEL
 

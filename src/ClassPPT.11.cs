@@ -881,6 +881,140 @@ namespace GalneRa
         }
 
         /// <summary>
+        /// 按规则表评判ppt文件，返回总分
+        /// </summary>
+        /// <param name="strFile">考生的ppt文件</param>
+        /// <param name="strExcel">规则表</param>
+        /// <param name="strError">错误记录文件</param>
+        /// <returns></returns>
+        public float CheckPPT(string strFile, string strExcel, string strError)
+        {
+            float pScore = 0;
+            DataTable dtData = importExcelToDataSet(strExcel);
+            // An empty rule sheet scores 0 without opening the presentation.
+            if (dtData == null || dtData.Rows.Count < 1) return 0;
+            // The presentation is opened once and every rule reads it.
+            Presentation ppt = GetPPT(strFile);
+            //删除旧文件
+            try
+            {
+                if (File.Exists(strError)) File.Delete(strError);
+            }
+            catch { }
+            strBackError = strError;
+            foreach (DataRow r in dtData.Rows)
+            {
+                // Column 0 holds the check's name; a blank one skips the row. getruler reads
+                // columns 1 to 9, so the "关联" mark of a linked group is in column 10, the first
+                // one it leaves free; a sheet without that column has no linked groups.
+                string strType = r[0].ToString().Trim();
+                string strGuan = dtData.Columns.Count > 10 ? r[10].ToString().Trim() : "";
+                float t1 = 0;
+                if (strType.Length > 0)
+                {
+                    // Linked rows score only together: intKG is 2 outside a group, 1 while every
+                    // member has passed, 0 after a failure; fltPz holds the points the group has
+                    // added, which the first plain row after a failed group takes back.
+                    if (strGuan == "关联")
+                    {
+                        if (intKG == 2)
+                        {
+                            fltPz = 0;
+                            intKG = 1;
+                        }
+                    }
+                    else
+                    {
+                        if (intKG == 0) pScore -= fltPz;
+                        intKG = 2;
+                        fltPz = 0;
+                    }
+                    if (intKG == 0) t1 = 0;
+                    else t1 = CheckPoint(ppt, strType, r);
+                    if (t1 == 0 && intKG == 1) intKG = 0;
+                    else if (t1 > 0 && intKG == 1) fltPz += t1;
+                }
+                pScore += t1;
+            }
+            KillProcess("POWERPNT");
+            return pScore;
+        }
+
+        /// <summary>
+        /// 按规则名调用对应的评判方法，未知的规则名得0分
+        /// </summary>
+        private float CheckPoint(Presentation ppt, string key, DataRow r)
+        {
+            float sco = 0;
+            switch (key)
+            {
+                case "Huandengpian_Zit": sco = Huandengpian_Zit(ppt, r); break;
+                case "Huandengpian_BeiZhu": sco = Huandengpian_BeiZhu(ppt, r); break;
+                case "Huandengpian_Neir": sco = Huandengpian_Neir(ppt, r); break;
+                case "Huandengpian_TiHuan": sco = Huandengpian_TiHuan(ppt, r); break;
+                case "Huandengpian_Qieh": sco = Huandengpian_Qieh(ppt, r); break;
+                case "Huandengpian_QiehDJ": sco = Huandengpian_QiehDJ(ppt, r); break;
+                case "Huandengpian_QiehSound": sco = Huandengpian_QiehSound(ppt, r); break;
+                case "Huandengpian_JianTieWZ": sco = Huandengpian_JianTieWZ(ppt, r); break;
+                case "Huandengpian_Charu": sco = Huandengpian_Charu(ppt, r); break;
+                case "Huandengpian_CharuXuHao": sco = Huandengpian_CharuXuHao(ppt, r); break;
+                case "Huandengpian_CharuNumber": sco = Huandengpian_CharuNumber(ppt, r); break;
+                case "Huandengpian_ShanChu": sco = Huandengpian_ShanChu(ppt, r); break;
+                case "Huandengpian_YeShu": sco = Huandengpian_YeShu(ppt, r); break;
+                case "Huandengpian_BJYY": sco = Huandengpian_BJYY(ppt, r); break;
+                case "Huandengpian_SmartArtYangShi": sco = Huandengpian_SmartArtYangShi(ppt, r); break;
+                case "Huandengpian_SmartArt": sco = Huandengpian_SmartArt(ppt, r); break;
+                case "Huandengpian_TuBiaoSJBQGS": sco = Huandengpian_TuBiaoSJBQGS(ppt, r); break;
+                case "Huandengpian_InsertObject": sco = Huandengpian_InsertObject(ppt, r); break;
+                case "Huandengpian_TuBiao": sco = Huandengpian_TuBiao(ppt, r); break;
+                case "Huandengpian_ChaoLianJie": sco = Huandengpian_ChaoLianJie(ppt, r); break;
+                case "Huandengpian_Wenzys": sco = Huandengpian_Wenzys(ppt, r); break;
+                case "Huandengpian_Dongh": sco = Huandengpian_Dongh(ppt, r); break;
+                case "Huandengpian_Mob": sco = Huandengpian_Mob(ppt, r); break;
+                case "Huandengpian_Bans": sco = Huandengpian_Bans(ppt, r); break;
+                case "Huandengpian_YiD": sco = Huandengpian_YiD(ppt, r); break;
+                case "Huandengpian_FYFangS": sco = Huandengpian_FYFangS(ppt, r); break;
+                case "Huandengpian_Beij": sco = Huandengpian_Beij(ppt, r); break;
+                case "Huandengpian_WLTCBJ": sco = Huandengpian_WLTCBJ(ppt, r); break;
+                case "Huandengpian_GDTCBJ": sco = Huandengpian_GDTCBJ(ppt, r); break;
+                case "Huandengpian_Duiqfs": sco = Huandengpian_Duiqfs(ppt, r); break;
+                case "Huandengpian_ShuoJinJiBie": sco = Huandengpian_ShuoJinJiBie(ppt, r); break;
+                case "Huandengpian_ZitiDH": sco = Huandengpian_ZitiDH(ppt, r); break;
+                case "Huandengpian_ZitiXMFH": sco = Huandengpian_ZitiXMFH(ppt, r); break;
+                case "Huandengpian_Jie": sco = Huandengpian_Jie(ppt, r); break;
+                case "Huandengpian_ZitiDuiqfs": sco = Huandengpian_ZitiDuiqfs(ppt, r); break;
+                case "Huandengpian_Xiahx": sco = Huandengpian_Xiahx(ppt, r); break;
+                case "Huandengpian_Yinying": sco = Huandengpian_Yinying(ppt, r); break;
+                case "Huandengpian_Foutu": sco = Huandengpian_Foutu(ppt, r); break;
+                case "Huandengpian_Shangbiao": sco = Huandengpian_Shangbiao(ppt, r); break;
+                case "Huandengpian_Xiabiao": sco = Huandengpian_Xiabiao(ppt, r); break;
+                case "Huandengpian_Zixing": sco = Huandengpian_Zixing(ppt, r); break;
+                case "Huandengpian_Zih": sco = Huandengpian_Zih(ppt, r); break;
+                case "Huandengpian_WordWeiZhi": sco = Huandengpian_WordWeiZhi(ppt, r); break;
+                case "Huandengpian_JianTie": sco = Huandengpian_JianTie(ppt, r); break;
+                case "Huandengpian_DuiXiangDuiQi": sco = Huandengpian_DuiXiangDuiQi(ppt, r); break;
+                case "Huandengpian_JianTieXZ": sco = Huandengpian_JianTieXZ(ppt, r); break;
+                case "Huandengpian_JianTie_Size": sco = Huandengpian_JianTie_Size(ppt, r); break;
+            }
+            return sco;
+        }
+
+        /// <summary>
+        /// 强制关闭指定名称的进程
+        /// </summary>
+        private void KillProcess(string processName)
+        {
+            try
+            {
+                foreach (System.Diagnostics.Process item in System.Diagnostics.Process.GetProcessesByName(processName))
+                {
+                    item.Kill();
+                }
+            }
+            catch { }
+        }
+
+        /// <summary>
         /// Excel转换为数据集
         /// </summary>
         public DataTable importExcelToDataSet(string FilePath)

@@ -74,7 +74,7 @@ internal partial class ClassPPT
                   }
                   break;
                 case "底端对齐":
-                  if (sh.TextFrame.TextRange.ParagraphFormat.BaseLineAlignment != PpBaselineAlignment.ppBaselineAlignBottom)
+                  if (sh.TextFrame.TextRange.ParagraphFormat.BaseLineAlignment != PpBaselineAlignment.ppBaselineAlignFarEast50)
                   {
                     WriteError(strBackError, strError);
                     return 0;
@@ -112,7 +112,7 @@ internal partial class ClassPPT
                     }
                     break;
                   case "底端对齐":
-                    if (sh.TextFrame.TextRange.ParagraphFormat.BaseLineAlignment != PpBaselineAlignment.ppBaselineAlignBottom)
+                    if (sh.TextFrame.TextRange.ParagraphFormat.BaseLineAlignment != PpBaselineAlignment.ppBaselineAlignFarEast50)
                     {
                       WriteError(strBackError, strError);
                       return 0;

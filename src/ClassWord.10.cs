@@ -100,6 +100,33 @@ namespace GalneRa
         }
 
         /// <summary>
+        /// 单元格拆分：strStar到strEnd（"表-行-列"）是拆分出的单元格，每个位置都须是一个单元格；strNew1非空时
+        /// 表格的单元格总数须等于它（拆分后的个数，例如3行3列的表中一格拆成2列后为10）。
+        /// </summary>
+        private float Biaoge_DanYuanGecf(Document doc, System.Data.DataRow r)
+        {
+            if (r == null)
+                return 0;
+            getruler(r);
+            try
+            {
+                string[] sAr = strStar.Split('-');
+                if (TableCells(doc, (c, i, j) => c.RowIndex == i && c.ColumnIndex == j)
+                    && (strNew1 == "" || doc.Tables[Convert.ToInt32(sAr[0])].Range.Cells.Count == Convert.ToInt32(strNew1)))
+                {
+                    return fltScor;
+                }
+                WriteError(strBackError, strError);
+                return 0;
+            }
+            catch
+            {
+                WriteError(strBackError, strError);
+                return 0;
+            }
+        }
+
+        /// <summary>
         /// Same rule parsing as the plain merge check, but the second cell's row offset comes from
         /// strNew2, and exactly one match is required.
         /// </summary>
@@ -516,6 +543,195 @@ namespace GalneRa
                 return 0;
             }
             return fltScor;
+        }
+
+        /// <summary>
+        /// 表格检查共用：strStar、strEnd为"表-行-列"，如"1-2-1"到"1-3-2"为表1第2至3行、第1至2列；
+        /// 其中每个单元格都须满足test（参数为单元格及其行号、列号）。格式不对或范围颠倒时不通过。
+        /// </summary>
+        private bool TableCells(Document doc, Func<Cell, int, int, bool> test)
+        {
+            string[] s1 = strStar.Split('-');
+            string[] s2 = strEnd.Split('-');
+            if (s1.Length != 3 || s2.Length != 3 || doc.Tables.Count < Convert.ToInt32(s2[0]))
+                return false;
+            if (Convert.ToInt32(s2[0]) < Convert.ToInt32(s1[0]) || Convert.ToInt32(s2[1]) < Convert.ToInt32(s1[1]) || Convert.ToInt32(s2[2]) < Convert.ToInt32(s1[2]))
+                return false;
+            for (int i = Convert.ToInt32(s1[0]); i <= Convert.ToInt32(s2[0]); i++)
+            {
+                for (int j = Convert.ToInt32(s1[1]); j <= Convert.ToInt32(s2[1]); j++)
+                {
+                    for (int k = Convert.ToInt32(s1[2]); k <= Convert.ToInt32(s2[2]); k++)
+                    {
+                        if (!test(doc.Tables[i].Cell(j, k), j, k))
+                            return false;
+                    }
+                }
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// 表中文字：strStar到strEnd（"表-行-列"）的每个单元格文字（去掉单元格结束符和首尾空白），strOld为"包含"时须含
+        /// strNew1，为"不包含"时须不含，否则须等于strNew1（不分大小写）。
+        /// </summary>
+        private float Biaoge_wenzi(Document doc, System.Data.DataRow r)
+        {
+            if (r == null)
+            {
+                WriteError(strBackError, strError);
+                return 0;
+            }
+            getruler(r);
+            try
+            {
+                if (TableCells(doc, (c, i, j) =>
+                {
+                    string s = c.Range.Text.Replace("\r", "").Replace("\a", "").Trim();
+                    return strOld == "包含" ? s.Contains(strNew1) : strOld == "不包含" ? !s.Contains(strNew1) : s.ToLower() == strNew1.ToLower();
+                }))
+                {
+                    return fltScor;
+                }
+                WriteError(strBackError, strError);
+                return 0;
+            }
+            catch
+            {
+                WriteError(strBackError, strError);
+                return 0;
+            }
+        }
+
+        /// <summary>
+        /// 标题行重复：strStar为表号（"t1"或"1"），该表前strNew1行（空则1行）都设为在各页顶端重复出现的标题行。
+        /// </summary>
+        private float Biaoge_BTHCF(Document doc, System.Data.DataRow r)
+        {
+            if (r == null)
+            {
+                WriteError(strBackError, strError);
+                return 0;
+            }
+            getruler(r);
+            try
+            {
+                Table tb = doc.Tables[Convert.ToInt32(strStar.Replace("t", ""))];
+                int n = strNew1 == "" ? 1 : Convert.ToInt32(strNew1);
+                for (int i = 1; i <= n; i++)
+                {
+                    // Word以-1为是、0为否
+                    if (tb.Rows[i].HeadingFormat == 0)
+                    {
+                        WriteError(strBackError, strError);
+                        return 0;
+                    }
+                }
+                return fltScor;
+            }
+            catch
+            {
+                WriteError(strBackError, strError);
+                return 0;
+            }
+        }
+
+        /// <summary>
+        /// 表格样式：文档中有表格套用样式strNew1，strNew1可为样式名（样式部件中的w:name）或样式ID（w:tblStyle的值），
+        /// 不计空格和大小写。
+        /// </summary>
+        private float Biaoge_Tabelys(Document doc, System.Data.DataRow r)
+        {
+            if (r == null)
+            {
+                WriteError(strBackError, strError);
+                return 0;
+            }
+            getruler(r);
+            try
+            {
+                string xml = doc.WordOpenXML.ToString().ToLower().Replace(" ", "");
+                string st = strNew1.ToLower().Replace(" ", "");
+                // 样式名换成它的样式ID：<w:style w:type="table" w:styleId="ID"><w:name w:val="名"/>
+                int n = xml.IndexOf("<w:namew:val=\"" + st + "\"");
+                if (n > 0 && xml.LastIndexOf("w:styleid=\"", n) > 0)
+                {
+                    int k = xml.LastIndexOf("w:styleid=\"", n) + 11;
+                    st = xml.Substring(k, xml.IndexOf("\"", k) - k);
+                }
+                if (st != "" && xml.Contains("<w:tblstylew:val=\"" + st + "\""))
+                {
+                    return fltScor;
+                }
+                WriteError(strBackError, strError);
+                return 0;
+            }
+            catch
+            {
+                WriteError(strBackError, strError);
+                return 0;
+            }
+        }
+
+        /// <summary>
+        /// 表格自动套用格式：文档有表格，且strOld、strNew1、strNew2中非空的都是文档XML的片段，如
+        /// &lt;w:tblStyle w:val="LightShading-Accent1"/&gt;、&lt;w:tblLook w:firstRow="1"；比较同Cover_NeiRong，
+        /// 两边都转小写并去掉空格，XML还去掉引号和斜杠。
+        /// </summary>
+        private float Biaoge_AutoFormat(Document doc, System.Data.DataRow r)
+        {
+            if (r == null)
+            {
+                WriteError(strBackError, strError);
+                return 0;
+            }
+            getruler(r);
+            try
+            {
+                string xml = doc.WordOpenXML.ToString().ToLower().Replace("\"", "").Replace("/", "").Replace(" ", "");
+                if (doc.Tables.Count > 0 && strOld + strNew1 + strNew2 != ""
+                    && xml.Contains(strOld.ToLower().Replace(" ", "")) && xml.Contains(strNew1.ToLower().Replace(" ", "")) && xml.Contains(strNew2.ToLower().Replace(" ", "")))
+                {
+                    return fltScor;
+                }
+                WriteError(strBackError, strError);
+                return 0;
+            }
+            catch
+            {
+                WriteError(strBackError, strError);
+                return 0;
+            }
+        }
+
+        /// <summary>
+        /// 表格链接：Excel表格以链接方式粘贴进文档，即有 LINK Excel.Sheet… 域；strNew1非空时域中还须有它（如源文件名）。
+        /// 不计空格和大小写。
+        /// </summary>
+        private float Biaoge_TBLJ(Document doc, System.Data.DataRow r)
+        {
+            if (r == null)
+            {
+                WriteError(strBackError, strError);
+                return 0;
+            }
+            getruler(r);
+            try
+            {
+                string xml = doc.WordOpenXML.ToString().ToLower().Replace(" ", "");
+                int n = xml.IndexOf("linkexcel");
+                if (n >= 0 && xml.IndexOf("<", n) > 0 && xml.Substring(n, xml.IndexOf("<", n) - n).Contains(strNew1.ToLower().Replace(" ", "")))
+                {
+                    return fltScor;
+                }
+                WriteError(strBackError, strError);
+                return 0;
+            }
+            catch
+            {
+                WriteError(strBackError, strError);
+                return 0;
+            }
         }
     }
 }

@@ -11,6 +11,37 @@ namespace GalneRa
     internal partial class ClassWord
     {
         /// <summary>
+        /// Checks whether text wraps around a table. strStar names the table as in
+        /// Biaoge_WenZihrDQ ("t1"), and strNew1 is "环绕" (the table floats with text around it) or "无".
+        /// </summary>
+        private float Biaoge_WenZihr(Word.Document doc, DataRow r)
+        {
+            if (r == null)
+            {
+                WriteError(strBackError, strError);
+                return 0f;
+            }
+            getruler(r);
+            try
+            {
+                string strStar2 = strStar.Replace("t", "");
+                // Word reports WrapAroundText as -1 for on and 0 for off.
+                int intWrap = doc.Tables[Convert.ToInt32(strStar2)].Rows.WrapAroundText;
+                if ((strNew1 == "环绕" && intWrap != 0) || (strNew1 == "无" && intWrap == 0))
+                {
+                    return fltScor;
+                }
+                WriteError(strBackError, strError);
+                return 0f;
+            }
+            catch
+            {
+                WriteError(strBackError, strError);
+                return 0f;
+            }
+        }
+
+        /// <summary>
         /// Checks a table's text-wrapping position for one rule row. Each configured check that
         /// fails records the error and returns 0, and the rule's score is returned only if every
         /// check passes.

@@ -219,6 +219,39 @@ namespace GalneRa
             return fltScor;
         }
         /// <summary>
+        /// 表中文字字号评分：strStar到strEnd（"表-行-列"）每个单元格的字号等于strNew1（"小四"等字号名或磅数）
+        /// </summary>
+        /// <param name="doc"></param>
+        /// <param name="r"></param>
+        /// <returns></returns>
+        private float Biaoge_WenZhizh(Microsoft.Office.Interop.Word.Document doc, DataRow r)
+        {
+            if (r == null)
+            {
+                WriteError(strBackError, strError);
+                return 0;
+            }
+            getruler(r);
+            try
+            {
+                // 同Wenben_zihao的字号表
+                string[] str_ch = new string[] { "初号", "小初", "一号", "小一", "二号", "小二", "三号", "小三", "四号", "小四", "五号", "小五", "六号", "小六", "七号", "八号" };
+                float[] str_eng = new float[] { 42, 36, 26, 24, 22, 18, 16, 15, 14, 12, 10.5f, 9, 7.5f, 6.5f, 5.5f, 5 };
+                float fltSize = Array.IndexOf(str_ch, strNew1) >= 0 ? str_eng[Array.IndexOf(str_ch, strNew1)] : System.Convert.ToSingle(strNew1);
+                if (TableCells(doc, (c, i, j) => System.Convert.ToSingle(c.Range.Font.Size) == fltSize))
+                {
+                    return fltScor;
+                }
+                WriteError(strBackError, strError);
+                return 0;
+            }
+            catch
+            {
+                WriteError(strBackError, strError);
+                return 0;
+            }
+        }
+        /// <summary>
         /// 表中文字颜色评分
         /// </summary>
         /// <param name="doc"></param>
@@ -487,6 +520,124 @@ namespace GalneRa
             return 0;
         }
         /// <summary>
+        /// 文本内容评分：第strStar至strEnd段（strEnd为0到末段）的文字，不计空格和大小写，须含strNew1；strOld为"不包含"时须不含
+        /// </summary>
+        private float Wenben_NeiRong(Microsoft.Office.Interop.Word.Document doc, DataRow r)
+        {
+            if (r == null)
+            {
+                WriteError(strBackError, strError);
+                return 0;
+            }
+            getruler(r);
+            try
+            {
+                int intStar = System.Convert.ToInt32(strStar.Trim());
+                int intEnd = System.Convert.ToInt32(strEnd.Trim());
+                if (intEnd == 0 || intEnd > doc.Paragraphs.Count)
+                    intEnd = doc.Paragraphs.Count;
+                string strText = "";
+                for (int i = intStar; i <= intEnd; i++)
+                    strText += doc.Paragraphs[i].Range.Text;
+                bool boolHas = strText.ToLower().Replace(" ", "").Replace("\r", "").Contains(strNew1.ToLower().Replace(" ", ""));
+                if (strOld == "不包含" ? !boolHas : boolHas)
+                    return fltScor;
+                WriteError(strBackError, strError);
+                return 0;
+            }
+            catch
+            {
+                WriteError(strBackError, strError);
+                return 0;
+            }
+        }
+        /// <summary>
+        /// 文本内容（含空格）评分：同Wenben_NeiRong，但空格照原样比较，strNew1须连同其中的空格出现（strOld为"不包含"时须不出现）
+        /// </summary>
+        private float Wenben_NeiRong_KB(Microsoft.Office.Interop.Word.Document doc, DataRow r)
+        {
+            if (r == null)
+            {
+                WriteError(strBackError, strError);
+                return 0;
+            }
+            getruler(r);
+            try
+            {
+                int intStar = System.Convert.ToInt32(strStar.Trim());
+                int intEnd = System.Convert.ToInt32(strEnd.Trim());
+                if (intEnd == 0 || intEnd > doc.Paragraphs.Count)
+                    intEnd = doc.Paragraphs.Count;
+                string strText = "";
+                for (int i = intStar; i <= intEnd; i++)
+                    strText += doc.Paragraphs[i].Range.Text;
+                bool boolHas = strText.ToLower().Contains(strNew1.ToLower());
+                if (strOld == "不包含" ? !boolHas : boolHas)
+                    return fltScor;
+                WriteError(strBackError, strError);
+                return 0;
+            }
+            catch
+            {
+                WriteError(strBackError, strError);
+                return 0;
+            }
+        }
+        /// <summary>
+        /// 文本内容标记索引项评分：文档中标为索引项（XE域）的文字strOld至少有strNew1处（strNew1空则1处）
+        /// </summary>
+        private float Wenben_NeiRong_SYX(Microsoft.Office.Interop.Word.Document doc, DataRow r)
+        {
+            if (r == null)
+            {
+                WriteError(strBackError, strError);
+                return 0;
+            }
+            getruler(r);
+            try
+            {
+                // 域代码形如 XE "文字"，去掉空格和引号后数"XE文字"出现的次数
+                string strXML = doc.WordOpenXML.ToString().Replace(" ", "").Replace("&quot;", "").Replace("\"", "");
+                if (strOld != "" && StringCount(strXML, "XE" + strOld.Replace(" ", "")) >= (strNew1 == "" ? 1 : System.Convert.ToInt32(strNew1)))
+                    return fltScor;
+                WriteError(strBackError, strError);
+                return 0;
+            }
+            catch
+            {
+                WriteError(strBackError, strError);
+                return 0;
+            }
+        }
+        /// <summary>
+        /// 段落标记评分：手动换行符都已换成段落标记，文档中不再有手动换行符；strNew1非空时段落数至少为strNew1
+        /// </summary>
+        private float Wenben_DuanLuoBiaoJi(Microsoft.Office.Interop.Word.Document doc, DataRow r)
+        {
+            if (r == null)
+            {
+                WriteError(strBackError, strError);
+                return 0;
+            }
+            getruler(r);
+            try
+            {
+                // 手动换行符是不带类型或类型为textWrapping的<w:br/>，分页符、分栏符带别的类型不算
+                string strXML = doc.WordOpenXML.ToString().ToLower().Replace(" ", "");
+                if (strXML.Contains("<w:br/>") || strXML.Contains("<w:brw:type=\"textwrapping\"") || (strNew1 != "" && doc.Paragraphs.Count < System.Convert.ToInt32(strNew1)))
+                {
+                    WriteError(strBackError, strError);
+                    return 0;
+                }
+                return fltScor;
+            }
+            catch
+            {
+                WriteError(strBackError, strError);
+                return 0;
+            }
+        }
+        /// <summary>
         /// 图片大小评分
         /// </summary>
         /// <param name="doc"></param>
@@ -584,6 +735,97 @@ namespace GalneRa
                         return 0;
                     }
                 }
+                WriteError(strBackError, strError);
+                return 0;
+            }
+        }
+        /// <summary>
+        /// 图片格式-文字环绕评分：文档中有图片的环绕方式为strNew1（嵌入型、四周型、紧密型、穿越型、上下型、衬于文字下方、浮于文字上方）
+        /// </summary>
+        private float Yemian_PicForMatHR(Microsoft.Office.Interop.Word.Document doc, DataRow r)
+        {
+            if (r == null)
+            {
+                WriteError(strBackError, strError);
+                return 0;
+            }
+            getruler(r);
+            try
+            {
+                string[] strHR1 = { "嵌入型", "四周型", "紧密型", "穿越型", "上下型", "衬于文字下方", "浮于文字上方" };
+                string[] strHR2 = { "<wp:inline", "<wp:wrapsquare", "<wp:wraptight", "<wp:wrapthrough", "<wp:wraptopandbottom", "behinddoc=\"1\"", "behinddoc=\"0\"" };
+                int k = Array.IndexOf(strHR1, strNew1);
+                string strXML = doc.WordOpenXML.ToString().ToLower();
+                // 逐个<w:drawing>看，只算其中是图片(pic:pic)的；衬于、浮于文字还须不环绕(wrapNone)
+                for (int a = strXML.IndexOf("<w:drawing>"); a >= 0 && k >= 0; a = strXML.IndexOf("<w:drawing>", a + 1))
+                {
+                    string strDraw = strXML.Substring(a, strXML.IndexOf("</w:drawing>", a) - a);
+                    if (strDraw.Contains("<pic:pic") && strDraw.Contains(strHR2[k]) && (k < 5 || strDraw.Contains("<wp:wrapnone")))
+                        return fltScor;
+                }
+                WriteError(strBackError, strError);
+                return 0;
+            }
+            catch
+            {
+                WriteError(strBackError, strError);
+                return 0;
+            }
+        }
+        /// <summary>
+        /// 图片格式-映像评分：文档中有图片设了映像效果；strNew1非空时该图片的XML（去空格、引号和斜杠，小写）还须含strNew1
+        /// </summary>
+        private float Yemian_PicForMatYinXiang(Microsoft.Office.Interop.Word.Document doc, DataRow r)
+        {
+            if (r == null)
+            {
+                WriteError(strBackError, strError);
+                return 0;
+            }
+            getruler(r);
+            try
+            {
+                string strXML = doc.WordOpenXML.ToString().ToLower();
+                for (int a = strXML.IndexOf("<w:drawing>"); a >= 0; a = strXML.IndexOf("<w:drawing>", a + 1))
+                {
+                    string strDraw = strXML.Substring(a, strXML.IndexOf("</w:drawing>", a) - a);
+                    if (strDraw.Contains("<pic:pic") && strDraw.Contains("<a:reflection") && strDraw.Replace(" ", "").Replace("\"", "").Replace("/", "").Contains(strNew1.ToLower().Replace(" ", "")))
+                        return fltScor;
+                }
+                WriteError(strBackError, strError);
+                return 0;
+            }
+            catch
+            {
+                WriteError(strBackError, strError);
+                return 0;
+            }
+        }
+        /// <summary>
+        /// 对象-形状评分：文档中插入了形状（浮动图形）；strOld非空时须有预设形状为strOld（如rect、ellipse）的形状
+        /// </summary>
+        private float Object_XinZHuan(Microsoft.Office.Interop.Word.Document doc, DataRow r)
+        {
+            if (r == null)
+            {
+                WriteError(strBackError, strError);
+                return 0;
+            }
+            getruler(r);
+            try
+            {
+                // 形状在XML中是<wps:wsp>，其预设几何为<a:prstGeom prst="...">
+                string strXML = doc.WordOpenXML.ToString();
+                for (int a = strXML.IndexOf("<wps:wsp"); a >= 0 && doc.Shapes.Count > 0; a = strXML.IndexOf("<wps:wsp", a + 1))
+                {
+                    if (strOld == "" || strXML.Substring(a, strXML.IndexOf("</wps:wsp>", a) - a).Contains("prst=\"" + strOld + "\""))
+                        return fltScor;
+                }
+                WriteError(strBackError, strError);
+                return 0;
+            }
+            catch
+            {
                 WriteError(strBackError, strError);
                 return 0;
             }
@@ -836,6 +1078,310 @@ namespace GalneRa
                 WriteError(strBackError, strError);
                 return 0;
 
+            }
+            catch
+            {
+                WriteError(strBackError, strError);
+                return 0;
+            }
+        }
+        /// <summary>
+        /// 段落样式编号评分：文字等于strNew2的段落须带编号（非项目符号），strNew1非空时编号须为strNew1
+        /// </summary>
+        private float Duanluo_YangShi_BH(Microsoft.Office.Interop.Word.Document doc, DataRow r)
+        {
+            if (r == null)
+            {
+                WriteError(strBackError, strError);
+                return 0;
+            }
+            getruler(r);
+            try
+            {
+                bool boolReturn = false;
+                // 同Duanluo_YangShi：逐段按文字找段落，一段不符即失分，一段也没找到也失分
+                for (int i = 1; i <= doc.Paragraphs.Count; i++)
+                {
+                    if (doc.Paragraphs[i].Range.Text.Replace("\r", "") == strNew2)
+                    {
+                        string strList = doc.Paragraphs[i].Range.ListFormat.ListString.ToString().Trim();
+                        if (strList == "" || doc.Paragraphs[i].Range.ListFormat.ListType.ToString() == "wdListBullet" || (strNew1 != "" && strList != strNew1))
+                        {
+                            WriteError(strBackError, strError);
+                            return 0;
+                        }
+                        boolReturn = true;
+                    }
+                }
+                if (boolReturn)
+                    return fltScor;
+                WriteError(strBackError, strError);
+                return 0;
+            }
+            catch
+            {
+                WriteError(strBackError, strError);
+                return 0;
+            }
+        }
+        /// <summary>
+        /// 段落样式项目符号评分：文字等于strNew2的段落须带项目符号，strNew1非空时符号须为strNew1
+        /// </summary>
+        private float Duanluo_YangShi_FH(Microsoft.Office.Interop.Word.Document doc, DataRow r)
+        {
+            if (r == null)
+            {
+                WriteError(strBackError, strError);
+                return 0;
+            }
+            getruler(r);
+            try
+            {
+                bool boolReturn = false;
+                for (int i = 1; i <= doc.Paragraphs.Count; i++)
+                {
+                    if (doc.Paragraphs[i].Range.Text.Replace("\r", "") == strNew2)
+                    {
+                        if (doc.Paragraphs[i].Range.ListFormat.ListType.ToString() != "wdListBullet" || (strNew1 != "" && doc.Paragraphs[i].Range.ListFormat.ListString.ToString() != strNew1))
+                        {
+                            WriteError(strBackError, strError);
+                            return 0;
+                        }
+                        boolReturn = true;
+                    }
+                }
+                if (boolReturn)
+                    return fltScor;
+                WriteError(strBackError, strError);
+                return 0;
+            }
+            catch
+            {
+                WriteError(strBackError, strError);
+                return 0;
+            }
+        }
+        /// <summary>
+        /// 修改样式-字体：样式strOld的中文字体为strNew1（"^"隔开的任一个），strNew2非空时西文字体为strNew2，同Wenben_Zhiti
+        /// </summary>
+        private float Duanluo_YangShiSH_Font(Microsoft.Office.Interop.Word.Document doc, DataRow r)
+        {
+            if (r == null)
+            {
+                WriteError(strBackError, strError);
+                return 0;
+            }
+            getruler(r);
+            try
+            {
+                // 样式不存在时取样式抛出异常，按失分处理
+                var font = doc.Styles[strOld].Font;
+                if ((strNew1 != "" && !strNew1.Split('^').Contains(font.NameFarEast.Trim())) || (strNew2 != "" && font.NameAscii.Trim().Replace(" ", "") != strNew2.Replace(" ", "")))
+                {
+                    WriteError(strBackError, strError);
+                    return 0;
+                }
+                return fltScor;
+            }
+            catch
+            {
+                WriteError(strBackError, strError);
+                return 0;
+            }
+        }
+        /// <summary>
+        /// 修改样式-字体颜色：样式strOld的字体颜色为strNew1（颜色名，或同Wenben_yanse的RGB写法，第5位起三位一组的红绿蓝），同Wenben_yanse
+        /// </summary>
+        private float Duanluo_YangShiSH_FontYS(Microsoft.Office.Interop.Word.Document doc, DataRow r)
+        {
+            if (r == null)
+            {
+                WriteError(strBackError, strError);
+                return 0;
+            }
+            getruler(r);
+            try
+            {
+                string[] strTemp1 = { "wdColorBlack", "wdColorBlue", "wdColorBlueGray", "wdColorBrightGreen", "wdColorBrown", "wdColorDarkBlue", "wdColorDarkGreen", "wdColorDarkRed", "wdColorDarkTeal", "wdColorDarkYellow", "wdColorAqua", "wdColorGold", "wdColorGreen", "wdColorIndigo", "wdColorLavender", "wdColorLightBlue", "wdColorLightGreen", "wdColorLightOrange", "wdColorLightTurquoise", "wdColorLightYellow", "wdColorOliveGreen", "wdColorOrange", "wdColorPaleBlue", "wdColorPink", "wdColorPlum", "wdColorRed", "wdColorRose", "wdColorSeaGreen", "wdColorSkyBlue", "wdColorTeal", "wdColorTurquoise", "wdColorViolet", "wdColorWhite", "wdColorYellow" };
+                string[] strTemp2 = { "黑色", "蓝色", "蓝-灰", "鲜绿色", "褐色", "深蓝", "深绿", "深红", "深灰蓝", "深黄", "水绿色", "金色", "绿色", "靛青", "淡紫", "浅蓝", "浅绿", "浅桔黄", "浅青绿", "浅黄", "橄榄绿", "桔黄色", "淡蓝色", "粉红色", "梅红", "红色", "玫瑰红", "海绿", "天蓝", "褐色", "青绿色", "紫色", "白色", "黄色" };
+                string strColorNew = Array.IndexOf(strTemp2, strNew1) >= 0 ? strTemp1[Array.IndexOf(strTemp2, strNew1)] : "";
+                // 同Wenben_yanse：RGB按红+绿*256+蓝*65536折成Word的颜色数
+                if (strNew1.Contains("RGB"))
+                    strColorNew = Convert.ToString(Convert.ToDouble(strNew1.Substring(4, 3)) + Convert.ToDouble(strNew1.Substring(7, 3)) * 256 + Convert.ToDouble(strNew1.Substring(10, 3)) * 256 * 256);
+                var font = doc.Styles[strOld].Font;
+                if (strColorNew == "" || (font.Color.ToString() != strColorNew && ((int)font.Color).ToString() != strColorNew))
+                {
+                    WriteError(strBackError, strError);
+                    return 0;
+                }
+                return fltScor;
+            }
+            catch
+            {
+                WriteError(strBackError, strError);
+                return 0;
+            }
+        }
+        /// <summary>
+        /// 修改样式-对齐方式：样式strOld的段落对齐为strNew1，同Duanluo_duiq
+        /// </summary>
+        private float Duanluo_YangShiSH_DQ(Microsoft.Office.Interop.Word.Document doc, DataRow r)
+        {
+            if (r == null)
+            {
+                WriteError(strBackError, strError);
+                return 0;
+            }
+            getruler(r);
+            try
+            {
+                string[] Duiying1 = new string[] { "左对齐", "居中", "右对齐", "两端对齐", "分散对齐" };
+                string[] Duiying2 = new string[] { "wdAlignParagraphLeft", "wdAlignParagraphCenter", "wdAlignParagraphRight", "wdAlignParagraphJustify", "wdAlignParagraphDistribute" };
+                if (Array.IndexOf(Duiying1, strNew1) >= 0)
+                    strNew1 = Duiying2[Array.IndexOf(Duiying1, strNew1)];
+                if (doc.Styles[strOld].ParagraphFormat.Alignment.ToString() != strNew1)
+                {
+                    WriteError(strBackError, strError);
+                    return 0;
+                }
+                return fltScor;
+            }
+            catch
+            {
+                WriteError(strBackError, strError);
+                return 0;
+            }
+        }
+        /// <summary>
+        /// 修改样式-段间距：样式strOld的段前或段后（strNew1）为strNew2（厘米、字符、行或磅），同Duanluo_duanjj
+        /// </summary>
+        private float Duanluo_YangShiSH_DJ(Microsoft.Office.Interop.Word.Document doc, DataRow r)
+        {
+            if (r == null)
+            {
+                WriteError(strBackError, strError);
+                return 0;
+            }
+            getruler(r);
+            try
+            {
+                if (strNew1 != "段前" && strNew1 != "段后")
+                {
+                    WriteError(strBackError, strError);
+                    return 0;
+                }
+                var pf = doc.Styles[strOld].ParagraphFormat;
+                float fltPt = strNew1 == "段前" ? pf.SpaceBefore : pf.SpaceAfter;
+                bool ok;
+                // 单位与换算同Duanluo_duanjj：厘米取一位小数比较，1字符=10.5磅，行数比LineUnit，其余按磅
+                if (strNew2.EndsWith("厘米"))
+                    ok = (fltPt * 0.035).ToString("###.#") == Convert.ToDecimal(strNew2.Replace("厘米", "")).ToString("###.#");
+                else if (strNew2.EndsWith("字符"))
+                    ok = fltPt == Convert.ToSingle(strNew2.Replace("字符", "")) * 10.5;
+                else if (strNew2.EndsWith("行"))
+                    ok = (strNew1 == "段前" ? pf.LineUnitBefore : pf.LineUnitAfter) == Convert.ToSingle(strNew2.Replace("行", ""));
+                else
+                    ok = fltPt == Convert.ToSingle(strNew2.Replace("磅", ""));
+                if (!ok)
+                {
+                    WriteError(strBackError, strError);
+                    return 0;
+                }
+                return fltScor;
+            }
+            catch
+            {
+                WriteError(strBackError, strError);
+                return 0;
+            }
+        }
+        /// <summary>
+        /// 修改样式-行间距：样式strOld的行距为strNew1，多倍行距时倍数为strNew2，固定值、最小值时strNew2非空则为磅值，同Duanluo_hangjj
+        /// </summary>
+        private float Duanluo_YangShiSH_JJ(Microsoft.Office.Interop.Word.Document doc, DataRow r)
+        {
+            if (r == null)
+            {
+                WriteError(strBackError, strError);
+                return 0;
+            }
+            getruler(r);
+            try
+            {
+                string[] mya1 = new string[6] { "单倍行距", "1.5倍行距", "2倍行距", "最小值", "固定值", "多倍行距" },
+                    mya2 = new string[6] { "wdLineSpaceSingle", "wdLineSpace1pt5", "wdLineSpaceDouble", "wdLineSpaceAtLeast", "wdLineSpaceExactly", "wdLineSpaceMultiple" };
+                if (Array.IndexOf(mya1, strNew1) >= 0)
+                    strNew1 = mya2[Array.IndexOf(mya1, strNew1)];
+                var pf = doc.Styles[strOld].ParagraphFormat;
+                // 多倍行距按每行12磅折算，同Duanluo_hangjj
+                if (pf.LineSpacingRule.ToString() != strNew1
+                    || (strNew1 == "wdLineSpaceMultiple" && pf.LineSpacing.ToString("###.#") != (Convert.ToSingle(strNew2) * 12).ToString("###.#"))
+                    || ((strNew1 == "wdLineSpaceExactly" || strNew1 == "wdLineSpaceAtLeast") && strNew2 != "" && pf.LineSpacing != Convert.ToSingle(strNew2.Replace("磅", ""))))
+                {
+                    WriteError(strBackError, strError);
+                    return 0;
+                }
+                return fltScor;
+            }
+            catch
+            {
+                WriteError(strBackError, strError);
+                return 0;
+            }
+        }
+        /// <summary>
+        /// 修改样式-换行和分页：strNew1中列出的孤行控制、与下段同页、段中不分页、段前分页在样式strOld中都须选中，同Duanluo_FenYe
+        /// </summary>
+        private float Duanluo_YangShiSH_FenYe(Microsoft.Office.Interop.Word.Document doc, DataRow r)
+        {
+            if (r == null)
+            {
+                WriteError(strBackError, strError);
+                return 0;
+            }
+            getruler(r);
+            try
+            {
+                var pf = doc.Styles[strOld].ParagraphFormat;
+                // Word以-1表示选中，0或以上即未选中
+                if ((strNew1.Contains("孤行控制") && pf.WidowControl >= 0) || (strNew1.Contains("与下段同页") && pf.KeepWithNext >= 0)
+                    || (strNew1.Contains("段中不分页") && pf.KeepTogether >= 0) || (strNew1.Contains("段前分页") && pf.PageBreakBefore >= 0))
+                {
+                    WriteError(strBackError, strError);
+                    return 0;
+                }
+                return fltScor;
+            }
+            catch
+            {
+                WriteError(strBackError, strError);
+                return 0;
+            }
+        }
+        /// <summary>
+        /// 修改样式-大纲级别：样式strOld的大纲级别为strNew1（正文文字、1级至9级），同Duanluo_DaGangjb
+        /// </summary>
+        private float Duanluo_YangShiSH_JB(Microsoft.Office.Interop.Word.Document doc, DataRow r)
+        {
+            if (r == null)
+            {
+                WriteError(strBackError, strError);
+                return 0;
+            }
+            getruler(r);
+            try
+            {
+                string[] mya1 = new string[10] { "正文文字", "1级", "2级", "3级", "4级", "5级", "6级", "7级", "8级", "9级" },
+                    mya2 = new string[10] { "wdOutlineLevelBodyText", "wdOutlineLevel1", "wdOutlineLevel2", "wdOutlineLevel3",
+                    "wdOutlineLevel4", "wdOutlineLevel5", "wdOutlineLevel6", "wdOutlineLevel7", "wdOutlineLevel8", "wdOutlineLevel9" };
+                if (Array.IndexOf(mya1, strNew1) >= 0)
+                    strNew1 = mya2[Array.IndexOf(mya1, strNew1)];
+                if (doc.Styles[strOld].ParagraphFormat.OutlineLevel.ToString() != strNew1)
+                {
+                    WriteError(strBackError, strError);
+                    return 0;
+                }
+                return fltScor;
             }
             catch
             {

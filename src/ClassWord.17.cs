@@ -74,6 +74,64 @@ namespace GalneRa
                 }
             }
             /// <summary>
+            /// Word图片表格：strOld为"表格"时文档须有至少strNew1个表格，否则须有至少strNew1张图片（strNew1空则1）
+            /// </summary>
+            private float Wenben_PicTable(Microsoft.Office.Interop.Word.Document doc, DataRow r)
+            {
+                if (r == null)
+                {
+                    WriteError(strBackError, strError);
+                    return 0;
+                }
+                getruler(r);
+                try
+                {
+                    int intNum = strNew1 == "" ? 1 : Convert.ToInt32(strNew1);
+                    // 图片按XML中的<pic:pic>计，嵌入型和浮动的都算
+                    if ((strOld == "表格" ? doc.Tables.Count : StringCount(doc.WordOpenXML.ToString(), "<pic:pic")) >= intNum)
+                        return fltScor;
+                    WriteError(strBackError, strError);
+                    return 0;
+                }
+                catch
+                {
+                    WriteError(strBackError, strError);
+                    return 0;
+                }
+            }
+            /// <summary>
+            /// Word SmartArt：文档中有SmartArt图形，其文字（不计空格）含strOld、strNew1、strNew2（空的不查）
+            /// </summary>
+            private float Wenben_SmartArt(Microsoft.Office.Interop.Word.Document doc, DataRow r)
+            {
+                if (r == null)
+                {
+                    WriteError(strBackError, strError);
+                    return 0;
+                }
+                getruler(r);
+                try
+                {
+                    // SmartArt的文字在其数据部件<dgm:dataModel>中，只看第一个SmartArt
+                    string strXML = doc.WordOpenXML.ToString();
+                    int a = strXML.IndexOf("<dgm:dataModel");
+                    int b = strXML.IndexOf("</dgm:dataModel>");
+                    if (a >= 0 && b > a)
+                    {
+                        strXML = strXML.Substring(a, b - a).Replace(" ", "");
+                        if (strXML.Contains(strOld.Replace(" ", "")) && strXML.Contains(strNew1.Replace(" ", "")) && strXML.Contains(strNew2.Replace(" ", "")))
+                            return fltScor;
+                    }
+                    WriteError(strBackError, strError);
+                    return 0;
+                }
+                catch
+                {
+                    WriteError(strBackError, strError);
+                    return 0;
+                }
+            }
+            /// <summary>
             /// word正文字体
             /// </summary>
             /// <param name="r"></param>
@@ -847,6 +905,36 @@ namespace GalneRa
                         return 0;
                     }
 
+                }
+                catch
+                {
+                    WriteError(strBackError, strError);
+                    return 0;
+                }
+            }
+            /// <summary>
+            /// Word文字超链接：文字strOld设了超链接，strNew1非空时链接地址为strNew1
+            /// </summary>
+            private float Wenben_WenziInter(Microsoft.Office.Interop.Word.Document doc, DataRow r)
+            {
+                if (r == null)
+                {
+                    WriteError(strBackError, strError);
+                    return 0;
+                }
+                getruler(r);
+                try
+                {
+                    string strXML = doc.WordOpenXML.ToString();
+                    // 超链接是<w:hyperlink>，去掉其中的标记后即显示的文字；地址在关系部件的Target中
+                    for (int a = strXML.IndexOf("<w:hyperlink"); a >= 0; a = strXML.IndexOf("<w:hyperlink", a + 1))
+                    {
+                        string strLink = System.Text.RegularExpressions.Regex.Replace(strXML.Substring(a, strXML.IndexOf("</w:hyperlink>", a) - a), "<[^>]+>", "");
+                        if (strLink.Replace(" ", "").Contains(strOld.Replace(" ", "")) && (strNew1 == "" || strXML.Contains("Target=\"" + strNew1)))
+                            return fltScor;
+                    }
+                    WriteError(strBackError, strError);
+                    return 0;
                 }
                 catch
                 {

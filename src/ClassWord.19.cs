@@ -634,5 +634,59 @@ namespace GalneRa
                 return 0;
             }
         }
+        /// <summary>
+        /// Checks the shading texture of every cell in a "table-row-column" range (strStar to
+        /// strEnd), with the same labels in strNew1 as Wenben_Diwenysh.
+        /// </summary>
+        float Biaoge_diwen(Word.Document doc, DataRow r)
+        {
+            if (r == null) return 0;
+            getruler(r);
+            try
+            {
+                string[] srtstr1 = { "wdTextureAuto", "wdTextureSolid", "wdTexture2Pt5Percent", "wdTexture5Percent", "wdTexture7Pt5Percent", "wdTexture10Percent", "wdTexture12Pt5Percent", "wdTexture15Percent", "wdTexture17Pt5Percent", "wdTexture20Percent", "wdTexture22Pt5Percent", "wdTexture25Percent", "wdTexture27Pt5Percent", "wdTexture30Percent", "wdTexture32Pt5Percent", "wdTexture35Percent", "wdTexture37Pt5Percent", "wdTexture40Percent", "wdTexture42Pt5Percent", "wdTexture45Percent", "wdTexture47Pt5Percent", "wdTexture50Percent", "wdTexture52Pt5Percent", "wdTexture55Percent", "wdTexture57Pt5Percent", "wdTexture60Percent", "wdTexture62Pt5Percent", "wdTexture65Percent", "wdTexture67Pt5Percent", "wdTexture70Percent", "wdTexture72Pt5Percent", "wdTexture75Percent", "wdTexture77Pt5Percent", "wdTexture80Percent", "wdTexture82Pt5Percent", "wdTexture85Percent", "wdTexture87Pt5Percent", "wdTexture90Percent", "wdTexture92Pt5Percent", "wdTexture95Percent", "wdTexture97Pt5Percent", "wdTextureDarkHorizontal", "wdTextureDarkVertical", "wdTextureDarkCross", "wdTextureDarkDiagonalCross", "wdTextureDarkDiagonalDown", "wdTextureDarkDiagonalUp", "wdTextureHorizontal", "wdTextureVertical", "wdTextureCross", "wdTextureDiagonalCross", "wdTextureDiagonalDown", "wdTextureDiagonalUp", "wdTextureNone", "wdTextureSolid" };
+                string[] srtstr2 = { "wdTextureAuto", "wdTextureSolid", "2.5%", "5%", "7.5%", "10%", "12.5%", "15%", "17.5%", "20%", "22.5%", "25%", "27.5%", "30%", "32.5%", "35%", "37.5%", "40%", "42.5", "45%", "47.5%", "50%", "52.5%", "55%", "57.5", "60%", "62.5%", "65%", "67.5%", "70%", "72.5%", "75%", "77.5%", "80%", "82.5%", "85%", "87.5%", "90%", "92.5%", "95%", "97.5%", "深色横线", "深色竖线", "深色网格", "深色棚架", "深色下斜线", "深色上斜线", "浅色横线", "浅色竖线", "浅色网格", "浅色棚架", "浅色下斜线", "浅色上斜线", "清除", "纯色(100%)" };
+                // An unknown label fails before any cell is read.
+                int n = Array.IndexOf(srtstr2, strNew1.Trim());
+                if (n >= 0 && TableCells(doc, (c, i, j) => c.Shading.Texture.ToString() == srtstr1[n]))
+                    return fltScor;
+                WriteError(strBackError, strError);
+                return 0;
+            }
+            catch
+            {
+                WriteError(strBackError, strError);
+                return 0;
+            }
+        }
+        /// <summary>
+        /// Checks the shading colour of every cell in a "table-row-column" range (strStar to
+        /// strEnd), as Wenben_diwenys does for paragraphs: a colour name in strNew1, or with strOld
+        /// "自定义" the custom RGB string in strNew2.
+        /// </summary>
+        float Biaoge_diwenys(Word.Document doc, DataRow r)
+        {
+            if (r == null) return 0;
+            getruler(r);
+            try
+            {
+                string[] s1 = { "wdColorBlack", "wdColorBlue", "wdColorBlueGray", "wdColorBrightGreen", "wdColorBrown", "wdColorDarkBlue", "wdColorDarkGreen", "wdColorDarkRed", "wdColorDarkTeal", "wdColorDarkYellow", "wdColorAqua", "wdColorGold", "wdColorGreen", "wdColorIndigo", "wdColorLavender", "wdColorLightBlue", "wdColorLightGreen", "wdColorLightOrange", "wdColorLightTurquoise", "wdColorLightYellow", "wdColorOliveGreen", "wdColorOrange", "wdColorPaleBlue", "wdColorPink", "wdColorPlum", "wdColorRed", "wdColorRose", "wdColorSeaGreen", "wdColorSkyBlue", "wdColorTeal", "wdColorTurquoise", "wdColorViolet", "wdColorWhite", "wdColorYellow" };
+                string[] s2 = { "黑色", "蓝色", "蓝-灰", "鲜绿色", "褐色", "深蓝", "深绿", "深红", "深灰蓝", "深黄", "水绿色", "金色", "绿色", "靛青", "淡紫", "浅蓝", "浅绿", "浅桔黄", "浅青绿", "浅黄", "橄榄绿", "桔黄色", "淡蓝色", "粉红色", "梅红", "红色", "玫瑰红", "海绿", "天蓝", "褐色", "青绿色", "紫色", "白色", "黄色" };
+                string strnew = Array.IndexOf(s2, strNew1.Trim()) >= 0 ? s1[Array.IndexOf(s2, strNew1.Trim())] : "";
+                // The custom colour is packed as R + G*256 + B*65536 from the 3-digit fields at
+                // offsets 4, 7 and 10 of strNew2, as in Wenben_diwenys.
+                if (strOld.Trim() == "自定义")
+                    strnew = (Convert.ToDouble(strNew2.Trim().Substring(4, 3)) + Convert.ToDouble(strNew2.Trim().Substring(7, 3)) * 256 + Convert.ToDouble(strNew2.Trim().Substring(10, 3)) * 65536) + "";
+                if (strnew != "" && TableCells(doc, (c, i, j) => true))
+                    return fltScor;
+                WriteError(strBackError, strError);
+                return 0;
+            }
+            catch
+            {
+                WriteError(strBackError, strError);
+                return 0;
+            }
+        }
     }
 }

@@ -1027,5 +1027,73 @@ namespace GalneRa
             }
         }
         #endregion
+
+        #region-Yemian_Mulu-
+        /// <summary>
+        /// 页面-目录：文档插入了目录（TOC域）且已生成目录项；strNew1非空时目录的标题级别为strNew1（如1-3）
+        /// </summary>
+        /// <param name="doc"></param>
+        /// <param name="r"></param>
+        /// <returns></returns>
+        private float Yemian_Mulu(MSWord.Document doc, DataRow r)
+        {
+            if (r == null)
+            {
+                WriteError(strBackError, strError);//输出功能点错误信息
+                return 0;
+            }
+            getruler(r);
+            try
+            {
+                // 域代码形如 TOC \o "1-3" \h \z \u，目录项各带一个 PAGEREF _Toc… 域；去空格后查找
+                string s = doc.WordOpenXML.ToString().Replace(" ", "").Replace("&quot;", "\"");
+                if (System.Text.RegularExpressions.Regex.IsMatch(s, "(<w:instrText[^>]*>|w:instr=\")TOC\\\\") && s.Contains("PAGEREF_Toc") && (strNew1 == "" || s.Contains("\\o\"" + strNew1 + "\"")))
+                {
+                    return fltScor;
+                }
+                WriteError(strBackError, strError);//输出功能点错误信息
+                return 0;
+            }
+            catch
+            {
+                WriteError(strBackError, strError);//输出功能点错误信息
+                return 0;
+            }
+        }
+        #endregion
+
+        #region-Yemian_Mulu_SY-
+        /// <summary>
+        /// 页面-索引：文档插入了索引（INDEX域）；strNew1非空时索引分strNew1栏（\c 开关）
+        /// </summary>
+        /// <param name="doc"></param>
+        /// <param name="r"></param>
+        /// <returns></returns>
+        private float Yemian_Mulu_SY(MSWord.Document doc, DataRow r)
+        {
+            if (r == null)
+            {
+                WriteError(strBackError, strError);//输出功能点错误信息
+                return 0;
+            }
+            getruler(r);
+            try
+            {
+                // 域代码形如 INDEX \e "	" \c "2" \z "2052"，去空格后查找
+                string s = doc.WordOpenXML.ToString().Replace(" ", "").Replace("&quot;", "\"");
+                if (System.Text.RegularExpressions.Regex.IsMatch(s, "(<w:instrText[^>]*>|w:instr=\")INDEX(\\\\|<|\")") && (strNew1 == "" || s.Contains("\\c\"" + strNew1 + "\"")))
+                {
+                    return fltScor;
+                }
+                WriteError(strBackError, strError);//输出功能点错误信息
+                return 0;
+            }
+            catch
+            {
+                WriteError(strBackError, strError);//输出功能点错误信息
+                return 0;
+            }
+        }
+        #endregion
     }
 }

@@ -44,7 +44,7 @@ namespace GalneRa
         {
             if (r == null)
             {
-                ClassWord.WriteError(this.strBackError,this.strError);
+                WriteError(this.strBackError,this.strError);
                 return 0;
             }
             // This runs outside the try, so a non-numeric score column throws to the caller.
@@ -110,13 +110,13 @@ namespace GalneRa
 
                 if (_sentences.Count < 1)
                 {
-                    ClassWord.WriteError(this.strBackError, "Word文档为空，无法作评测");
+                    WriteError(this.strBackError, "Word文档为空，无法作评测");
                     return 0;
                 }
 
                 if (this.strStar.Trim().Length < 1)
                 {
-                    ClassWord.WriteError(this.strBackError, "要搜索的字符为空，无法作评测");
+                    WriteError(this.strBackError, "要搜索的字符为空，无法作评测");
                     return 0;
                 }
 
@@ -147,7 +147,7 @@ namespace GalneRa
                             {
                                 if (range.Font.Bold >= 0 || range.Font.Italic >= 0)
                                 {
-                                    ClassWord.WriteError(this.strBackError, this.strError);
+                                    WriteError(this.strBackError, this.strError);
                                     return 0;
                                 }
                             }
@@ -167,7 +167,7 @@ namespace GalneRa
                                     { }
                                     else
                                     {
-                                        ClassWord.WriteError(this.strBackError, this.strError);
+                                        WriteError(this.strBackError, this.strError);
                                         return 0;
                                     }
                                 }
@@ -175,7 +175,7 @@ namespace GalneRa
                                 {
                                     if (range.Font.Name != strOld)
                                     {
-                                        ClassWord.WriteError(this.strBackError, this.strError);
+                                        WriteError(this.strBackError, this.strError);
                                         return 0;
                                     }
                                 }
@@ -186,7 +186,7 @@ namespace GalneRa
                         {
                             if (range.Font.Size.ToString() != strNew1)
                             {
-                                ClassWord.WriteError(this.strBackError, this.strError);
+                                WriteError(this.strBackError, this.strError);
                                 return 0;
                             }
                         }
@@ -195,7 +195,7 @@ namespace GalneRa
                         {
                             if (range.Font.Color.ToString() != strNew2)
                             {
-                                ClassWord.WriteError(this.strBackError, this.strError);
+                                WriteError(this.strBackError, this.strError);
                                 return 0;
                             }
                         }
@@ -205,7 +205,7 @@ namespace GalneRa
                         {
                             if (range.Font.Bold.ToString() != "-1")
                             {
-                                ClassWord.WriteError(this.strBackError, this.strError);
+                                WriteError(this.strBackError, this.strError);
                                 return 0;
                             }
                         }
@@ -213,7 +213,7 @@ namespace GalneRa
                         {
                             if (range.Font.Underline.ToString() != strNew3)
                             {
-                                ClassWord.WriteError(this.strBackError, this.strError);
+                                WriteError(this.strBackError, this.strError);
                                 return 0;
                             }
                         }
@@ -228,13 +228,13 @@ namespace GalneRa
                 // Indx stays 0 only when no occurrence was found, and that counts as a failure.
                 if (Indx <= 0)
                 {
-                    ClassWord.WriteError(this.strBackError, this.strError);
+                    WriteError(this.strBackError, this.strError);
                     return 0;
                 }
             }
             catch
             {
-                ClassWord.WriteError(this.strBackError, this.strError);
+                WriteError(this.strBackError, this.strError);
                 return 0;
             }
             return fltScor;
@@ -263,7 +263,7 @@ namespace GalneRa
 
                 if (doc.Paragraphs.Count < intEnd)
                 {
-                    ClassWord.WriteError(this.strBackError, this.strError);
+                    WriteError(this.strBackError, this.strError);
                     return 0;
                 }
 
@@ -324,7 +324,7 @@ namespace GalneRa
                         return fltScor;
                     else
                     {
-                        ClassWord.WriteError(this.strBackError, this.strError);
+                        WriteError(this.strBackError, this.strError);
                         return 0;
                     }
                 }
@@ -450,13 +450,13 @@ namespace GalneRa
                     return fltScor;
                 else
                 {
-                    ClassWord.WriteError(this.strBackError, this.strError);
+                    WriteError(this.strBackError, this.strError);
                     return 0;
                 }
             }
             catch
             {
-                ClassWord.WriteError(this.strBackError, this.strError);
+                WriteError(this.strBackError, this.strError);
                 return 0;
             }
         }
@@ -528,7 +528,7 @@ namespace GalneRa
             }
             catch
             {
-                ClassWord.WriteError(this.strBackError, this.strError);
+                WriteError(this.strBackError, this.strError);
                 return 0;
             }
         }

@@ -144,6 +144,110 @@ namespace GalneRa
         }
 
         /// <summary>
+        /// 新建邮件合并：文档是邮件合并主文档（设置中有数据源），并插入了合并域strOld，strNew1、strNew2非空时也须插入
+        /// </summary>
+        /// <param name="doc"></param>
+        /// <param name="r"></param>
+        /// <returns></returns>
+        private float XinJian_MailMerge(Microsoft.Office.Interop.Word.Document doc, DataRow r)
+        {
+            if (r == null)
+            {
+                WriteError(strBackError, strError);
+                return 0;
+            }
+            getruler(r);
+            try
+            {
+                string strCode = "";
+                for (int i = 1; i <= doc.MailMerge.Fields.Count; i++)
+                {
+                    strCode += doc.MailMerge.Fields[i].Code.Text;
+                }
+                // 域代码形如 MERGEFIELD 姓名；主文档的数据源记在设置部件的<w:mailMerge>中
+                if (doc.WordOpenXML.ToString().Contains("<w:mailMerge>") && doc.MailMerge.Fields.Count > 0 && strCode.Contains(strOld) && strCode.Contains(strNew1) && strCode.Contains(strNew2))
+                {
+                    return fltScor;
+                }
+                WriteError(strBackError, strError);
+                return 0;
+            }
+            catch
+            {
+                WriteError(strBackError, strError);
+                return 0;
+            }
+        }
+
+        /// <summary>
+        /// 邮件合并筛选收件人：数据源查询带筛选条件（WHERE），条件中有字段strOld和值strNew1
+        /// </summary>
+        /// <param name="doc"></param>
+        /// <param name="r"></param>
+        /// <returns></returns>
+        private float XinJian_MailMergeSX(Microsoft.Office.Interop.Word.Document doc, DataRow r)
+        {
+            if (r == null)
+            {
+                WriteError(strBackError, strError);
+                return 0;
+            }
+            getruler(r);
+            try
+            {
+                // 查询形如 <w:query w:val="SELECT * FROM `Sheet1$` WHERE ((`性别` = '男'))"/>
+                string strXML = doc.WordOpenXML.ToString();
+                int a = strXML.IndexOf("<w:query ");
+                if (a >= 0)
+                {
+                    string strQuery = strXML.Substring(a, strXML.IndexOf(">", a) - a);
+                    int b = strQuery.ToUpper().IndexOf(" WHERE ");
+                    if (b > 0 && strQuery.Substring(b).Contains(strOld) && strQuery.Substring(b).Contains(strNew1))
+                    {
+                        return fltScor;
+                    }
+                }
+                WriteError(strBackError, strError);
+                return 0;
+            }
+            catch
+            {
+                WriteError(strBackError, strError);
+                return 0;
+            }
+        }
+
+        /// <summary>
+        /// 邮件合并批量生成：文档是合并到新文档的结果，不再有合并域，每条记录一节共至少strNew1节（空则2节），正文含strOld、strNew2
+        /// </summary>
+        /// <param name="doc"></param>
+        /// <param name="r"></param>
+        /// <returns></returns>
+        private float MailMerge_PiLiangSC(Microsoft.Office.Interop.Word.Document doc, DataRow r)
+        {
+            if (r == null)
+            {
+                WriteError(strBackError, strError);
+                return 0;
+            }
+            getruler(r);
+            try
+            {
+                if (doc.MailMerge.Fields.Count == 0 && doc.Sections.Count >= (strNew1 == "" ? 2 : Convert.ToInt32(strNew1)) && doc.Content.Text.Contains(strOld) && doc.Content.Text.Contains(strNew2))
+                {
+                    return fltScor;
+                }
+                WriteError(strBackError, strError);
+                return 0;
+            }
+            catch
+            {
+                WriteError(strBackError, strError);
+                return 0;
+            }
+        }
+
+        /// <summary>
         /// 页面页码页首页脚评估
         /// </summary>
         /// <param name="doc"></param>
@@ -352,7 +456,7 @@ namespace GalneRa
         /// <param name="doc"></param>
         /// <param name="r"></param>
         /// <returns></returns>
-        private float Yemian_YemeiDuiQi(Microsoft.Office.Interop.Word.Document doc, DataRow r)
+        private float Yemian_YangShi(Microsoft.Office.Interop.Word.Document doc, DataRow r)
         {
             if (r == null)
             {

@@ -112,11 +112,37 @@ namespace GalneRa
         }
 
         /// <summary>
+        /// 打开学生的Word文档
+        /// </summary>
+        private WORD.Document GetDocument(string strFile)
+        {
+            // A blank path returns null without starting Word.
+            if (strFile.Trim().Length < 1) return null;
+            object fileName = strFile;
+            object readOnly = false;
+            // Documents is indexed from 1, so this value selects the first open document.
+            Object nullobj = 1;
+            try
+            {
+                myword = new WORD.ApplicationClass();
+                myword.Documents.Open(ref fileName, ref oMissing, ref readOnly);
+                if (myword.Documents.Count > 0)
+                    return myword.Documents[nullobj];
+                else
+                    return null;
+            }
+            catch (Exception e)
+            {
+                throw e;
+            }
+        }
+
+        /// <summary>
         /// 写入错误信息
         /// </summary>
         /// <param name="strErrorFile">写入文件</param>
         /// <param name="strErrorString">写入内容</param>
-        private static void WriteError(string strErrorFile, string strErrorString)
+        private void WriteError(string strErrorFile, string strErrorString)
         {
             //写入文字
             try
@@ -789,6 +815,434 @@ namespace GalneRa
         }
 
 
+        // 文本框检查共用：第strStar个（空则第1个）浮动图形中文本框的文字区域
+        private WORD.Range TextBoxRange(WORD.Shapes shapes)
+        {
+            return shapes[strStar == "" ? 1 : Convert.ToInt32(strStar)].TextFrame.TextRange;
+        }
+
+        // 文本框有文字，且其每个非空段落都满足test（正文段落检查的同一测试，用在文本框的段落上）
+        private bool TextBoxParas(WORD.Shapes shapes, Func<WORD.Paragraph, bool> test)
+        {
+            WORD.Range tr = TextBoxRange(shapes);
+            if (tr.Text.Trim() == "") return false;
+            for (int i = 1; i <= tr.Paragraphs.Count; i++)
+            {
+                if (tr.Paragraphs[i].Range.Text.Trim() != "" && !test(tr.Paragraphs[i])) return false;
+            }
+            return true;
+        }
+
+        // 含strOld文字（空则第一个）的文本框所在图形的XML：它的<w:drawing>或<w:pict>，DrawingML后随的
+        // mc:Fallback（VML）也取入，规则可写任一种。转小写并去掉空格、引号、斜杠；找不到时为空串。
+        private string TextBoxXml(WORD.Document doc)
+        {
+            string xml = doc.WordOpenXML.ToString().ToLower().Replace(" ", "");
+            int t = xml.IndexOf("<w:txbxcontent");
+            if (t >= 0 && strOld != "") t = xml.IndexOf(strOld.ToLower().Replace(" ", ""), t);
+            if (t < 0) return "";
+            int s = Math.Max(xml.LastIndexOf("<w:drawing>", t), xml.LastIndexOf("<w:pict", t));
+            if (s < 0) return "";
+            string strClose = xml.IndexOf("<w:drawing>", s) == s ? "</w:drawing>" : "</w:pict>";
+            int e = xml.IndexOf(strClose, s) + strClose.Length;
+            // 图形在文字之前已结束：文字不在这个图形里
+            if (e < t) return "";
+            if (xml.IndexOf("</mc:choice><mc:fallback>", e) == e) e = xml.IndexOf("</mc:fallback>", e);
+            return xml.Substring(s, e - s).Replace("\"", "").Replace("/", "");
+        }
+
+        // 文本框XML（TextBoxXml）含每个非空片段（片段同样转小写、去掉空格引号斜杠）；没有非空片段时不通过
+        private bool TextBoxXmlHas(WORD.Document doc, params string[] strParts)
+        {
+            string x = TextBoxXml(doc);
+            bool bln = false;
+            foreach (string p in strParts)
+            {
+                if (p.Trim() == "") continue;
+                if (!x.Contains(p.ToLower().Replace(" ", "").Replace("\"", "").Replace("/", ""))) return false;
+                bln = true;
+            }
+            return bln && x != "";
+        }
+
+        //文本框内容：文本框文字（不计空格、大小写）含strOld
+        private float TextBox_NeiRong(WORD.Document doc, DataRow r)
+        {
+            if (r == null) return 0.0f;
+            getruler(r);
+            try
+            {
+                if (strOld != "" && TextBoxRange(doc.Shapes).Text.ToLower().Replace(" ", "").Replace("\r", "").Contains(strOld.ToLower().Replace(" ", "")))
+                    return fltScor;
+                WriteError(strBackError, strError);
+                return 0.0f;
+            }
+            catch
+            {
+                WriteError(strBackError, strError);
+                return 0.0f;
+            }
+        }
+
+        //文本框内容含空格：文本框文字（去掉段落标记和首尾空白）与strOld完全相同，中间的空格也算
+        private float TextBox_NeiRongKongGe(WORD.Document doc, DataRow r)
+        {
+            if (r == null) return 0.0f;
+            getruler(r);
+            try
+            {
+                if (strOld != "" && TextBoxRange(doc.Shapes).Text.Replace("\r", "").Trim() == strOld)
+                    return fltScor;
+                WriteError(strBackError, strError);
+                return 0.0f;
+            }
+            catch
+            {
+                WriteError(strBackError, strError);
+                return 0.0f;
+            }
+        }
+
+        //文本框内容字体：同Wenben_Zhiti，strNew1为中文字体（"宋体^黑体"任一即可），strNew2为"英文字"时strNew1是
+        //西文字体，为其它非空值时是西文字体
+        private float TextBox_NeiRongZiTi(WORD.Document doc, DataRow r)
+        {
+            if (r == null) return 0.0f;
+            getruler(r);
+            try
+            {
+                string strFonts = "^" + strNew1.Replace(" ", "") + "^";
+                if (strNew1 != "" && TextBoxParas(doc.Shapes, p => strFonts.Contains("^" + (strNew2 == "英文字" ? p.Range.Font.NameAscii : p.Range.Font.NameFarEast).Replace(" ", "") + "^")
+                    && (strNew2 == "" || strNew2 == "英文字" || p.Range.Font.NameAscii.Replace(" ", "") == strNew2.Replace(" ", ""))))
+                    return fltScor;
+                WriteError(strBackError, strError);
+                return 0.0f;
+            }
+            catch
+            {
+                WriteError(strBackError, strError);
+                return 0.0f;
+            }
+        }
+
+        //文本框内容字形：同Biaoge_WenZhizx，strNew1为常规、倾斜、加粗或加粗倾斜（Word以-1为是、0为否）
+        private float TextBox_ZiXin(WORD.Document doc, DataRow r)
+        {
+            if (r == null) return 0.0f;
+            getruler(r);
+            try
+            {
+                string[] strZX = { "常规", "倾斜", "加粗", "加粗倾斜" };
+                if (Array.IndexOf(strZX, strNew1) >= 0 && TextBoxParas(doc.Shapes, p =>
+                    (strNew1 == "常规" ? p.Range.Font.Bold == 0 && p.Range.Font.Italic == 0
+                    : (p.Range.Font.Bold < 0 || strNew1 == "倾斜") && (p.Range.Font.Italic < 0 || strNew1 == "加粗"))))
+                    return fltScor;
+                WriteError(strBackError, strError);
+                return 0.0f;
+            }
+            catch
+            {
+                WriteError(strBackError, strError);
+                return 0.0f;
+            }
+        }
+
+        //文本框内容对齐：同Duanluo_duiq，strNew1为左对齐、居中、右对齐、两端对齐或分散对齐；strOld为"非"时须不是它
+        private float TextBox_NeiRongDuiQi(WORD.Document doc, DataRow r)
+        {
+            if (r == null) return 0.0f;
+            getruler(r);
+            return TextBoxDuiQi(doc, false);
+        }
+
+        //页眉中文本框的内容对齐：同TextBox_NeiRongDuiQi，文本框是页眉页脚中的第strStar个浮动图形
+        private float TextBox_NeiRongYMDQ(WORD.Document doc, DataRow r)
+        {
+            if (r == null) return 0.0f;
+            getruler(r);
+            return TextBoxDuiQi(doc, true);
+        }
+
+        private float TextBoxDuiQi(WORD.Document doc, bool blnYemei)
+        {
+            try
+            {
+                string[] Duiying1 = { "左对齐", "居中", "右对齐", "两端对齐", "分散对齐" };
+                string[] Duiying2 = { "wdAlignParagraphLeft", "wdAlignParagraphCenter", "wdAlignParagraphRight", "wdAlignParagraphJustify", "wdAlignParagraphDistribute" };
+                string strAlign = Array.IndexOf(Duiying1, strNew1) >= 0 ? Duiying2[Array.IndexOf(Duiying1, strNew1)] : strNew1;
+                WORD.Shapes shapes = blnYemei ? doc.Sections[1].Headers[WORD.WdHeaderFooterIndex.wdHeaderFooterPrimary].Shapes : doc.Shapes;
+                if (strNew1 != "" && TextBoxParas(shapes, p => (p.Alignment.ToString() == strAlign) != (strOld == "非")))
+                    return fltScor;
+                WriteError(strBackError, strError);
+                return 0.0f;
+            }
+            catch
+            {
+                WriteError(strBackError, strError);
+                return 0.0f;
+            }
+        }
+
+        //文本框内容段间距：同Duanluo_duanjj，strNew1为段前或段后，strNew2为数值加单位：厘米（一位小数）、字符（10.5磅）、行、磅
+        private float TextBox_NeiRongDuanJianJu(WORD.Document doc, DataRow r)
+        {
+            if (r == null) return 0.0f;
+            getruler(r);
+            try
+            {
+                string strUnit = "";
+                foreach (string u in new string[] { "厘米", "字符", "行", "磅" })
+                {
+                    if (strUnit == "" && strNew2.EndsWith(u)) strUnit = u;
+                }
+                if ((strNew1 == "段前" || strNew1 == "段后") && strUnit != "")
+                {
+                    string s = strNew2.Substring(0, strNew2.Length - strUnit.Length);
+                    float v = Convert.ToSingle(s);
+                    if (TextBoxParas(doc.Shapes, p =>
+                    {
+                        float pt = Convert.ToSingle(strNew1 == "段前" ? p.Range.ParagraphFormat.SpaceBefore : p.Range.ParagraphFormat.SpaceAfter);
+                        float line = Convert.ToSingle(strNew1 == "段前" ? p.Range.ParagraphFormat.LineUnitBefore : p.Range.ParagraphFormat.LineUnitAfter);
+                        if (strUnit == "厘米") return (pt * 0.035).ToString("###.#") == Convert.ToDecimal(s).ToString("###.#");
+                        if (strUnit == "字符") return pt == v * 10.5f;
+                        return strUnit == "行" ? line == v : pt == v;
+                    }))
+                        return fltScor;
+                }
+                WriteError(strBackError, strError);
+                return 0.0f;
+            }
+            catch
+            {
+                WriteError(strBackError, strError);
+                return 0.0f;
+            }
+        }
+
+        //文本框内容行距：同Duanluo_hangjj，strNew1为单倍行距、1.5倍行距、2倍行距、最小值、固定值或多倍行距；
+        //strNew2非空时为多倍行距的倍数，或最小值、固定值的磅数
+        private float TextBox_NeiRongHangJianJu(WORD.Document doc, DataRow r)
+        {
+            if (r == null) return 0.0f;
+            getruler(r);
+            try
+            {
+                string[] mya1 = { "单倍行距", "1.5倍行距", "2倍行距", "最小值", "固定值", "多倍行距" };
+                string[] mya2 = { "wdLineSpaceSingle", "wdLineSpace1pt5", "wdLineSpaceDouble", "wdLineSpaceAtLeast", "wdLineSpaceExactly", "wdLineSpaceMultiple" };
+                int k = Array.IndexOf(mya1, strNew1);
+                // 多倍行距以12磅为一行
+                if (k >= 0 && TextBoxParas(doc.Shapes, p => p.Range.ParagraphFormat.LineSpacingRule.ToString() == mya2[k]
+                    && (strNew2 == "" || k < 3 || Convert.ToSingle(p.Range.ParagraphFormat.LineSpacing).ToString("###.#") == (Convert.ToSingle(strNew2.Replace("磅", "")) * (k == 5 ? 12 : 1)).ToString("###.#"))))
+                    return fltScor;
+                WriteError(strBackError, strError);
+                return 0.0f;
+            }
+            catch
+            {
+                WriteError(strBackError, strError);
+                return 0.0f;
+            }
+        }
+
+        //文本框内容缩进：同Duanluo_Suojin，strNew1为左、右或首行，strNew2为数值加厘米（一位小数）或字符
+        private float TextBox_SuoJin(WORD.Document doc, DataRow r)
+        {
+            if (r == null) return 0.0f;
+            getruler(r);
+            try
+            {
+                string strUnit = strNew2.EndsWith("厘米") ? "厘米" : strNew2.EndsWith("字符") ? "字符" : "";
+                if ((strNew1 == "左" || strNew1 == "右" || strNew1 == "首行") && strUnit != "")
+                {
+                    string s = strNew2.Substring(0, strNew2.Length - strUnit.Length);
+                    if (TextBoxParas(doc.Shapes, p =>
+                    {
+                        WORD.ParagraphFormat f = p.Range.ParagraphFormat;
+                        if (strUnit == "厘米")
+                            return (Convert.ToSingle(strNew1 == "左" ? f.LeftIndent : strNew1 == "右" ? f.RightIndent : f.FirstLineIndent) * 0.035).ToString("###.#") == Convert.ToDecimal(s).ToString("###.#");
+                        return Convert.ToSingle(strNew1 == "左" ? f.CharacterUnitLeftIndent : strNew1 == "右" ? f.CharacterUnitRightIndent : f.CharacterUnitFirstLineIndent) == Convert.ToSingle(s);
+                    }))
+                        return fltScor;
+                }
+                WriteError(strBackError, strError);
+                return 0.0f;
+            }
+            catch
+            {
+                WriteError(strBackError, strError);
+                return 0.0f;
+            }
+        }
+
+        //文本框内容底纹颜色：同Wenben_diwenys，strNew1为颜色名；strOld为"自定义"时颜色取自strNew2（第4、7、10位起各三位
+        //的红、绿、蓝）；strNew3为"应用段落"时查段落底纹，否则查文字底纹
+        private float TextBox_DiWen(WORD.Document doc, DataRow r)
+        {
+            if (r == null) return 0.0f;
+            getruler(r);
+            try
+            {
+                string[] s1 = { "wdColorBlack", "wdColorBlue", "wdColorBlueGray", "wdColorBrightGreen", "wdColorBrown", "wdColorDarkBlue", "wdColorDarkGreen", "wdColorDarkRed", "wdColorDarkTeal", "wdColorDarkYellow", "wdColorAqua", "wdColorGold", "wdColorGreen", "wdColorIndigo", "wdColorLavender", "wdColorLightBlue", "wdColorLightGreen", "wdColorLightOrange", "wdColorLightTurquoise", "wdColorLightYellow", "wdColorOliveGreen", "wdColorOrange", "wdColorPaleBlue", "wdColorPink", "wdColorPlum", "wdColorRed", "wdColorRose", "wdColorSeaGreen", "wdColorSkyBlue", "wdColorTeal", "wdColorTurquoise", "wdColorViolet", "wdColorWhite", "wdColorYellow" };
+                string[] s2 = { "黑色", "蓝色", "蓝-灰", "鲜绿色", "褐色", "深蓝", "深绿", "深红", "深灰蓝", "深黄", "水绿色", "金色", "绿色", "靛青", "淡紫", "浅蓝", "浅绿", "浅桔黄", "浅青绿", "浅黄", "橄榄绿", "桔黄色", "淡蓝色", "粉红色", "梅红", "红色", "玫瑰红", "海绿", "天蓝", "褐色", "青绿色", "紫色", "白色", "黄色" };
+                string strColor = Array.IndexOf(s2, strNew1) >= 0 ? s1[Array.IndexOf(s2, strNew1)] : "";
+                if (strOld == "自定义")
+                    strColor = (Convert.ToInt32(strNew2.Substring(4, 3)) + Convert.ToInt32(strNew2.Substring(7, 3)) * 256 + Convert.ToInt32(strNew2.Substring(10, 3)) * 65536).ToString();
+                if (strColor != "" && TextBoxParas(doc.Shapes, p => (strNew3 == "应用段落" ? p.Shading : p.Range.Font.Shading).BackgroundPatternColor.ToString() == strColor))
+                    return fltScor;
+                WriteError(strBackError, strError);
+                return 0.0f;
+            }
+            catch
+            {
+                WriteError(strBackError, strError);
+                return 0.0f;
+            }
+        }
+
+        //文本框大小：strNew1（及strNew2）为文本框图形XML的片段，如 <wp:extent cx="1800000" cy="720000"/>，或VML的 width:141.75pt
+        private float TextBox_Size(WORD.Document doc, DataRow r)
+        {
+            if (r == null) return 0.0f;
+            getruler(r);
+            try
+            {
+                if (TextBoxXmlHas(doc, strNew1, strNew2)) return fltScor;
+                WriteError(strBackError, strError);
+                return 0.0f;
+            }
+            catch
+            {
+                WriteError(strBackError, strError);
+                return 0.0f;
+            }
+        }
+
+        //文本框填充颜色：片段如 <a:solidFill><a:srgbClr val="FFFF00"/>，或VML的 fillcolor="yellow"
+        private float TextBox_YanSe(WORD.Document doc, DataRow r)
+        {
+            if (r == null) return 0.0f;
+            getruler(r);
+            try
+            {
+                if (TextBoxXmlHas(doc, strNew1, strNew2)) return fltScor;
+                WriteError(strBackError, strError);
+                return 0.0f;
+            }
+            catch
+            {
+                WriteError(strBackError, strError);
+                return 0.0f;
+            }
+        }
+
+        //文本框边框颜色：片段如 <a:ln><a:solidFill><a:srgbClr val="FF0000"/>，或VML的 strokecolor="red"
+        private float TextBox_BianKuanYanSe(WORD.Document doc, DataRow r)
+        {
+            if (r == null) return 0.0f;
+            getruler(r);
+            try
+            {
+                if (TextBoxXmlHas(doc, strNew1, strNew2)) return fltScor;
+                WriteError(strBackError, strError);
+                return 0.0f;
+            }
+            catch
+            {
+                WriteError(strBackError, strError);
+                return 0.0f;
+            }
+        }
+
+        //文本框边框线型：片段如 <a:prstDash val="dash"/>、<a:ln w="38100" cmpd="dbl">，或VML的 dashstyle="dash"
+        private float TextBox_BianKuanXianXin(WORD.Document doc, DataRow r)
+        {
+            if (r == null) return 0.0f;
+            getruler(r);
+            try
+            {
+                if (TextBoxXmlHas(doc, strNew1, strNew2)) return fltScor;
+                WriteError(strBackError, strError);
+                return 0.0f;
+            }
+            catch
+            {
+                WriteError(strBackError, strError);
+                return 0.0f;
+            }
+        }
+
+        //文本框文字环绕：片段如 <wp:wrapSquare wrapText="bothSides"/>、behindDoc="1"，或VML的 <w10:wrap type="square"/>
+        private float TextBox_WenZhiHuanRao(WORD.Document doc, DataRow r)
+        {
+            if (r == null) return 0.0f;
+            getruler(r);
+            try
+            {
+                if (TextBoxXmlHas(doc, strNew1, strNew2)) return fltScor;
+                WriteError(strBackError, strError);
+                return 0.0f;
+            }
+            catch
+            {
+                WriteError(strBackError, strError);
+                return 0.0f;
+            }
+        }
+
+        //文本框文字方向：片段如 <wps:bodyPr vert="eaVert"，或VML的 layout-flow:vertical
+        private float TextBox_WenZhiFX(WORD.Document doc, DataRow r)
+        {
+            if (r == null) return 0.0f;
+            getruler(r);
+            try
+            {
+                if (TextBoxXmlHas(doc, strNew1, strNew2)) return fltScor;
+                WriteError(strBackError, strError);
+                return 0.0f;
+            }
+            catch
+            {
+                WriteError(strBackError, strError);
+                return 0.0f;
+            }
+        }
+
+        //文本框排列（位置）：片段如 <wp:positionH relativeFrom="page"><wp:align>center</wp:align>，或VML的 mso-position-horizontal:center
+        private float TextBox_Pailie(WORD.Document doc, DataRow r)
+        {
+            if (r == null) return 0.0f;
+            getruler(r);
+            try
+            {
+                if (TextBoxXmlHas(doc, strNew1, strNew2)) return fltScor;
+                WriteError(strBackError, strError);
+                return 0.0f;
+            }
+            catch
+            {
+                WriteError(strBackError, strError);
+                return 0.0f;
+            }
+        }
+
+        //文本框放在绘图画布中：图形是DrawingML画布<wpc:wpc>，或VML的 editas="canvas"
+        private float TextBox_HuaBu(WORD.Document doc, DataRow r)
+        {
+            if (r == null) return 0.0f;
+            getruler(r);
+            try
+            {
+                if (TextBoxXmlHas(doc, "<wpc:wpc") || TextBoxXmlHas(doc, "editas=canvas")) return fltScor;
+                WriteError(strBackError, strError);
+                return 0.0f;
+            }
+            catch
+            {
+                WriteError(strBackError, strError);
+                return 0.0f;
+            }
+        }
+
         //封面文本框设置文本内容并居中
         private float Cover_NeiRong(WORD.Document doc, DataRow r)
         {
@@ -1080,6 +1534,35 @@ namespace GalneRa
                         }
                     }
                 }
+            }
+            catch
+            {
+                WriteError(strBackError, strError);
+                return 0.0f;
+            }
+        }
+
+        //题注的交叉引用
+        private float Duanluo_TizhuYY(WORD.Document doc, DataRow r)
+        {
+            if (r == null)
+            {
+                WriteError(strBackError, strError);
+                return 0.0f;
+            }
+            getruler(r);
+
+            try
+            {
+                // 题注是SEQ域（如 SEQ 图 \* ARABIC），对它的交叉引用是引用其书签_Ref…的REF或PAGEREF域。strOld
+                // 非空时须有该标签的题注；引用至少strNew1处，strNew1空则1处。
+                string strXML = doc.WordOpenXML.ToString().Replace(" ", "");
+                if ((strOld == "" || strXML.Contains("SEQ" + strOld + "\\*ARABIC")) && StringCount(strXML, "REF_Ref") >= (strNew1 == "" ? 1 : Convert.ToInt32(strNew1)))
+                {
+                    return fltScor;
+                }
+                WriteError(strBackError, strError);
+                return 0.0f;
             }
             catch
             {

@@ -132,13 +132,20 @@ namespace GalneRa
 			string strError = Path.Combine(RulePath, "Error.txt");
 			float fltScore = 0;
 
-			if (false)
+			if (PublicCls.PubSubID == 4)
 			{
+				fltScore = new ClassWord().CheckWord(AnswerFile(".docx"), strExcel, strError);
+				PublicCls.WordScore = fltScore;
 			}
-			else
+			else if (PublicCls.PubSubID == 5)
 			{
-				MessageBox.Show("本部分暂不能评分。", "评分提示", MessageBoxButtons.OK);
-				return;
+				fltScore = new ClassExcel().CheckExcel(AnswerFile(".xlsx"), strExcel, strError);
+				PublicCls.ExcelScore = fltScore;
+			}
+			else if (PublicCls.PubSubID == 6)
+			{
+				fltScore = new ClassPPT().CheckPPT(AnswerFile(".pptx"), strExcel, strError);
+				PublicCls.PPTScore = fltScore;
 			}
 
 			RicTexScore.Text = "得分：" + fltScore + Environment.NewLine;

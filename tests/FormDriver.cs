@@ -19,7 +19,17 @@ namespace GalneRa.Tests
             File.Delete(Path.Combine(data, "Topic.mdb"));
             foreach (Form f in new System.Collections.ArrayList(Application.OpenForms)) f.Dispose();
             PublicCls.Bool_XZZT = false;
-            return new FrmUKeMain();
+            FrmUKeMain main = new FrmUKeMain();
+            // DeCompressTopic reads any hyphen in its folder's path as a subfolder marker, so the
+            // question archives are read from a copy whose path holds none.
+            main.DataPath = Path.Combine(Path.GetTempPath(), "galneradata" + Guid.NewGuid().ToString("N"));
+            foreach (string file in Directory.GetFiles(data, "*", SearchOption.AllDirectories))
+            {
+                string copy = main.DataPath + file.Substring(data.Length);
+                Directory.CreateDirectory(Path.GetDirectoryName(copy));
+                File.Copy(file, copy);
+            }
+            return main;
         }
 
         public static T Show<T>(T form) where T : Form

@@ -70,7 +70,7 @@ namespace GalneRa.Tests
         {
             PublicCls.PublicTopicID = 2;
             PublicCls.PubSubID = 6;
-            SaveNote(1, "幻灯片笔记", "推进效果在切换选项卡");
+            SaveNote(1, "幻灯片笔记", "溶解效果在切换选项卡");
             PublicCls.ExeLogBoTwo = false;
             FrmExeLog mark = Show(new FrmExeLog(main));
             Type(mark, "TexBoxName", "幻灯片标记");
@@ -84,9 +84,9 @@ namespace GalneRa.Tests
                 Assert.Equal(marks ? "幻灯片标记" : "幻灯片笔记", Assert.Single(tree.Nodes.Cast<TreeNode>()).Text);
 
                 Click(list, "TrViewErr_NodeMouseClick", new TreeNodeMouseClickEventArgs(tree.Nodes[0], MouseButtons.Left, 1, 0, 0));
-                Assert.Equal(marks ? "" : "推进效果在切换选项卡", Text(list, "RicTexNBook"));
-                Assert.Contains("第 2 张幻灯片设置“推进”切换效果", Text(list, "RicTexQue"));
-                Assert.Contains("选择“推进”", Text(list, "RicTexAnes"));
+                Assert.Equal(marks ? "" : "溶解效果在切换选项卡", Text(list, "RicTexNBook"));
+                Assert.Contains("第 2 张幻灯片设置“溶解”切换效果", Text(list, "RicTexQue"));
+                Assert.Contains("选择“溶解”", Text(list, "RicTexAnes"));
                 list.Close();
             }
         }

@@ -1,0 +1,96 @@
+using System.IO;
+using DocumentFormat.OpenXml.Packaging;
+using Xunit;
+using P = DocumentFormat.OpenXml.Presentation;
+
+namespace GalneRa.Tests
+{
+    /// <summary>
+    /// ClassPPT.CheckPPT grading a small presentation against a rule sheet that uses the
+    /// transition, layout, text and font checks.
+    /// </summary>
+    public class ClassPPTTests
+    {
+        static readonly string Dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "GalneRaPptTests")).FullName;
+        static readonly string Log = Path.Combine(Dir, "errors.txt");
+        static readonly string[] Header = { "key", "slide", "shape", "old", "new1", "new2", "new3", "score", "no", "text", "link" };
+
+        /// <summary>
+        /// Slide 1 (title layout) has the given transition, a title "春节习俗" and a text box in the
+        /// given Latin font and 黑体; slide 2 has the title-and-content layout.
+        /// </summary>
+        static string Presentation(string name, string transition, string latin)
+        {
+            const string ns = "xmlns:p=\"http://schemas.openxmlformats.org/presentationml/2006/main\" xmlns:a=\"http://schemas.openxmlformats.org/drawingml/2006/main\"";
+            string shapes =
+                "<p:sp><p:nvSpPr><p:cNvPr id=\"2\" name=\"Title 1\"/><p:cNvSpPr/><p:nvPr><p:ph type=\"ctrTitle\"/></p:nvPr></p:nvSpPr><p:spPr/>" +
+                "<p:txBody><a:bodyPr/><a:p><a:r><a:t>春节习俗</a:t></a:r></a:p></p:txBody></p:sp>" +
+                "<p:sp><p:nvSpPr><p:cNvPr id=\"3\" name=\"TextBox 2\"/><p:cNvSpPr txBox=\"1\"/><p:nvPr/></p:nvSpPr><p:spPr/>" +
+                "<p:txBody><a:bodyPr/><a:p><a:r><a:rPr><a:latin typeface=\"" + latin + "\"/><a:ea typeface=\"黑体\"/></a:rPr><a:t>除夕 New Year's Eve</a:t></a:r></a:p></p:txBody></p:sp>";
+            string[] layouts = { "title", "obj" };
+            string[] slides = { shapes + "</p:spTree></p:cSld><p:transition><p:" + transition + "/></p:transition>", "</p:spTree></p:cSld>" };
+
+            string path = Path.Combine(Dir, name);
+            using (PresentationDocument doc = PresentationDocument.Create(path, DocumentFormat.OpenXml.PresentationDocumentType.Presentation))
+            {
+                PresentationPart pres = doc.AddPresentationPart();
+                SlideMasterPart master = pres.AddNewPart<SlideMasterPart>();
+                master.SlideMaster = new P.SlideMaster("<p:sldMaster " + ns + "><p:cSld><p:spTree/></p:cSld></p:sldMaster>");
+                P.SlideIdList ids = new P.SlideIdList();
+                for (int i = 0; i < slides.Length; i++)
+                {
+                    SlideLayoutPart layout = master.AddNewPart<SlideLayoutPart>();
+                    layout.SlideLayout = new P.SlideLayout("<p:sldLayout " + ns + " type=\"" + layouts[i] + "\"><p:cSld><p:spTree/></p:cSld></p:sldLayout>");
+                    layout.AddPart(master);
+                    SlidePart slide = pres.AddNewPart<SlidePart>();
+                    slide.Slide = new P.Slide("<p:sld " + ns + "><p:cSld><p:spTree>" + slides[i] + "</p:sld>");
+                    slide.AddPart(layout);
+                    ids.Append(new P.SlideId { Id = (uint)(256 + i), RelationshipId = pres.GetIdOfPart(slide) });
+                }
+                pres.Presentation = new P.Presentation(new P.SlideMasterIdList(new P.SlideMasterId { Id = 2147483648U, RelationshipId = pres.GetIdOfPart(master) }), ids);
+            }
+            return path;
+        }
+
+        /// <summary>Four rules worth 2 + 3 + 5 + 4 and a row without a key; "关联" links the layout and font rules.</summary>
+        static string Rules(string name, string link)
+        {
+            string path = Path.Combine(Dir, name);
+            OfficeFiles.WriteSheet(path, Header,
+                new[] { "Huandengpian_Qieh", "1", "", "", "溶解", "", "", "2", "1", "切换效果" },
+                new[] { "Huandengpian_Bans", "2", "", "", "标题和内容", "", "", "3", "2", "版式", link },
+                new[] { "Huandengpian_Zit", "1", "2", "", "黑体", "Arial", "", "5", "4", "字体", link },
+                new[] { "Huandengpian_Neir", "1", "1", "文字", "春节", "", "", "4", "3", "标题文字" },
+                new[] { "", "1", "", "", "", "", "", "100", "5", "无规则" });
+            return path;
+        }
+
+        [Fact]
+        public void CheckPPT_ScoresTheRulesTheFileMeets_AndLogsTheOneItBreaks()
+        {
+            string rules = Rules("rules.xlsx", "");
+
+            Assert.Equal(14f, new ClassPPT().CheckPPT(Presentation("good.pptx", "dissolve", "Arial"), rules, Log));
+            Assert.False(File.Exists(Log));
+
+            Assert.Equal(12f, new ClassPPT().CheckPPT(Presentation("fade.pptx", "fade", "Arial"), rules, Log));
+            Assert.Equal(new[] { "1^切换效果" }, File.ReadAllLines(Log));
+        }
+
+        [Fact]
+        public void CheckPPT_LinkedGroupScoresOnlyWhole_AndAnEmptySheetScoresZero()
+        {
+            string linked = Rules("linked.xlsx", "关联");
+            string good = Presentation("good.pptx", "dissolve", "Arial");
+
+            Assert.Equal(14f, new ClassPPT().CheckPPT(good, linked, Log));
+            // The font rule fails, so the layout rule linked to it gives back its 3 points.
+            Assert.Equal(6f, new ClassPPT().CheckPPT(Presentation("calibri.pptx", "dissolve", "Calibri"), linked, Log));
+            Assert.Equal(new[] { "4^字体" }, File.ReadAllLines(Log));
+
+            string empty = Path.Combine(Dir, "empty.xlsx");
+            OfficeFiles.WriteSheet(empty, Header);
+            Assert.Equal(0f, new ClassPPT().CheckPPT(good, empty, Log));
+        }
+    }
+}
