@@ -675,8 +675,8 @@ namespace GalneRa
 
         /// <summary>
         /// 表格自动套用格式：文档有表格，且strOld、strNew1、strNew2中非空的都是文档XML的片段，如
-        /// &lt;w:tblStyle w:val="LightShading-Accent1"/&gt;、&lt;w:tblLook w:firstRow="1"；比较同Cover_NeiRong，
-        /// 两边都转小写并去掉空格，XML还去掉引号和斜杠。
+        /// &lt;w:tblStyle w:val="LightShading-Accent1"/&gt;、&lt;w:tblLook w:firstRow="1"；同Cover_NeiRong，
+        /// 两边都转小写并去掉空格、引号和斜杠。
         /// </summary>
         private float Biaoge_AutoFormat(Document doc, System.Data.DataRow r)
         {
@@ -689,8 +689,9 @@ namespace GalneRa
             try
             {
                 string xml = doc.WordOpenXML.ToString().ToLower().Replace("\"", "").Replace("/", "").Replace(" ", "");
+                string[] strParts = { strOld, strNew1, strNew2 };
                 if (doc.Tables.Count > 0 && strOld + strNew1 + strNew2 != ""
-                    && xml.Contains(strOld.ToLower().Replace(" ", "")) && xml.Contains(strNew1.ToLower().Replace(" ", "")) && xml.Contains(strNew2.ToLower().Replace(" ", "")))
+                    && Array.TrueForAll(strParts, p => xml.Contains(p.ToLower().Replace("\"", "").Replace("/", "").Replace(" ", ""))))
                 {
                     return fltScor;
                 }

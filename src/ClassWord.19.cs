@@ -677,7 +677,7 @@ namespace GalneRa
                 // offsets 4, 7 and 10 of strNew2, as in Wenben_diwenys.
                 if (strOld.Trim() == "自定义")
                     strnew = (Convert.ToDouble(strNew2.Trim().Substring(4, 3)) + Convert.ToDouble(strNew2.Trim().Substring(7, 3)) * 256 + Convert.ToDouble(strNew2.Trim().Substring(10, 3)) * 65536) + "";
-                if (strnew != "" && TableCells(doc, (c, i, j) => true))
+                if (strnew != "" && TableCells(doc, (c, i, j) => c.Shading.BackgroundPatternColor.ToString() == strnew))
                     return fltScor;
                 WriteError(strBackError, strError);
                 return 0;
