@@ -1,0 +1,124 @@
+using System;
+using System.IO;
+using System.Text;
+using DocumentFormat.OpenXml.Packaging;
+using Xunit;
+
+namespace GalneRa.Tests
+{
+    /// <summary>
+    /// ClassWord's style, text and page checks, graded through CheckWord on a .docx built here.
+    /// Each rule row is worth a different power of two, so a wrong total names the check.
+    /// </summary>
+    public class ClassWordParagraphTextPageTests
+    {
+        const string W = "xmlns:w=\"http://schemas.openxmlformats.org/wordprocessingml/2006/main\" xmlns:r=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships\"";
+        static readonly string Dir = Path.Combine(Path.GetTempPath(), "GalneRaWordChecks2");
+
+        [Fact]
+        public void StyleChecksReadTheNamedStylesFormat()
+        {
+            string rules = Rules(
+                Row("Duanluo_YangShiSH_DQ", "考试标题", "居中", "", "1"),
+                Row("Duanluo_YangShiSH_JB", "考试标题", "1级", "", "2"),
+                Row("Duanluo_YangShiSH_Font", "考试标题", "黑体", "", "4"),
+                Row("Duanluo_YangShiSH_FontYS", "考试标题", "红色", "", "8"),
+                Row("Duanluo_YangShiSH_DJ", "考试标题", "段前", "12磅", "16"),
+                Row("Duanluo_YangShiSH_JJ", "考试标题", "固定值", "20磅", "32"),
+                Row("Duanluo_YangShiSH_FenYe", "考试标题", "与下段同页段前分页", "", "64"));
+            string p = "<w:p><w:pPr><w:pStyle w:val=\"KaoShi\"/></w:pPr><w:r><w:t>第一章</w:t></w:r></w:p>";
+            string good = Style("<w:keepNext/><w:pageBreakBefore/><w:spacing w:before=\"240\" w:line=\"400\" w:lineRule=\"exact\"/><w:jc w:val=\"center\"/><w:outlineLvl w:val=\"0\"/>", "<w:rFonts w:eastAsia=\"黑体\"/><w:color w:val=\"FF0000\"/>");
+            string bad = Style("<w:spacing w:before=\"120\" w:line=\"360\" w:lineRule=\"auto\"/><w:jc w:val=\"left\"/>", "<w:rFonts w:eastAsia=\"宋体\"/><w:color w:val=\"0000FF\"/>");
+            Assert.Equal(127f, Grade(Docx(p, good, null), rules));
+            Assert.Equal(0f, Grade(Docx(p, bad, null), rules));
+        }
+
+        [Fact]
+        public void TextChecksFindContentLinksAndIndexEntries()
+        {
+            string rules = Rules(
+                Row("Wenben_NeiRong", "", "文字内容", "", "1"),
+                Row("Wenben_NeiRong_KB", "", "第一段 文字", "", "2"),
+                Row("Wenben_DuanLuoBiaoJi", "", "", "", "4"),
+                Row("Wenben_WenziInter", "学校网站", "http://www.example.com", "", "8"),
+                Row("Wenben_NeiRong_SYX", "计算机", "", "", "16"));
+            string good = "<w:p><w:r><w:t xml:space=\"preserve\">第一段 文字内容</w:t></w:r></w:p>"
+                + "<w:p><w:hyperlink r:id=\"rIdLink\"><w:r><w:t>学校网站</w:t></w:r></w:hyperlink></w:p>"
+                + "<w:p><w:r><w:t>计算机</w:t></w:r>" + Field(" XE \"计算机\" ", "") + "</w:p>";
+            string bad = "<w:p><w:r><w:t>第一段</w:t></w:r><w:r><w:br/></w:r><w:r><w:t>文字学校网站计算机</w:t></w:r></w:p>";
+            Assert.Equal(31f, Grade(Docx(good, null, null), rules));
+            Assert.Equal(0f, Grade(Docx(bad, null, null), rules));
+        }
+
+        [Fact]
+        public void PageChecksFindTheTableOfContentsIndexAndMailMerge()
+        {
+            string rules = Rules(
+                Row("Yemian_Mulu", "", "1-3", "", "1"),
+                Row("Yemian_Mulu_SY", "", "", "", "2"),
+                Row("XinJian_MailMerge", "姓名", "", "", "4"),
+                Row("XinJian_MailMergeSX", "性别", "男", "", "8"));
+            string good = "<w:p>" + Field(" TOC \\o \"1-3\" \\h \\z \\u ", "<w:r><w:t>第一章</w:t></w:r>" + Field(" PAGEREF _Toc1 \\h ", "<w:r><w:t>1</w:t></w:r>")) + "</w:p>"
+                + "<w:p><w:bookmarkStart w:id=\"0\" w:name=\"_Toc1\"/><w:r><w:t>第一章</w:t></w:r><w:bookmarkEnd w:id=\"0\"/></w:p>"
+                + "<w:p><w:r><w:t>尊敬的</w:t></w:r>" + Field(" MERGEFIELD 姓名 ", "<w:r><w:t>«姓名»</w:t></w:r>") + "</w:p>"
+                + "<w:p>" + Field(" INDEX \\c \"2\" ", "<w:r><w:t>计算机，1</w:t></w:r>") + "</w:p>";
+            string settings = "<w:mailMerge><w:mainDocumentType w:val=\"formLetters\"/><w:dataType w:val=\"native\"/><w:query w:val=\"SELECT * FROM `Sheet1$` WHERE ((`性别` = '男'))\"/></w:mailMerge>";
+            Assert.Equal(15f, Grade(Docx(good, null, settings), rules));
+            Assert.Equal(0f, Grade(Docx("<w:p><w:r><w:t>尊敬的第一章</w:t></w:r></w:p>", null, null), rules));
+        }
+
+        static string[] Row(string key, string old, string new1, string new2, string score)
+        {
+            return new[] { key, "1", "0", old, new1, new2, "", score, key, "错误" };
+        }
+
+        static string Rules(params string[][] rows)
+        {
+            Directory.CreateDirectory(Dir);
+            string path = Path.Combine(Dir, Guid.NewGuid().ToString("N") + ".xlsx");
+            string[][] all = new string[rows.Length + 1][];
+            all[0] = new[] { "类型", "开始", "结束", "旧", "新1", "新2", "新3", "分数", "功能点", "说明" };
+            Array.Copy(rows, 0, all, 1, rows.Length);
+            OfficeFiles.WriteSheet(path, all);
+            return path;
+        }
+
+        static float Grade(string docx, string rules)
+        {
+            return new ClassWord().CheckWord(docx, rules, Path.Combine(Dir, "error.txt"));
+        }
+
+        /// <summary>A complex field: begin, the code, separate, the result runs, end.</summary>
+        static string Field(string code, string result)
+        {
+            return "<w:r><w:fldChar w:fldCharType=\"begin\"/></w:r><w:r><w:instrText xml:space=\"preserve\">" + code.Replace("\"", "&quot;")
+                + "</w:instrText></w:r><w:r><w:fldChar w:fldCharType=\"separate\"/></w:r>" + result + "<w:r><w:fldChar w:fldCharType=\"end\"/></w:r>";
+        }
+
+        static string Style(string pPr, string rPr)
+        {
+            return "<w:style w:type=\"paragraph\" w:customStyle=\"1\" w:styleId=\"KaoShi\"><w:name w:val=\"考试标题\"/><w:pPr>" + pPr + "</w:pPr><w:rPr>" + rPr + "</w:rPr></w:style>";
+        }
+
+        static string Docx(string body, string styles, string settings)
+        {
+            Directory.CreateDirectory(Dir);
+            string path = Path.Combine(Dir, Guid.NewGuid().ToString("N") + ".docx");
+            using (WordprocessingDocument doc = WordprocessingDocument.Create(path, DocumentFormat.OpenXml.WordprocessingDocumentType.Document))
+            {
+                MainDocumentPart main = doc.AddMainDocumentPart();
+                main.AddHyperlinkRelationship(new Uri("http://www.example.com/"), true, "rIdLink");
+                Write(main, "<w:document " + W + "><w:body>" + body + "</w:body></w:document>");
+                if (styles != null) Write(main.AddNewPart<StyleDefinitionsPart>(), "<w:styles " + W + ">" + styles + "</w:styles>");
+                if (settings != null) Write(main.AddNewPart<DocumentSettingsPart>(), "<w:settings " + W + ">" + settings + "</w:settings>");
+            }
+            return path;
+        }
+
+        static void Write(OpenXmlPart part, string xml)
+        {
+            byte[] bytes = Encoding.UTF8.GetBytes(xml);
+            using (Stream s = part.GetStream(FileMode.Create)) s.Write(bytes, 0, bytes.Length);
+        }
+    }
+}
