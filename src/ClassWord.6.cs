@@ -85,7 +85,7 @@ namespace GalneRa
                             // Only the even-page header of each section is checked. Sections whose
                             // header text does not contain strNew1 are skipped, so if no section
                             // matches, the rule still scores.
-                            HeaderFooter header1 = doc.Sections[i].Headers[WdHeaderFooterIndex.wdHeaderFooterEvenPages];
+                            dynamic header1 = doc.Sections[i].Headers[WdHeaderFooterIndex.wdHeaderFooterEvenPages];
                             if (header1.Range.Text.ToString().Contains(strNew1))
                             {
                                 if (strEnd != "")
