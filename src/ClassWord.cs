@@ -865,6 +865,24 @@ namespace GalneRa
             return bln && x != "";
         }
 
+        //文本框图形的格式规则：strNew1（及strNew2）是要在该文本框图形的XML中找到的片段
+        private float TextBoxXmlRule(WORD.Document doc, DataRow r)
+        {
+            if (r == null) return 0.0f;
+            getruler(r);
+            try
+            {
+                if (TextBoxXmlHas(doc, strNew1, strNew2)) return fltScor;
+                WriteError(strBackError, strError);
+                return 0.0f;
+            }
+            catch
+            {
+                WriteError(strBackError, strError);
+                return 0.0f;
+            }
+        }
+
         //文本框内容：文本框文字（不计空格、大小写）含strOld
         private float TextBox_NeiRong(WORD.Document doc, DataRow r)
         {
@@ -1102,127 +1120,43 @@ namespace GalneRa
         //文本框大小：strNew1（及strNew2）为文本框图形XML的片段，如 <wp:extent cx="1800000" cy="720000"/>，或VML的 width:141.75pt
         private float TextBox_Size(WORD.Document doc, DataRow r)
         {
-            if (r == null) return 0.0f;
-            getruler(r);
-            try
-            {
-                if (TextBoxXmlHas(doc, strNew1, strNew2)) return fltScor;
-                WriteError(strBackError, strError);
-                return 0.0f;
-            }
-            catch
-            {
-                WriteError(strBackError, strError);
-                return 0.0f;
-            }
+            return TextBoxXmlRule(doc, r);
         }
 
         //文本框填充颜色：片段如 <a:solidFill><a:srgbClr val="FFFF00"/>，或VML的 fillcolor="yellow"
         private float TextBox_YanSe(WORD.Document doc, DataRow r)
         {
-            if (r == null) return 0.0f;
-            getruler(r);
-            try
-            {
-                if (TextBoxXmlHas(doc, strNew1, strNew2)) return fltScor;
-                WriteError(strBackError, strError);
-                return 0.0f;
-            }
-            catch
-            {
-                WriteError(strBackError, strError);
-                return 0.0f;
-            }
+            return TextBoxXmlRule(doc, r);
         }
 
         //文本框边框颜色：片段如 <a:ln><a:solidFill><a:srgbClr val="FF0000"/>，或VML的 strokecolor="red"
         private float TextBox_BianKuanYanSe(WORD.Document doc, DataRow r)
         {
-            if (r == null) return 0.0f;
-            getruler(r);
-            try
-            {
-                if (TextBoxXmlHas(doc, strNew1, strNew2)) return fltScor;
-                WriteError(strBackError, strError);
-                return 0.0f;
-            }
-            catch
-            {
-                WriteError(strBackError, strError);
-                return 0.0f;
-            }
+            return TextBoxXmlRule(doc, r);
         }
 
         //文本框边框线型：片段如 <a:prstDash val="dash"/>、<a:ln w="38100" cmpd="dbl">，或VML的 dashstyle="dash"
         private float TextBox_BianKuanXianXin(WORD.Document doc, DataRow r)
         {
-            if (r == null) return 0.0f;
-            getruler(r);
-            try
-            {
-                if (TextBoxXmlHas(doc, strNew1, strNew2)) return fltScor;
-                WriteError(strBackError, strError);
-                return 0.0f;
-            }
-            catch
-            {
-                WriteError(strBackError, strError);
-                return 0.0f;
-            }
+            return TextBoxXmlRule(doc, r);
         }
 
         //文本框文字环绕：片段如 <wp:wrapSquare wrapText="bothSides"/>、behindDoc="1"，或VML的 <w10:wrap type="square"/>
         private float TextBox_WenZhiHuanRao(WORD.Document doc, DataRow r)
         {
-            if (r == null) return 0.0f;
-            getruler(r);
-            try
-            {
-                if (TextBoxXmlHas(doc, strNew1, strNew2)) return fltScor;
-                WriteError(strBackError, strError);
-                return 0.0f;
-            }
-            catch
-            {
-                WriteError(strBackError, strError);
-                return 0.0f;
-            }
+            return TextBoxXmlRule(doc, r);
         }
 
         //文本框文字方向：片段如 <wps:bodyPr vert="eaVert"，或VML的 layout-flow:vertical
         private float TextBox_WenZhiFX(WORD.Document doc, DataRow r)
         {
-            if (r == null) return 0.0f;
-            getruler(r);
-            try
-            {
-                if (TextBoxXmlHas(doc, strNew1, strNew2)) return fltScor;
-                WriteError(strBackError, strError);
-                return 0.0f;
-            }
-            catch
-            {
-                WriteError(strBackError, strError);
-                return 0.0f;
-            }
+            return TextBoxXmlRule(doc, r);
         }
 
         //文本框排列（位置）：片段如 <wp:positionH relativeFrom="page"><wp:align>center</wp:align>，或VML的 mso-position-horizontal:center
         private float TextBox_Pailie(WORD.Document doc, DataRow r)
         {
-            if (r == null) return 0.0f;
-            getruler(r);
-            try
-            {
-                if (TextBoxXmlHas(doc, strNew1, strNew2)) return fltScor;
-                WriteError(strBackError, strError);
-                return 0.0f;
-            }
-            catch
-            {
-                WriteError(strBackError, strError);
-                return 0.0f;
-            }
+            return TextBoxXmlRule(doc, r);
         }
 
         //文本框放在绘图画布中：图形是DrawingML画布<wpc:wpc>，或VML的 editas="canvas"
