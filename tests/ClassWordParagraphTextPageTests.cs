@@ -21,14 +21,15 @@ namespace GalneRa.Tests
             string rules = Rules(
                 Row("Duanluo_YangShiSH_DQ", "考试标题", "居中", "", "1"),
                 Row("Duanluo_YangShiSH_JB", "考试标题", "1级", "", "2"),
-                Row("Duanluo_YangShiSH_Font", "考试标题", "黑体", "", "4"),
+                Row("Duanluo_YangShiSH_Font", "标题 1", "黑体", "", "4"),
                 Row("Duanluo_YangShiSH_FontYS", "考试标题", "红色", "", "8"),
                 Row("Duanluo_YangShiSH_DJ", "考试标题", "段前", "12磅", "16"),
                 Row("Duanluo_YangShiSH_JJ", "考试标题", "固定值", "20磅", "32"),
                 Row("Duanluo_YangShiSH_FenYe", "考试标题", "与下段同页段前分页", "", "64"));
             string p = "<w:p><w:pPr><w:pStyle w:val=\"KaoShi\"/></w:pPr><w:r><w:t>第一章</w:t></w:r></w:p>";
-            string good = Style("<w:keepNext/><w:pageBreakBefore/><w:spacing w:before=\"240\" w:line=\"400\" w:lineRule=\"exact\"/><w:jc w:val=\"center\"/><w:outlineLvl w:val=\"0\"/>", "<w:rFonts w:eastAsia=\"黑体\"/><w:color w:val=\"FF0000\"/>");
-            string bad = Style("<w:spacing w:before=\"120\" w:line=\"360\" w:lineRule=\"auto\"/><w:jc w:val=\"left\"/>", "<w:rFonts w:eastAsia=\"宋体\"/><w:color w:val=\"0000FF\"/>");
+            Func<string, string> heading1 = font => "<w:style w:type=\"paragraph\" w:styleId=\"Heading1\"><w:name w:val=\"heading 1\"/><w:rPr><w:rFonts w:eastAsia=\"" + font + "\"/></w:rPr></w:style>";
+            string good = Style("<w:keepNext/><w:pageBreakBefore/><w:spacing w:before=\"240\" w:line=\"400\" w:lineRule=\"exact\"/><w:jc w:val=\"center\"/><w:outlineLvl w:val=\"0\"/>", "<w:rFonts w:eastAsia=\"黑体\"/><w:color w:val=\"FF0000\"/>") + heading1("黑体");
+            string bad = Style("<w:spacing w:before=\"120\" w:line=\"360\" w:lineRule=\"auto\"/><w:jc w:val=\"left\"/>", "<w:rFonts w:eastAsia=\"宋体\"/><w:color w:val=\"0000FF\"/>") + heading1("宋体");
             Assert.Equal(127f, Grade(Docx(p, good, null), rules));
             Assert.Equal(0f, Grade(Docx(p, bad, null), rules));
         }

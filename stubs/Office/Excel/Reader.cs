@@ -44,8 +44,10 @@ namespace Microsoft.Office.Interop.Excel
 
         static readonly Dictionary<uint, string> BuiltinFormats = new Dictionary<uint, string> {
             { 0, "General" }, { 1, "0" }, { 2, "0.00" }, { 3, "#,##0" }, { 4, "#,##0.00" }, { 9, "0%" },
-            { 10, "0.00%" }, { 11, "0.00E+00" }, { 14, "m/d/yyyy" }, { 20, "h:mm" }, { 21, "h:mm:ss" },
-            { 22, "m/d/yyyy h:mm" }, { 49, "@" } };
+            { 10, "0.00%" }, { 11, "0.00E+00" }, { 12, "# ?/?" }, { 13, "# ??/??" }, { 14, "m/d/yyyy" }, { 15, "d-mmm-yy" },
+            { 16, "d-mmm" }, { 17, "mmm-yy" }, { 18, "h:mm AM/PM" }, { 19, "h:mm:ss AM/PM" }, { 20, "h:mm" }, { 21, "h:mm:ss" },
+            { 22, "m/d/yyyy h:mm" }, { 37, "#,##0 ;(#,##0)" }, { 38, "#,##0 ;[Red](#,##0)" }, { 39, "#,##0.00;(#,##0.00)" },
+            { 40, "#,##0.00;[Red](#,##0.00)" }, { 45, "mm:ss" }, { 46, "[h]:mm:ss" }, { 47, "mmss.0" }, { 48, "##0.0E+0" }, { 49, "@" } };
 
         static readonly string[] LineNames = { "none", "thin", "medium", "thick", "hair", "dashed", "dotted", "double",
             "dashDot", "dashDotDot", "mediumDashed", "mediumDashDot", "mediumDashDotDot", "slantDashDot" };

@@ -77,8 +77,19 @@ namespace Microsoft.Office.Interop.Word
     {
         readonly List<Style> l;
         internal Styles(List<Style> list) { l = list; }
-        /// <summary>By the style's name as the file writes it, or by its id.</summary>
-        public Style this[object Index] => l.FirstOrDefault(s => s.Name == Convert.ToString(Index)) ?? l.FirstOrDefault(s => s.Id == Convert.ToString(Index)) ?? throw new ArgumentException("No such style: " + Index);
+        // The names Chinese Word shows for the built-in styles a rule sheet can name, and the names the file stores.
+        static readonly Dictionary<string, string> BuiltinNames = new[] { "正文|Normal", "标题|Title", "副标题|Subtitle" }
+            .Concat(Enumerable.Range(1, 9).Select(i => "标题 " + i + "|heading " + i)).ToDictionary(p => p.Split('|')[0], p => p.Split('|')[1]);
+        /// <summary>By the style's name in any letter case (a built-in one also by its Chinese name), or by its id.</summary>
+        public Style this[object Index]
+        {
+            get
+            {
+                string name = Convert.ToString(Index);
+                string stored = BuiltinNames.TryGetValue(name, out string builtin) ? builtin : name;
+                return l.FirstOrDefault(s => string.Equals(s.Name, stored, StringComparison.OrdinalIgnoreCase)) ?? l.FirstOrDefault(s => s.Id == name) ?? throw new ArgumentException("No such style: " + Index);
+            }
+        }
     }
 
     /// <summary>A style's formats, resolved through the styles it is based on and the document defaults.</summary>
