@@ -849,9 +849,11 @@ namespace GalneRa
             return sheet.get_Range(strStar, strEnd);
         }
         /// <summary>
-        /// 单元格格式->字体（字体名称）
+        /// The rule body of the checks below: reads the rule row, takes the range strStar:strEnd and
+        /// scores fltScor when test holds on it, or with "非" in strOld when it does not. A missing
+        /// row or range, a failed test or any exception logs the rule's error and scores 0.
         /// </summary>
-        private float Danyuange_Zit(Excel.Workbook book, DataRow r)
+        private float RangeRule(Excel.Workbook book, DataRow r, Func<Excel.Range, bool> test)
         {
             if (r == null)  //如果r是空引用的话则写错误并返回0
             {
@@ -862,9 +864,7 @@ namespace GalneRa
             try
             {
                 Excel.Range myrg = GetRuleRange(book);  //以对应的起始单元格和截止单元格取区域
-                // strNew1 is the font name. A range of mixed fonts reads as no name.
-                bool same = myrg != null && myrg.Font.Name.ToString() == strNew1;
-                if (myrg == null || (strOld == "非") == same)
+                if (myrg == null || (strOld == "非") == test(myrg))
                 {
                     WriteError(strBackError, strError);
                     return 0;
@@ -876,343 +876,132 @@ namespace GalneRa
                 WriteError(strBackError, strError);
                 return 0;
             }
+        }
+        /// <summary>
+        /// 单元格格式->字体（字体名称）
+        /// </summary>
+        private float Danyuange_Zit(Excel.Workbook book, DataRow r)
+        {
+            // strNew1 is the font name. A range of mixed fonts reads as no name.
+            return RangeRule(book, r, myrg => myrg.Font.Name.ToString() == strNew1);
         }
         /// <summary>
         /// 单元格格式->字体（字号）
         /// </summary>
         private float Danyuange_Zih(Excel.Workbook book, DataRow r)
         {
-            if (r == null)  //如果r是空引用的话则写错误并返回0
-            {
-                WriteError(strBackError, strError);
-                return 0;
-            }
-            getruler(r);
-            try
+            return RangeRule(book, r, myrg =>
             {
                 // Chinese size names map by position to points; a number is kept as given.
                 string[] arr = {"初号", "小初", "一号", "小一", "二号", "小二", "三号", "小三",
                                 "四号", "小四", "五号", "小五", "六号", "小六", "七号", "八号"};   //界面上的字号名称
                 string[] arr1 = {"42", "36", "26", "24", "22", "18", "16", "15",
                                  "14", "12", "10.5", "9", "7.5", "6.5", "5.5", "5"};   //对应的磅值
-                for (int i = 0; i < 16; i++)  //枚举
-                {
-                    if (arr[i] == strNew1)
-                    {
-                        strNew1 = arr1[i];
-                        break;
-                    }
-                }
-                Excel.Range myrg = GetRuleRange(book);  //以对应的起始单元格和截止单元格取区域
+                int i = Array.IndexOf(arr, strNew1);
                 // A range of mixed sizes cannot be converted to a number, so it throws and scores
                 // zero.
-                bool same = myrg != null && Convert.ToDouble(myrg.Font.Size) == Convert.ToDouble(strNew1);
-                if (myrg == null || (strOld == "非") == same)
-                {
-                    WriteError(strBackError, strError);
-                    return 0;
-                }
-                return fltScor;
-            }
-            catch
-            {
-                WriteError(strBackError, strError);
-                return 0;
-            }
+                return Convert.ToDouble(myrg.Font.Size) == Convert.ToDouble(i >= 0 ? arr1[i] : strNew1);
+            });
         }
         /// <summary>
         /// 单元格格式->字体（字形）
         /// </summary>
         private float Danyuange_Zix(Excel.Workbook book, DataRow r)
         {
-            if (r == null)  //如果r是空引用的话则写错误并返回0
+            return RangeRule(book, r, myrg =>
             {
-                WriteError(strBackError, strError);
-                return 0;
-            }
-            getruler(r);
-            try
-            {
-                Excel.Range myrg = GetRuleRange(book);  //以对应的起始单元格和截止单元格取区域
                 string[] arr = {"常规", "倾斜", "加粗", "加粗倾斜"};   //界面上的字形名称
-                string bold = myrg == null ? "" : myrg.Font.Bold.ToString();
-                string italic = myrg == null ? "" : myrg.Font.Italic.ToString();
+                string bold = myrg.Font.Bold.ToString();
+                string italic = myrg.Font.Italic.ToString();
                 // A range of mixed bold or italic gives neither True nor False and has no style.
                 string style = (bold == "True" || bold == "False") && (italic == "True" || italic == "False")
                     ? arr[(bold == "True" ? 2 : 0) + (italic == "True" ? 1 : 0)] : "";
                 // strNew1 is 常规, 倾斜, 加粗 or 加粗 倾斜; spaces are ignored.
-                bool same = style == strNew1.Replace(" ", "");
-                if (myrg == null || (strOld == "非") == same)
-                {
-                    WriteError(strBackError, strError);
-                    return 0;
-                }
-                return fltScor;
-            }
-            catch
-            {
-                WriteError(strBackError, strError);
-                return 0;
-            }
+                return style == strNew1.Replace(" ", "");
+            });
         }
         /// <summary>
         /// 单元格格式->字体（下划线）
         /// </summary>
         private float Danyuange_Xiahx(Excel.Workbook book, DataRow r)
         {
-            if (r == null)  //如果r是空引用的话则写错误并返回0
-            {
-                WriteError(strBackError, strError);
-                return 0;
-            }
-            getruler(r);
-            try
+            return RangeRule(book, r, myrg =>
             {
                 string[] arr = {"无", "单下划线", "双下划线", "会计用单下划线", "会计用双下划线"};   //界面上的下划线名称
                 string[] arr1 = {"-4142", "2", "-4119", "4", "5"};   //对应的下划线常量值
-                for (int i = 0; i < 5; i++)  //枚举
-                {
-                    if (arr[i] == strNew1)
-                    {
-                        strNew1 = arr1[i];
-                        break;
-                    }
-                }
-                Excel.Range myrg = GetRuleRange(book);  //以对应的起始单元格和截止单元格取区域
-                // Underline.ToString() prints the XlUnderlineStyle number, so the name was converted
-                // to it above.
-                bool same = myrg != null && myrg.Font.Underline.ToString() == strNew1;
-                if (myrg == null || (strOld == "非") == same)
-                {
-                    WriteError(strBackError, strError);
-                    return 0;
-                }
-                return fltScor;
-            }
-            catch
-            {
-                WriteError(strBackError, strError);
-                return 0;
-            }
+                int i = Array.IndexOf(arr, strNew1);
+                // Underline.ToString() prints the XlUnderlineStyle number, so the name is converted
+                // to it.
+                return myrg.Font.Underline.ToString() == (i >= 0 ? arr1[i] : strNew1);
+            });
         }
         /// <summary>
         /// 单元格格式->字体（上标）
         /// </summary>
         private float Danyuange_Shangb(Excel.Workbook book, DataRow r)
         {
-            if (r == null)  //如果r是空引用的话则写错误并返回0
-            {
-                WriteError(strBackError, strError);
-                return 0;
-            }
-            getruler(r);
-            try
-            {
-                Excel.Range myrg = GetRuleRange(book);  //以对应的起始单元格和截止单元格取区域
-                // Every cell must have superscript on; with "非" the range must not be all
-                // superscript.
-                bool same = myrg != null && myrg.Font.Superscript.ToString() == "True";
-                if (myrg == null || (strOld == "非") == same)
-                {
-                    WriteError(strBackError, strError);
-                    return 0;
-                }
-                return fltScor;
-            }
-            catch
-            {
-                WriteError(strBackError, strError);
-                return 0;
-            }
+            // Every cell must have superscript on; with "非" the range must not be all
+            // superscript.
+            return RangeRule(book, r, myrg => myrg.Font.Superscript.ToString() == "True");
         }
         /// <summary>
         /// 单元格格式->字体（下标）
         /// </summary>
         private float Danyuange_Xiab(Excel.Workbook book, DataRow r)
         {
-            if (r == null)  //如果r是空引用的话则写错误并返回0
-            {
-                WriteError(strBackError, strError);
-                return 0;
-            }
-            getruler(r);
-            try
-            {
-                Excel.Range myrg = GetRuleRange(book);  //以对应的起始单元格和截止单元格取区域
-                // Every cell must have subscript on; with "非" the range must not be all subscript.
-                bool same = myrg != null && myrg.Font.Subscript.ToString() == "True";
-                if (myrg == null || (strOld == "非") == same)
-                {
-                    WriteError(strBackError, strError);
-                    return 0;
-                }
-                return fltScor;
-            }
-            catch
-            {
-                WriteError(strBackError, strError);
-                return 0;
-            }
+            // Every cell must have subscript on; with "非" the range must not be all subscript.
+            return RangeRule(book, r, myrg => myrg.Font.Subscript.ToString() == "True");
         }
         /// <summary>
         /// 单元格格式->字体（删除线）
         /// </summary>
         private float Danyuange_Shancx(Excel.Workbook book, DataRow r)
         {
-            if (r == null)  //如果r是空引用的话则写错误并返回0
-            {
-                WriteError(strBackError, strError);
-                return 0;
-            }
-            getruler(r);
-            try
-            {
-                Excel.Range myrg = GetRuleRange(book);  //以对应的起始单元格和截止单元格取区域
-                // Every cell must have strikethrough on; with "非" the range must not be all
-                // strikethrough.
-                bool same = myrg != null && myrg.Font.Strikethrough.ToString() == "True";
-                if (myrg == null || (strOld == "非") == same)
-                {
-                    WriteError(strBackError, strError);
-                    return 0;
-                }
-                return fltScor;
-            }
-            catch
-            {
-                WriteError(strBackError, strError);
-                return 0;
-            }
+            // Every cell must have strikethrough on; with "非" the range must not be all
+            // strikethrough.
+            return RangeRule(book, r, myrg => myrg.Font.Strikethrough.ToString() == "True");
         }
         /// <summary>
         /// 单元格格式->行高
         /// </summary>
         private float Danyuange_HG(Excel.Workbook book, DataRow r)
         {
-            if (r == null)  //如果r是空引用的话则写错误并返回0
-            {
-                WriteError(strBackError, strError);
-                return 0;
-            }
-            getruler(r);
-            try
-            {
-                Excel.Range myrg = GetRuleRange(book);  //以对应的起始单元格和截止单元格取区域
-                // strNew1 is the height in points. Rows of different heights give no number, so
-                // the conversion throws and the row scores zero.
-                bool same = myrg != null && Convert.ToDouble(myrg.RowHeight) == Convert.ToDouble(strNew1);
-                if (myrg == null || (strOld == "非") == same)
-                {
-                    WriteError(strBackError, strError);
-                    return 0;
-                }
-                return fltScor;
-            }
-            catch
-            {
-                WriteError(strBackError, strError);
-                return 0;
-            }
+            // strNew1 is the height in points. Rows of different heights give no number, so
+            // the conversion throws and the row scores zero.
+            return RangeRule(book, r, myrg => Convert.ToDouble(myrg.RowHeight) == Convert.ToDouble(strNew1));
         }
         /// <summary>
         /// 单元格格式->列宽
         /// </summary>
         private float Danyuange_LK(Excel.Workbook book, DataRow r)
         {
-            if (r == null)  //如果r是空引用的话则写错误并返回0
-            {
-                WriteError(strBackError, strError);
-                return 0;
-            }
-            getruler(r);
-            try
-            {
-                Excel.Range myrg = GetRuleRange(book);  //以对应的起始单元格和截止单元格取区域
-                // strNew1 is the width in characters. Widths are whole pixels, so a width within a
-                // pixel (1/7 character) matches.
-                bool same = myrg != null && Math.Abs(Convert.ToDouble(myrg.ColumnWidth) - Convert.ToDouble(strNew1)) < 0.15;
-                if (myrg == null || (strOld == "非") == same)
-                {
-                    WriteError(strBackError, strError);
-                    return 0;
-                }
-                return fltScor;
-            }
-            catch
-            {
-                WriteError(strBackError, strError);
-                return 0;
-            }
+            // strNew1 is the width in characters. Widths are whole pixels, so a width within a
+            // pixel (1/7 character) matches.
+            return RangeRule(book, r, myrg => Math.Abs(Convert.ToDouble(myrg.ColumnWidth) - Convert.ToDouble(strNew1)) < 0.15);
         }
         /// <summary>
         /// 单元格格式->数字（数字格式）
         /// </summary>
         private float Danyuange_Shuzigs(Excel.Workbook book, DataRow r)
         {
-            if (r == null)  //如果r是空引用的话则写错误并返回0
-            {
-                WriteError(strBackError, strError);
-                return 0;
-            }
-            getruler(r);
-            try
+            return RangeRule(book, r, myrg =>
             {
                 string[] arr = {"常规", "文本"};   //界面上的分类名称
                 string[] arr1 = {"General", "@"};   //对应的格式代码
-                for (int i = 0; i < 2; i++)  //枚举
-                {
-                    if (arr[i] == strNew1)
-                    {
-                        strNew1 = arr1[i];
-                        break;
-                    }
-                }
-                Excel.Range myrg = GetRuleRange(book);  //以对应的起始单元格和截止单元格取区域
+                int i = Array.IndexOf(arr, strNew1);
                 // strNew1 is the format code, such as 0.00 or ¥#,##0.00; a range of mixed formats
                 // has none.
-                bool same = myrg != null && myrg.NumberFormat.ToString() == strNew1;
-                if (myrg == null || (strOld == "非") == same)
-                {
-                    WriteError(strBackError, strError);
-                    return 0;
-                }
-                return fltScor;
-            }
-            catch
-            {
-                WriteError(strBackError, strError);
-                return 0;
-            }
+                return myrg.NumberFormat.ToString() == (i >= 0 ? arr1[i] : strNew1);
+            });
         }
         /// <summary>
         /// 表格->隐藏行
         /// </summary>
         private float Biaoge_YinChang_H(Excel.Workbook book, DataRow r)
         {
-            if (r == null)  //如果r是空引用的话则写错误并返回0
-            {
-                WriteError(strBackError, strError);
-                return 0;
-            }
-            getruler(r);
-            try
-            {
-                Excel.Range myrg = GetRuleRange(book);  //以对应的起始单元格和截止单元格取区域
-                // A hidden row has height 0, so the rows of the range are all hidden when its
-                // height is 0.
-                bool same = myrg != null && Convert.ToDouble(myrg.Height) == 0;
-                if (myrg == null || (strOld == "非") == same)
-                {
-                    WriteError(strBackError, strError);
-                    return 0;
-                }
-                return fltScor;
-            }
-            catch
-            {
-                WriteError(strBackError, strError);
-                return 0;
-            }
+            // A hidden row has height 0, so the rows of the range are all hidden when its
+            // height is 0.
+            return RangeRule(book, r, myrg => Convert.ToDouble(myrg.Height) == 0);
         }
         #endregion
     }
