@@ -520,6 +520,20 @@ namespace GalneRa
             return 0;
         }
         /// <summary>
+        /// 第strStar至strEnd段（strEnd为0或超出段落数时到末段）的文字连在一起
+        /// </summary>
+        private string ParagraphsText(Microsoft.Office.Interop.Word.Document doc)
+        {
+            int intStar = System.Convert.ToInt32(strStar.Trim());
+            int intEnd = System.Convert.ToInt32(strEnd.Trim());
+            if (intEnd == 0 || intEnd > doc.Paragraphs.Count)
+                intEnd = doc.Paragraphs.Count;
+            string strText = "";
+            for (int i = intStar; i <= intEnd; i++)
+                strText += doc.Paragraphs[i].Range.Text;
+            return strText;
+        }
+        /// <summary>
         /// 文本内容评分：第strStar至strEnd段（strEnd为0到末段）的文字，不计空格和大小写，须含strNew1；strOld为"不包含"时须不含
         /// </summary>
         private float Wenben_NeiRong(Microsoft.Office.Interop.Word.Document doc, DataRow r)
@@ -532,14 +546,7 @@ namespace GalneRa
             getruler(r);
             try
             {
-                int intStar = System.Convert.ToInt32(strStar.Trim());
-                int intEnd = System.Convert.ToInt32(strEnd.Trim());
-                if (intEnd == 0 || intEnd > doc.Paragraphs.Count)
-                    intEnd = doc.Paragraphs.Count;
-                string strText = "";
-                for (int i = intStar; i <= intEnd; i++)
-                    strText += doc.Paragraphs[i].Range.Text;
-                bool boolHas = strText.ToLower().Replace(" ", "").Replace("\r", "").Contains(strNew1.ToLower().Replace(" ", ""));
+                bool boolHas = ParagraphsText(doc).ToLower().Replace(" ", "").Replace("\r", "").Contains(strNew1.ToLower().Replace(" ", ""));
                 if (strOld == "不包含" ? !boolHas : boolHas)
                     return fltScor;
                 WriteError(strBackError, strError);
@@ -564,14 +571,7 @@ namespace GalneRa
             getruler(r);
             try
             {
-                int intStar = System.Convert.ToInt32(strStar.Trim());
-                int intEnd = System.Convert.ToInt32(strEnd.Trim());
-                if (intEnd == 0 || intEnd > doc.Paragraphs.Count)
-                    intEnd = doc.Paragraphs.Count;
-                string strText = "";
-                for (int i = intStar; i <= intEnd; i++)
-                    strText += doc.Paragraphs[i].Range.Text;
-                bool boolHas = strText.ToLower().Contains(strNew1.ToLower());
+                bool boolHas = ParagraphsText(doc).ToLower().Contains(strNew1.ToLower());
                 if (strOld == "不包含" ? !boolHas : boolHas)
                     return fltScor;
                 WriteError(strBackError, strError);
