@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Text;
 using DocumentFormat.OpenXml.Packaging;
 using Xunit;
 
@@ -109,17 +108,11 @@ namespace GalneRa.Tests
             {
                 MainDocumentPart main = doc.AddMainDocumentPart();
                 main.AddHyperlinkRelationship(new Uri("http://www.example.com/"), true, "rIdLink");
-                Write(main, "<w:document " + W + "><w:body>" + body + "</w:body></w:document>");
-                if (styles != null) Write(main.AddNewPart<StyleDefinitionsPart>(), "<w:styles " + W + ">" + styles + "</w:styles>");
-                if (settings != null) Write(main.AddNewPart<DocumentSettingsPart>(), "<w:settings " + W + ">" + settings + "</w:settings>");
+                OfficeFiles.WritePart(main, "<w:document " + W + "><w:body>" + body + "</w:body></w:document>");
+                if (styles != null) OfficeFiles.WritePart(main.AddNewPart<StyleDefinitionsPart>(), "<w:styles " + W + ">" + styles + "</w:styles>");
+                if (settings != null) OfficeFiles.WritePart(main.AddNewPart<DocumentSettingsPart>(), "<w:settings " + W + ">" + settings + "</w:settings>");
             }
             return path;
-        }
-
-        static void Write(OpenXmlPart part, string xml)
-        {
-            byte[] bytes = Encoding.UTF8.GetBytes(xml);
-            using (Stream s = part.GetStream(FileMode.Create)) s.Write(bytes, 0, bytes.Length);
         }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Text;
 using DocumentFormat.OpenXml.Packaging;
 using Xunit;
 
@@ -38,26 +37,17 @@ namespace GalneRa.Tests
             using (WordprocessingDocument d = WordprocessingDocument.Create(path, DocumentFormat.OpenXml.WordprocessingDocumentType.Document))
             {
                 MainDocumentPart main = d.AddMainDocumentPart();
-                Write(main, "<w:document xmlns:w=\"" + W + "\"><w:body>"
+                OfficeFiles.WritePart(main, "<w:document xmlns:w=\"" + W + "\"><w:body>"
                     + "<w:p><w:pPr><w:pStyle w:val=\"Heading1\"/><w:jc w:val=\"" + headingAlign + "\"/></w:pPr><w:r><w:t>第一章 概述</w:t></w:r></w:p>"
                     + "<w:p><w:pPr><w:jc w:val=\"both\"/></w:pPr><w:r><w:rPr><w:rFonts w:eastAsia=\"楷体\"/></w:rPr><w:t>正文内容。</w:t></w:r></w:p>"
                     + "<w:sectPr><w:pgSz w:w=\"11906\" w:h=\"16838\"/><w:pgMar w:top=\"1440\" w:right=\"1800\" w:bottom=\"1440\" w:left=\"1800\" w:header=\"851\" w:footer=\"992\" w:gutter=\"0\"/></w:sectPr>"
                     + "</w:body></w:document>");
-                Write(main.AddNewPart<StyleDefinitionsPart>(), "<w:styles xmlns:w=\"" + W + "\">"
+                OfficeFiles.WritePart(main.AddNewPart<StyleDefinitionsPart>(), "<w:styles xmlns:w=\"" + W + "\">"
                     + "<w:docDefaults><w:rPrDefault><w:rPr><w:rFonts w:ascii=\"Times New Roman\" w:eastAsia=\"宋体\"/><w:sz w:val=\"21\"/></w:rPr></w:rPrDefault></w:docDefaults>"
                     + "<w:style w:type=\"paragraph\" w:styleId=\"Heading1\"><w:name w:val=\"heading 1\"/><w:rPr><w:rFonts w:eastAsia=\"黑体\"/><w:sz w:val=\"36\"/></w:rPr></w:style>"
                     + "</w:styles>");
             }
             return path;
-        }
-
-        static void Write(OpenXmlPart part, string xml)
-        {
-            using (Stream s = part.GetStream(FileMode.Create))
-            {
-                byte[] b = Encoding.UTF8.GetBytes(xml);
-                s.Write(b, 0, b.Length);
-            }
         }
 
         float Grade(string docx, string log, params string[][] rules)

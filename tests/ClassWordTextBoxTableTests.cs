@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Text;
 using DocumentFormat.OpenXml.Packaging;
 using Xunit;
 
@@ -34,11 +33,7 @@ namespace GalneRa.Tests
                     + " xmlns:mc=\"http://schemas.openxmlformats.org/markup-compatibility/2006\""
                     + " xmlns:v=\"urn:schemas-microsoft-com:vml\" mc:Ignorable=\"wps\">"
                     + "<w:body>" + body + "<w:sectPr/></w:body></w:document>";
-                using (Stream s = main.GetStream(FileMode.Create))
-                {
-                    byte[] b = Encoding.UTF8.GetBytes(xml);
-                    s.Write(b, 0, b.Length);
-                }
+                OfficeFiles.WritePart(main, xml);
             }
             return path;
         }

@@ -1,4 +1,6 @@
+using System.IO;
 using System.Linq;
+using System.Text;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Spreadsheet;
@@ -10,6 +12,13 @@ namespace GalneRa.Tests
     /// </summary>
     static class OfficeFiles
     {
+        /// <summary>Replaces a part's content with the given XML.</summary>
+        public static void WritePart(OpenXmlPart part, string xml)
+        {
+            byte[] bytes = Encoding.UTF8.GetBytes(xml);
+            using (Stream s = part.GetStream(FileMode.Create)) s.Write(bytes, 0, bytes.Length);
+        }
+
         /// <summary>
         /// A workbook whose first sheet, named Sheet1, holds the rows as inline text cells
         /// (the first row being the headers, as in a rule sheet).
