@@ -72,12 +72,12 @@ namespace GalneRa
                     return 0;
                 }
                 int iSheet = 0;
-                // An empty sheet field gives index 0. Excel's Worksheets collection counts from 1,
-                // so that lookup throws, and the catch turns it into a zero score. A sheet field
-                // that is not numeric also throws, in Convert.ToInt32.
+                // An empty sheet field gives index 1, the first sheet, as Excel's Worksheets
+                // collection counts from 1. A sheet field that is not numeric throws, in
+                // Convert.ToInt32, and the catch turns it into a zero score.
                 if (strSheet.Trim().Length < 1)
                 {
-                    iSheet = 0;
+                    iSheet = 1;
                 }
                 else
                 {
@@ -131,10 +131,12 @@ namespace GalneRa
                 {
                     strEndColumn = "5";
                 }
+                // The loops below add s to the start column, so both values become offsets from it.
+                strEndColumn = (Convert.ToInt16(strEndColumn) - Convert.ToInt16(strStarColumn) + 1).ToString();
+                strStarColumn = "1";
 
                 // This null check only covers range1. If the range is not part of a table,
-                // range3.ListObject returns null, and the property read on the next test throws
-                // into the catch, which scores zero.
+                // range3.ListObject returns null, and the next test sends it to the checks below.
                 if (null == range1)//判断是否有表格
                 {
                     WriteError(strBackError, strError);//记录错误信息
@@ -142,7 +144,7 @@ namespace GalneRa
                 }
 
                 //20170301修改
-                if (range3.ListObject.TableStyle.ToString() == "" || range3.ListObject.Name.ToString() == "")
+                if (range3.ListObject == null || range3.ListObject.TableStyle.ToString() != "" || range3.ListObject.Name.ToString() != "")
                 {
                     // strOld holds the name of the required format. A name that matches no case
                     // leaves the flag at 0, so the rule passes.
@@ -897,7 +899,7 @@ namespace GalneRa
                 //20170301结束
                 else
                 {
-                    // When the table already has a style and a name, no colour or font checks run,
+                    // When the table has neither a style nor a name, no colour or font checks run,
                     // and the rule passes.
                     intFalseCount = 0;
                 }
