@@ -35,9 +35,9 @@ namespace GalneRa
                     }
 
                 int intSheetIndex = 0;              //工作表
-                // An empty sheet field selects index 0. Otherwise the text must parse as an
+                // An empty sheet field selects the first sheet. Otherwise the text must parse as an
                 // integer; a parse or indexing failure lands in the catch and scores zero.
-                if (strSheet.Trim().Length < 1) intSheetIndex = 0;
+                if (strSheet.Trim().Length < 1) intSheetIndex = 1;
                 else intSheetIndex = Convert.ToInt32(strSheet);
 
                 Worksheet sheet1 = (Worksheet)book.Worksheets[intSheetIndex];
@@ -105,7 +105,7 @@ namespace GalneRa
                 if (strNew2.Trim() != "")
                 {
                     string[] DataName = { "无", "百", "千", "万", "十万", "百万", "千万", "亿", "十亿", "兆" };
-                    string[] DataValue = { "xlNone", "xlHundreds", "xlThousands", "xlTenThousands", "xlHundredThousands", "xlMillions", "xlTenMillions", "xlHundredMillions", "xlThousandMillions", "xlMillionMillions" };
+                    string[] DataValue = { ((int)Xls.Constants.xlNone).ToString(), "xlHundreds", "xlThousands", "xlTenThousands", "xlHundredThousands", "xlMillions", "xlTenMillions", "xlHundredMillions", "xlThousandMillions", "xlMillionMillions" };
                     for (int i = 0; i < 10; i++)
                     {
                         if (DataName[i].Trim() == strNew2.Trim())
@@ -118,7 +118,7 @@ namespace GalneRa
 
                     // DisplayUnit is an enum, so ToString() yields its member name, such as
                     // "xlThousands". This is why the table maps display names to enum names rather
-                    // than to numbers. A value not found in the table is compared as written, so a
+                    // than to numbers, except "无", which has no member and prints as its number. A value not found in the table is compared as written, so a
                     // rule may also give the enum name directly.
                     if (a1.DisplayUnit.ToString().Trim() != strNew2.Trim())
                     {
@@ -167,7 +167,7 @@ namespace GalneRa
                     }
 
                 int intSheetIndex = 0;              //工作表
-                if (strSheet.Trim().Length < 1) intSheetIndex = 0;
+                if (strSheet.Trim().Length < 1) intSheetIndex = 1;
                 else intSheetIndex = Convert.ToInt32(strSheet);
 
                 Worksheet sheet1 = (Worksheet)book.Worksheets[intSheetIndex];
@@ -177,7 +177,6 @@ namespace GalneRa
                     this.WriteError(this.strBackError, this.strError);
                     return 0;
                 }
-                Axis a1 = (Axis)chart.Chart.Axes(XlAxisType.xlValue, XlAxisGroup.xlPrimary);
                 if (strOld.Trim() == "区域")
                 {
                     // A strNew1 outside these cases checks nothing, so the full score is awarded.
@@ -224,7 +223,7 @@ namespace GalneRa
                             break;
                         case "渐变":
 
-                            if (a1.MaximumScale.ToString().Trim() != strNew1.Trim())
+                            if ((int)chart.Chart.PlotArea.Fill.Type != (int)office.MsoFillType.msoFillGradient)
                             {
                                 this.WriteError(this.strBackError, this.strError);
                                 return 0;

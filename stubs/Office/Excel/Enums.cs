@@ -5,6 +5,9 @@ namespace Microsoft.Office.Interop.Excel
 {
     public enum XlBordersIndex { xlDiagonalDown = 5, xlDiagonalUp = 6, xlEdgeLeft = 7, xlEdgeTop = 8, xlEdgeBottom = 9, xlEdgeRight = 10 }
 
+    /// <summary>Excel's general constants (only xlNone, which a display unit reads when there is none).</summary>
+    public enum Constants { xlNone = -4142 }
+
     public enum XlAxisType { xlCategory = 1, xlValue = 2, xlSeries = 3 }
 
     public enum XlAxisGroup { xlPrimary = 1 }
