@@ -36,10 +36,10 @@ namespace GalneRa
                     }
                     int intSheet = 0;
 
-                    // An empty sheet field gives index 0; any other text must parse as an integer
+                    // An empty sheet field gives index 1; any other text must parse as an integer
                     // or the catch below fails the rule.
                     if (strSheet.Trim().Length < 1)
-                        intSheet = 0;
+                        intSheet = 1;
                     else
                         intSheet = Convert.ToInt32(strSheet);
 
@@ -52,8 +52,6 @@ namespace GalneRa
                         WriteError(strBackError, strError);
                         return 0;
                     }
-
-                    Microsoft.Office.Interop.Excel.Axis axis = (Microsoft.Office.Interop.Excel.Axis)chartObj.Chart.Axes(XlAxisType.xlValue, XlAxisGroup.xlPrimary);
 
                     // strOld picks the target: "区域" is the chart area fill, "边框" is its border;
                     // any other value checks nothing and scores in full.
@@ -107,10 +105,8 @@ namespace GalneRa
                                 break;
                             case "渐变":
 
-                                // This case reads the value axis's MaximumScale and compares it
-                                // with strNew1, which is "渐变" at this point; the axis fetched
-                                // above is used only here.
-                                if (axis.MaximumScale.ToString().Trim() != strNew1.Trim())
+                                // The chart area's fill must be a gradient.
+                                if ((int)chartObj.Chart.ChartArea.Fill.Type != (int)Microsoft.Office.Core.MsoFillType.msoFillGradient)
                                 {
                                     WriteError(strBackError, strError);
                                     return 0;
@@ -390,7 +386,7 @@ namespace GalneRa
                     int intSheet = 0;
 
                     if (strSheet.Trim().Length < 1)
-                        intSheet = 0;
+                        intSheet = 1;
                     else
                         intSheet = Convert.ToInt32(strSheet);
 
@@ -506,7 +502,7 @@ namespace GalneRa
                     int intSheet = 0;
 
                     if (strSheet.Trim().Length < 1)
-                        intSheet = 0;
+                        intSheet = 1;
                     else
                         intSheet = Convert.ToInt32(strSheet);
 
@@ -650,7 +646,7 @@ namespace GalneRa
                     int intSheet = 0;
 
                     if (strSheet.Trim().Length < 1)
-                        intSheet = 0;
+                        intSheet = 1;
                     else
                         intSheet = Convert.ToInt32(strSheet);
 
