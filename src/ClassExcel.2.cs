@@ -51,10 +51,10 @@ namespace GalneRa
                     return 0;
                 }
                 int i;
-                // An empty sheet field means index 0. Otherwise the text must parse as an integer,
+                // An empty sheet field means index 1. Otherwise the text must parse as an integer,
                 // or the catch below scores the task as wrong.
                 if (strSheet.Trim().Length < 1)
-                    i = 0;
+                    i = 1;
                 else
                     i = Convert.ToInt32(strSheet);
                 Microsoft.Office.Interop.Excel.Worksheet wSheet;
@@ -68,7 +68,7 @@ namespace GalneRa
                 int iTi1 = wRangeorg.Row;
                 wRangebo = wSheet.get_Range(strEnd, strEnd);
                 int iTi2 = wRangebo.Row;
-                Microsoft.Office.Interop.Excel.Range wRangeA1 = wSheet.get_Range("A" + strStar, "A" + strStar);
+                Microsoft.Office.Interop.Excel.Range wRangeA1 = wSheet.get_Range("A" + iTi1.ToString(), "A" + iTi1.ToString());
              
                 int j;
                 // The block is placed on the clipboard. Nothing in this method pastes it.
@@ -84,10 +84,8 @@ namespace GalneRa
                     for (int iStartInColumn = iStartx; iStartInColumn <= iEndx; iStartInColumn++)
                     {
                         k = iStartInColumn + 50;
-                        wRanges = wSheet.get_Range(iStartInRow.ToString() + ":" + iStartInColumn.ToString(),
-                    iStartInRow.ToString() + ":" + iStartInColumn.ToString());
-                        wRangeb = wSheet.get_Range(iStartInRow.ToString() + ":" + k.ToString(),
-                    iStartInRow.ToString() + ":" + k.ToString());
+                        wRanges = (Microsoft.Office.Interop.Excel.Range)wSheet.Cells[iStartInRow, iStartInColumn];
+                        wRangeb = (Microsoft.Office.Interop.Excel.Range)wSheet.Cells[iStartInRow, k];
                         // Each cell in the block is overwritten with the text of the cell 50
                         // positions further along the same row. The copy at offset 50 is what the
                         // re-sort below is later compared against.
@@ -244,10 +242,8 @@ namespace GalneRa
                     for (int iStartInColumn = iStartx; iStartInColumn <= iEndx; iStartInColumn++)
                     {
                         k = iStartInColumn + 50;
-                        iv1 = wSheet.get_Range(j.ToString() + ":" + iStartInColumn.ToString(),
-                    j.ToString() + ":" + iStartInColumn.ToString()).Value2.ToString();
-                        iv2 = wSheet.get_Range(j.ToString() + ":" + k.ToString(),
-                    j.ToString() + ":" + k.ToString()).Value2.ToString();
+                        iv1 = ((Microsoft.Office.Interop.Excel.Range)wSheet.Cells[j, iStartInColumn]).Value2.ToString();
+                        iv2 = ((Microsoft.Office.Interop.Excel.Range)wSheet.Cells[j, k]).Value2.ToString();
                         // Values are compared as trimmed text, so a number and its text form are
                         // treated as equal. Any single mismatch fails the whole task.
                         if (iv1.Trim() != iv2.Trim())
@@ -292,7 +288,7 @@ namespace GalneRa
                 }
                 int i = 0;
                 if (strSheet.Trim().Length < 1)
-                    i = 0;
+                    i = 1;
                 else
                     i = Convert.ToInt32(strSheet);
 
@@ -317,12 +313,13 @@ namespace GalneRa
                         // Hidden rows are skipped rather than compared.
                         if( Convert.ToSingle(wRangel.Height) > 0)
                         {
+                            lr = 0;
                             wRanger = wSheet.get_Range(strOld.Trim().Substring(0, 1) + Convert.ToString(l + 1),
                                 strOld.Trim().Substring(0, 1) + Convert.ToString(l + 1));
                             for (int j = l + 1; j <= Convert.ToInt32(strEnd.Trim()); j++)
                             {
-                                // The skip counter lr is never reset between rows. After one run
-                                // of hidden rows, later comparisons start further down than l + 1.
+                                // The skip counter lr restarts for each row, so it counts only the
+                                // hidden rows directly below l.
                                 if (Convert.ToSingle(wRanger.Height) <= 0)
                                 {
                                     lr = lr + 1;
@@ -395,7 +392,7 @@ namespace GalneRa
                 }
 
                 if (strSheet.Trim().Length < 1)
-                    i = 0;
+                    i = 1;
                 else
                     i = Convert.ToInt32(strSheet);
 
@@ -416,6 +413,7 @@ namespace GalneRa
                         wRange1 = wSheet.get_Range(strOld.Trim().Substring(0, 1) + Convert.ToString(k), strOld.Trim().Substring(0, 1) + Convert.ToString(k));
                         if (Convert.ToSingle(wRange1.Height) > 0)
                         {
+                            m = 0;
                             wRange2 = wSheet.get_Range(strOld.Trim().Substring(0, 1) + Convert.ToString(k + 1), strOld.Trim().Substring(0, 1) + Convert.ToString(k + 1));
                             // When strNew3 is "非空", an empty next cell inside the range fails the
                             // task at once. It is not treated as the end of the data.
@@ -428,8 +426,8 @@ namespace GalneRa
                             {
                                 if (Convert.ToSingle(wRange2.Height) <= 0)
                                 {
-                                    // As in the numeric check, the hidden-row counter m carries
-                                    // over between rows and only resets once per pass.
+                                    // As in the numeric check, the hidden-row counter m restarts
+                                    // for each row.
                                     m = m + 1;
                                     wRange2 = wSheet.get_Range(strOld.Trim().Substring(0, 1) + Convert.ToString(k + 1 + m), strOld.Trim().Substring(0, 1) + Convert.ToString(k + 1 + m));
                                 }
@@ -591,7 +589,7 @@ namespace GalneRa
                 }
                 int i;
                 if (strSheet.Trim().Length < 1)
-                    i = 0;
+                    i = 1;
                 else
                     i = Convert.ToInt32(strSheet);
 
@@ -682,7 +680,7 @@ namespace GalneRa
                 }
                 int i;
                 if (strSheet.Trim().Length < 1)
-                    i = 0;
+                    i = 1;
                 else
                     i = Convert.ToInt32(strSheet);
 
@@ -745,7 +743,7 @@ namespace GalneRa
                 }
                 int i = 0;
                 if (strSheet.Trim().Length < 1)
-                    i = 0;
+                    i = 1;
                 else
                     i = Convert.ToInt32(strSheet);
                 // The inner catch scores 0 in the same way as the outer one. The nesting does not
@@ -761,16 +759,15 @@ namespace GalneRa
                     // no series or labels throws, and the inner catch scores 0.
                     Microsoft.Office.Interop.Excel.Series wSeries = (Microsoft.Office.Interop.Excel.Series)wchart.Chart.SeriesCollection(1);
                     DataLabel wDataLabel = (DataLabel)wSeries.DataLabels(1);
-                    // A one-character strNew1 skips the label check and scores as passed. Names
-                    // not listed in the switch also pass.
-                    if (strNew1.Length > 1)
+                    // Names not listed in the switch pass without a label check.
+                    if (strNew1.Length > 0)
                     {
                         switch (strNew1.Trim())
                         {
                             case "无":
                                 // The enum value of the label type is compared as a string. Each
                                 // accepted label name maps to exactly one expected string.
-                                if (wDataLabel.Type.ToString() != "1")
+                                if (wDataLabel.Type.ToString() != ((int)XlDataLabelsType.xlDataLabelsShowNone).ToString())
                                 {
                                     WriteError(strBackError, strError);
                                     return 0;
@@ -855,7 +852,7 @@ namespace GalneRa
                 }
                 int i = 0;
                 if (strSheet.Trim().Length < 1)
-                    i = 0;
+                    i = 1;
                 else
                     i = Convert.ToInt32(strSheet);
                 try
@@ -867,14 +864,13 @@ namespace GalneRa
                     ChartObject wchart = GetfirtChart(wSheet, strStar);
                     Microsoft.Office.Interop.Excel.Series wSeries = (Microsoft.Office.Interop.Excel.Series)wchart.Chart.SeriesCollection(1);
                     DataLabel wDataLabel = (DataLabel)wSeries.DataLabels(1);
-                    // As above, a single-character strNew1 or an unlisted name passes without
-                    // checking the chart.
-                    if (strNew1.Length > 1)
+                    // As above, an unlisted name passes without checking the chart.
+                    if (strNew1.Length > 0)
                     {
                         switch (strNew1.Trim())
                         {
                             case "无":
-                                if (wDataLabel.Type.ToString() != "1")
+                                if (wDataLabel.Type.ToString() != ((int)XlDataLabelsType.xlDataLabelsShowNone).ToString())
                                 {
                                     WriteError(strBackError, strError);
                                     return 0;

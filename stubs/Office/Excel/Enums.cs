@@ -39,6 +39,8 @@ namespace Microsoft.Office.Interop.Excel
         xlAnd = 1, xlOr = 2, xlTop10Items = 3, xlBottom10Items = 4, xlTop10Percent = 5, xlBottom10Percent = 6, xlFilterValues = 7
     }
 
+    public enum XlDataLabelsType { xlDataLabelsShowNone = -4142 }
+
     public enum XlRowCol { xlRows = 1, xlColumns = 2 }
 
     public enum XlSparkType { xlSparkLine = 1, xlSparkColumn = 2, xlSparkColumnStacked100 = 3 }
