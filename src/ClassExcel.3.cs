@@ -44,10 +44,10 @@ namespace GalneRa
 
                 // 获取选择的sheet表单
                 int intSheet = 0;
-                // An empty sheet field selects index 0. Any other value must be numeric, or the
-                // outer catch scores zero.
+                // An empty sheet field selects index 1, the first sheet. Any other value must be
+                // numeric, or the outer catch scores zero.
                 if (strSheet.Trim().Length < 1)
-                    intSheet = 0;   // 默认sheet1
+                    intSheet = 1;   // 默认sheet1
                 else
                     intSheet = System.Convert.ToInt32(strSheet);
                 Microsoft.Office.Interop.Excel.Worksheet s = (Microsoft.Office.Interop.Excel.Worksheet)book.Worksheets[intSheet];
