@@ -31,10 +31,10 @@ namespace GalneRa
             try
             {
                 int intsheet = 0;
-                // An empty sheet field falls back to index 0; otherwise the field must parse as an
+                // An empty sheet field falls back to index 1, the first sheet; otherwise the field must parse as an
                 // integer, or the catch block scores 0.
                 if (this.strSheet.Trim().Length < 1)
-                { intsheet = 0; }
+                { intsheet = 1; }
                 else
                 {
                     intsheet = Convert.ToInt32(this.strSheet);
@@ -590,7 +590,7 @@ namespace GalneRa
 
                 int intsheet = 0;
                 if (this.strSheet.Trim().Length < 1)
-                { intsheet = 0; }
+                { intsheet = 1; }
                 else
                 {
                     intsheet = Convert.ToInt32(this.strSheet);
