@@ -27,10 +27,10 @@ namespace GalneRa
                 if (strStar.Length < 1)
                 { WriteError(strBackError, strError); return 0; }
 
-                // A blank sheet field gives index 0. Excel's Worksheets collection is 1-based, so
-                // index 0 throws and the catch scores zero. A non-numeric sheet field throws
+                // A blank sheet field gives index 1, the first sheet of Excel's 1-based Worksheets
+                // collection. A non-numeric sheet field throws
                 // FormatException and ends the same way.
-                int x = 0; if (strSheet.Trim().Length < 1) x = 0; else
+                int x = 0; if (strSheet.Trim().Length < 1) x = 1; else
                     x = Convert.ToInt32(strSheet);
                 Excel.Worksheet sheet = (Excel.Worksheet)book.Worksheets[x];
                 // strStar is passed as the key for locating the chart. A null result means no
@@ -104,7 +104,7 @@ namespace GalneRa
                 if (strStar.Length < 1)
                 { WriteError(strBackError, strError); return 0; }
 
-                int x = 0; if (strSheet.Trim().Length < 1) x = 0; else
+                int x = 0; if (strSheet.Trim().Length < 1) x = 1; else
                     x = Convert.ToInt32(strSheet);
                 Excel.Worksheet sheet = (Excel.Worksheet)book.Worksheets[x];
                 Excel.ChartObject ChartO = GetfirtChart(sheet, strStar);
@@ -165,7 +165,7 @@ namespace GalneRa
                     Excel.Axis axis = (Excel.Axis)ChartO.Chart.Axes(Excel.XlAxisType.xlValue, Excel.XlAxisGroup.xlPrimary);
                     if (strNew1.Trim() == "网格线")
                     {
-                        if (!axis.HasMajorGridlines)
+                        if (axis.HasMajorGridlines)
                         { WriteError(strBackError, strError); return 0; }
                     }
                     if (strNew1.Trim() == "标题")
@@ -230,7 +230,7 @@ namespace GalneRa
 
                 // Unlike the other chart checks, there is no blank-strStar guard here. The chart
                 // lookup receives strStar as given.
-                int x = 0; if (strSheet.Trim().Length < 1) x = 0; else
+                int x = 0; if (strSheet.Trim().Length < 1) x = 1; else
                     x = Convert.ToInt32(strSheet);
                 Excel.Worksheet sheet = (Excel.Worksheet)book.Worksheets[x];
                 Excel.ChartObject ChartO = GetfirtChart(sheet, strStar);
@@ -325,7 +325,7 @@ namespace GalneRa
 
                 }
 
-                int x = 0; if (strSheet.Trim().Length < 1) x = 0; else
+                int x = 0; if (strSheet.Trim().Length < 1) x = 1; else
                     x = Convert.ToInt32(strSheet);
                 Excel.Worksheet sheet = (Excel.Worksheet)book.Worksheets[x];
                 Excel.ChartObject ChartO = GetfirtChart(sheet, strStar);
@@ -404,14 +404,15 @@ namespace GalneRa
                 if (strStar.Length < 1)
                 { WriteError(strBackError, strError); return 0; }
 
-                int x = 0; if (strSheet.Trim().Length < 1) x = 0; else
+                int x = 0; if (strSheet.Trim().Length < 1) x = 1; else
                     x = Convert.ToInt32(strSheet);
                 Excel.Worksheet sheet = (Excel.Worksheet)book.Worksheets[x];
                 Excel.ChartObject ChartO = GetfirtChart(sheet, strStar);
                 if (ChartO == null)
                 { WriteError(strBackError, strError); return 0; }
 
-                Excel.Axis axis = (Excel.Axis)ChartO.Chart.Axes(Excel.XlAxisType.xlCategory, Excel.XlAxisGroup.xlPrimary);
+                // "无分类" only asks whether the category axis exists, so that axis is not fetched.
+                Excel.Axis axis = strOld.Trim() == "无分类" ? null : (Excel.Axis)ChartO.Chart.Axes(Excel.XlAxisType.xlCategory, Excel.XlAxisGroup.xlPrimary);
                 string AxisYN;
 
                 // Every category keyword is at least two characters, so a blank or one-character
@@ -435,7 +436,7 @@ namespace GalneRa
                             { WriteError(strBackError, strError); return 0; }
                             break;
                         case "无分类":
-                            if (ChartO.Chart.get_HasAxis(Excel.XlAxisType.xlCategory, Excel.XlAxisGroup.xlPrimary).ToString() != "true")
+                            if (ChartO.Chart.get_HasAxis(Excel.XlAxisType.xlCategory, Excel.XlAxisGroup.xlPrimary).ToString() != "False")
                             { WriteError(strBackError, strError); return 0; }
                             break;
                     }
@@ -497,7 +498,7 @@ namespace GalneRa
                 { WriteError(strBackError, strError); return 0; }
 
                 //流程名就是函数名
-                int x = 0; if (strSheet.Trim().Length < 1) x = 0; else
+                int x = 0; if (strSheet.Trim().Length < 1) x = 1; else
                     x = Convert.ToInt32(strSheet);
 
                 Excel.Worksheet sheet = (Excel.Worksheet)book.Worksheets[x];
@@ -541,7 +542,7 @@ namespace GalneRa
                 GetXpoint(strStar, ref temp, ref temch);
                 if (temp.Length < 1 || temch.Length < 1)
                 { WriteError(strBackError, strError); return 0; }
-                int x = 0; if (strSheet.Trim().Length < 1) x = 0; else
+                int x = 0; if (strSheet.Trim().Length < 1) x = 1; else
                     x = Convert.ToInt32(strSheet);
                 Excel.Worksheet sheet = (Excel.Worksheet)book.Worksheets[x];
                 Excel.Range iRange = (Excel.Range)sheet.get_Range(strStar, strStar);
@@ -614,7 +615,7 @@ namespace GalneRa
                         break;
                     }
                 }
-                int x = 0; if (strSheet.Trim().Length < 1) x = 0; else
+                int x = 0; if (strSheet.Trim().Length < 1) x = 1; else
                     x = Convert.ToInt32(strSheet);
                 Excel.Worksheet sheet = (Excel.Worksheet)book.Worksheets[x];
                 // A blank strOld skips the paper-size check.
@@ -661,7 +662,7 @@ namespace GalneRa
             {
                 if (strStar.Length < 1)
                 { WriteError(strBackError, strError); return 0; }
-                // This paper-size mapping runs, but only FitToPagesWide is compared below.
+                // This paper-size mapping runs, but only the fit-to-pages settings are compared below.
                 String[] EXECL_PAPERSIZE = { "A4" };
                 String[] EXECL_PAPERSIZE_VALUE = { "xlPaperA4" };
                 for (int i = 0; i < 1; i++)
@@ -672,15 +673,15 @@ namespace GalneRa
                         break;
                     }
                 }
-                int x = 0; if (strSheet.Trim().Length < 1) x = 0; else
+                int x = 0; if (strSheet.Trim().Length < 1) x = 1; else
                     x = Convert.ToInt32(strSheet);
                 Excel.Worksheet sheet = (Excel.Worksheet)book.Worksheets[x];
                 if (strOld != "宽度")
                 {
-                    // FitToPagesWide is compared as text against strNew1. For example, "1" matches
-                    // one page wide. When fitting is off, Excel returns False, which reads as
+                    // FitToPagesTall is compared as text against strNew1. For example, "1" matches
+                    // one page tall. When fitting is off, Excel returns False, which reads as
                     // "False".
-                    if (sheet.PageSetup.FitToPagesWide.ToString() != strNew1.ToString())
+                    if (sheet.PageSetup.FitToPagesTall.ToString() != strNew1.ToString())
                     { WriteError(strBackError, strError); return 0; }
                 }
                 else if (sheet.PageSetup.FitToPagesWide.ToString() != strNew1.ToString())
@@ -710,7 +711,7 @@ namespace GalneRa
             try
             {
                 // This check reads no cell or chart address, so strStar may be blank.
-                int x = 0; if (strSheet.Trim().Length < 1) x = 0; else
+                int x = 0; if (strSheet.Trim().Length < 1) x = 1; else
                     x = Convert.ToInt32(strSheet);
                 Excel.Worksheet sheet = (Excel.Worksheet)book.Worksheets[x];
                 // "水平" checks horizontal centring. Any other value, including blank, checks

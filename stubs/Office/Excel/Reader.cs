@@ -293,7 +293,8 @@ namespace Microsoft.Office.Interop.Excel
                 PaperSize = (XlPaperSize)(ps?.PaperSize?.Value ?? 1),
                 CenterHorizontally = po?.HorizontalCentered?.Value == true,
                 CenterVertically = po?.VerticalCentered?.Value == true,
-                FitToPagesWide = ps?.FitToWidth?.Value == 0 ? (object)false : (int)(ps?.FitToWidth?.Value ?? 1)
+                FitToPagesWide = ps?.FitToWidth?.Value == 0 ? (object)false : (int)(ps?.FitToWidth?.Value ?? 1),
+                FitToPagesTall = ps?.FitToHeight?.Value == 0 ? (object)false : (int)(ps?.FitToHeight?.Value ?? 1)
             };
             foreach (TableDefinitionPart tp in part.TableDefinitionParts)
             {

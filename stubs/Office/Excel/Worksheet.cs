@@ -137,6 +137,8 @@ namespace Microsoft.Office.Interop.Excel
         public bool CenterVertically { get; set; }
         /// <summary>Pages wide when fitting to pages, false when the width is left free.</summary>
         public object FitToPagesWide { get; set; }
+        /// <summary>Pages tall when fitting to pages, false when the height is left free.</summary>
+        public object FitToPagesTall { get; set; }
     }
 
     public partial class AutoFilter
