@@ -48,12 +48,11 @@ namespace GalneRa
                         WriteError(strBackError, strError);
                         return 0;
                     }
-                    // A blank sheet field gives index 0. Excel sheet collections count from 1, so
-                    // only a number of 1 or more selects a sheet. A failed lookup ends in the
-                    // catch with 0 points.
+                    // A blank sheet field gives index 1, the first sheet, as Excel sheet collections
+                    // count from 1. A failed lookup ends in the catch with 0 points.
                     int nIndex1 = 0;
                     if (strSheet.Trim().Length < 1)
-                        nIndex1 = 0;
+                        nIndex1 = 1;
                     else
                         nIndex1 = System.Convert.ToInt32(strSheet);
                     Worksheet st1 = (Worksheet)book.Worksheets[nIndex1];
@@ -62,10 +61,10 @@ namespace GalneRa
                     Range NowRange1 = st1.get_Range(strStar, strEnd);
                     // The range passes only if all four outer edges report no line style. Inner
                     // borders are not looked at.
-                    if (NowRange1.Borders[Microsoft.Office.Interop.Excel.XlBordersIndex.xlEdgeTop].LineStyle.ToString() != "xlLineStyleNone" ||
-                        NowRange1.Borders[Microsoft.Office.Interop.Excel.XlBordersIndex.xlEdgeBottom].LineStyle.ToString() != "xlLineStyleNone" ||
-                        NowRange1.Borders[Microsoft.Office.Interop.Excel.XlBordersIndex.xlEdgeLeft].LineStyle.ToString() != "xlLineStyleNone" ||
-                        NowRange1.Borders[Microsoft.Office.Interop.Excel.XlBordersIndex.xlEdgeRight].LineStyle.ToString() != "xlLineStyleNone")
+                    if (NowRange1.Borders[Microsoft.Office.Interop.Excel.XlBordersIndex.xlEdgeTop].LineStyle.ToString() != ((int)Microsoft.Office.Interop.Excel.XlLineStyle.xlLineStyleNone).ToString() ||
+                        NowRange1.Borders[Microsoft.Office.Interop.Excel.XlBordersIndex.xlEdgeBottom].LineStyle.ToString() != ((int)Microsoft.Office.Interop.Excel.XlLineStyle.xlLineStyleNone).ToString() ||
+                        NowRange1.Borders[Microsoft.Office.Interop.Excel.XlBordersIndex.xlEdgeLeft].LineStyle.ToString() != ((int)Microsoft.Office.Interop.Excel.XlLineStyle.xlLineStyleNone).ToString() ||
+                        NowRange1.Borders[Microsoft.Office.Interop.Excel.XlBordersIndex.xlEdgeRight].LineStyle.ToString() != ((int)Microsoft.Office.Interop.Excel.XlLineStyle.xlLineStyleNone).ToString())
                     {
                         WriteError(strBackError, strError);
                         return 0;
@@ -117,7 +116,7 @@ namespace GalneRa
                     }
                     int nIndex1 = 0;
                     if (strSheet.Trim().Length < 1)
-                        nIndex1 = 0;
+                        nIndex1 = 1;
                     else
                         nIndex1 = System.Convert.ToInt32(strSheet);
                     Worksheet st1 = (Worksheet)book.Worksheets[nIndex1];
@@ -228,7 +227,7 @@ namespace GalneRa
                     }
                     int nIndex1 = 0;
                     if (strSheet.Trim().Length < 1)
-                        nIndex1 = 0;
+                        nIndex1 = 1;
                     else
                         nIndex1 = System.Convert.ToInt32(strSheet);
                     Worksheet st1 = (Worksheet)book.Worksheets[nIndex1];
@@ -241,7 +240,7 @@ namespace GalneRa
                         // matter.
                         if (strNew1.ToString().Trim() == "去格式")
                         {
-                            if (NowRange1.Text.ToString().Trim().Replace(" ", "").Replace("¥","") != strNew2.Replace(" ", "").Replace("¥",""))
+                            if (NowRange1.Text.ToString().Trim().Replace(" ", "").Replace("¥","").Replace("￥","") != strNew2.Replace(" ", "").Replace("¥","").Replace("￥",""))
                             {
                                 WriteError(strBackError, strError);
                                 return 0;
@@ -515,7 +514,7 @@ namespace GalneRa
                 {
                     int nIndex1 = 0;
                     if (strSheet.Trim().Length < 1)
-                        nIndex1 = 0;
+                        nIndex1 = 1;
                     else
                         nIndex1 = System.Convert.ToInt32(strSheet);
                     Worksheet st1 = (Worksheet)book.Worksheets[nIndex1];
@@ -529,7 +528,7 @@ namespace GalneRa
                     // skips this test.
                     if (strOld == "显示图例")
                     {
-                        if (chartObj.Chart.Legend.Shadow.ToString() == "true")
+                        if (chartObj.Chart.Legend.Shadow.ToString().ToLower() == "true")
                         {
                             WriteError(strBackError, strError);
                             return 0;
@@ -537,7 +536,7 @@ namespace GalneRa
                     }
                     else if (strOld == "无")
                     {
-                        if (chartObj.Chart.Legend.Shadow.ToString() == "false")
+                        if (chartObj.Chart.Legend.Shadow.ToString().ToLower() == "false")
                         {
                             WriteError(strBackError, strError);
                             return 0;
@@ -586,9 +585,8 @@ namespace GalneRa
                                 }
                                 break;
                             case "清除":
-                                // Compares against the enum type name as a string. Named positions
-                                // convert to longer names, so they fail this case.
-                                if (chartObj.Chart.Legend.Position.ToString() != "xlLegendPosition")
+                                // Passes only when the chart has no legend.
+                                if (chartObj.Chart.HasLegend)
                                 {
                                     WriteError(strBackError, strError);
                                     return 0;
@@ -627,7 +625,7 @@ namespace GalneRa
                 {
                     int nIndex1 = 0;
                     if (strSheet.Trim().Length < 1)
-                        nIndex1 = 0;
+                        nIndex1 = 1;
                     else
                         nIndex1 = System.Convert.ToInt32(strSheet);
                     Worksheet st1 = (Worksheet)book.Worksheets[nIndex1];
@@ -639,7 +637,7 @@ namespace GalneRa
                     }
                     if (strOld == "显示图例")
                     {
-                        if (chartObj.Chart.Legend.Shadow.ToString() == "true")
+                        if (chartObj.Chart.Legend.Shadow.ToString().ToLower() == "true")
                         {
                             WriteError(strBackError, strError);
                             return 0;
@@ -647,7 +645,7 @@ namespace GalneRa
                     }
                     else if (strOld == "无")
                     {
-                        if (chartObj.Chart.Legend.Shadow.ToString() == "false")
+                        if (chartObj.Chart.Legend.Shadow.ToString().ToLower() == "false")
                         {
                             WriteError(strBackError, strError);
                             return 0;
@@ -694,7 +692,8 @@ namespace GalneRa
                                 }
                                 break;
                             case "清除":
-                                if (chartObj.Chart.Legend.Position.ToString() != "xlLegendPosition")
+                                // Passes only when the chart has no legend.
+                                if (chartObj.Chart.HasLegend)
                                 {
                                     WriteError(strBackError, strError);
                                     return 0;
@@ -732,7 +731,7 @@ namespace GalneRa
                 {
                     int nIndex1 = 0;
                     if (strSheet.Trim().Length < 1)
-                        nIndex1 = 0;
+                        nIndex1 = 1;
                     else
                         nIndex1 = System.Convert.ToInt32(strSheet);
                     Worksheet st1 = (Worksheet)book.Worksheets[nIndex1];
@@ -746,10 +745,9 @@ namespace GalneRa
                     // of one character or less skips it.
                     if (strNew1.Length > 1)
                     {
-                        // The primary category axis is read before the switch, so a chart without
-                        // that axis throws here even for the "无分类" case, which then ends in the
-                        // catch with 0 points.
-                        Microsoft.Office.Interop.Excel.Axis axis1 = (Microsoft.Office.Interop.Excel.Axis)chartObj.Chart.Axes(Microsoft.Office.Interop.Excel.XlAxisType.xlCategory, Microsoft.Office.Interop.Excel.XlAxisGroup.xlPrimary);
+                        // The primary category axis is read before the switch, except for the
+                        // "无分类" case, which only asks whether that axis exists.
+                        Microsoft.Office.Interop.Excel.Axis axis1 = strNew1.Trim() == "无分类" ? null : (Microsoft.Office.Interop.Excel.Axis)chartObj.Chart.Axes(Microsoft.Office.Interop.Excel.XlAxisType.xlCategory, Microsoft.Office.Interop.Excel.XlAxisGroup.xlPrimary);
                         string str1 = strNew1.Trim();
                         switch (str1)
                         {
@@ -856,7 +854,7 @@ namespace GalneRa
                 {
                     int nIndex1 = 0;
                     if (strSheet.Trim().Length < 1)
-                        nIndex1 = 0;
+                        nIndex1 = 1;
                     else
                         nIndex1 = System.Convert.ToInt32(strSheet);
                     Worksheet st1 = (Worksheet)book.Worksheets[nIndex1];
@@ -916,7 +914,7 @@ namespace GalneRa
                 {
                     int nIndex1 = 0;
                     if (strSheet.Trim().Length < 1)
-                        nIndex1 = 0;
+                        nIndex1 = 1;
                     else
                         nIndex1 = System.Convert.ToInt32(strSheet);
                     Worksheet st1 = (Worksheet)book.Worksheets[nIndex1];
@@ -959,7 +957,7 @@ namespace GalneRa
                 {
                     int nIndex1 = 0;
                     if (strSheet.Trim().Length < 1)
-                        nIndex1 = 0;
+                        nIndex1 = 1;
                     else
                         nIndex1 = System.Convert.ToInt32(strSheet);
                     Worksheet st1 = (Worksheet)book.Worksheets[nIndex1];
@@ -1046,7 +1044,7 @@ namespace GalneRa
                 {
                     int nIndex1 = 0;
                     if (strSheet.Trim().Length < 1)
-                        nIndex1 = 0;
+                        nIndex1 = 1;
                     else
                         nIndex1 = System.Convert.ToInt32(strSheet);
                     Worksheet st1 = (Worksheet)book.Worksheets[nIndex1];
@@ -1061,7 +1059,7 @@ namespace GalneRa
                     {
                         if (strNew1 == "线性")
                         {
-                            if (chartObj.Chart.Walls.Format.Line.Visible.ToString() !="msoTrue")
+                            if (((Microsoft.Office.Interop.Excel.Trendline)((Microsoft.Office.Interop.Excel.Series)chartObj.Chart.SeriesCollection(1)).Trendlines(1)).Type != Microsoft.Office.Interop.Excel.XlTrendlineType.xlLinear)
                             {
                                 WriteError(strBackError, strError);
                                 return 0;
@@ -1069,7 +1067,7 @@ namespace GalneRa
                         }
                         if (strNew2 == "显示公式")
                         {
-                            if (chartObj.Chart.ShowValueFieldButtons == false)
+                            if (((Microsoft.Office.Interop.Excel.Trendline)((Microsoft.Office.Interop.Excel.Series)chartObj.Chart.SeriesCollection(1)).Trendlines(1)).DisplayEquation == false)
                             {
                                 WriteError(strBackError, strError);
                                 return 0;
@@ -1077,7 +1075,7 @@ namespace GalneRa
                         }
                         if (strNew3 == "显示R平方值")
                         {
-                            if (st1.get_Range(strStar, strEnd).SparklineGroups[1].Points.Negative.Visible == false)
+                            if (((Microsoft.Office.Interop.Excel.Trendline)((Microsoft.Office.Interop.Excel.Series)chartObj.Chart.SeriesCollection(1)).Trendlines(1)).DisplayRSquared == false)
                             {
                                 WriteError(strBackError, strError);
                                 return 0;

@@ -120,5 +120,15 @@ namespace GalneRa.Tests
             // A rule sheet with no rows scores nothing.
             Assert.Equal(0f, Grade(book, errors));
         }
+
+        [Fact]
+        public void CheckExcelPassesANewTableRangeOnlyWithoutBorders()
+        {
+            string errors = Path.Combine(Dir, "errors4.txt");
+            Assert.Equal(1f, Grade(WriteBook("noborders.xlsx", false), errors,
+                Rule("Biaoge_Xinj", "E1", "F1", "", "", 1, "无边框"),
+                Rule("Biaoge_Xinj", "B2", "C3", "", "", 2, "有边框")));
+            Assert.Equal(new[] { "1^有边框" }, File.ReadAllLines(errors));
+        }
     }
 }

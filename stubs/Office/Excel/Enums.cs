@@ -20,6 +20,10 @@ namespace Microsoft.Office.Interop.Excel
         xlLegendPositionRight = -4152, xlLegendPositionTop = -4160
     }
 
+    public enum XlLineStyle { xlLineStyleNone = -4142 }
+
+    public enum XlTrendlineType { xlLinear = -4132 }
+
     public enum XlSortOrder { xlAscending = 1, xlDescending = 2 }
 
     public enum XlSortDataOption { xlSortNormal = 0 }
