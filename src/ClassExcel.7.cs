@@ -23,8 +23,8 @@ namespace GalneRa
             try
             {
                 int i = 0;   //初始化
-                if (strSheet.Trim().Length < 1)  //如果strSheet去掉首尾空格后长度小于1则取0
-                    i = 0;
+                if (strSheet.Trim().Length < 1)  //如果strSheet去掉首尾空格后长度小于1则取1
+                    i = 1;
                 else
                     i = Convert.ToInt32(strSheet);
                 Excel.Worksheet sheet = (Excel.Worksheet)book.Worksheets[i];  //取book的第i个工作表
@@ -141,7 +141,7 @@ namespace GalneRa
                                    "xl3DBarStacked", "xlBarStacked100", 
                                    "xl3DBarStacked100", "xlLine", "xlLineMarkers", 
                                    "xlLineStacked", "xlLineMarkersStacked", 
-                                   "xlLineStacked100", "xlLIneMarkersStacked100", 
+                                   "xlLineStacked100", "xlLineMarkersStacked100", 
                                    "xl3DLine", "xlPie", "xlPieExploded", 
                                    "xl3DPie", "xl3DPieExploded", "xlPieOfPie", "xlBarOfPie", 
                                    "xlXYScatter", "xlXYScatterSmooth", 
@@ -181,8 +181,8 @@ namespace GalneRa
                         strNew2 = arr1[i];
                 }
                 int s = 0;
-                if (strSheet.Trim().Length < 1)   //如果strSheet去掉首尾空格后长度小于1则取0
-                    s = 0;
+                if (strSheet.Trim().Length < 1)   //如果strSheet去掉首尾空格后长度小于1则取1
+                    s = 1;
                 else
                     s = Convert.ToInt32(strSheet);
                 // A moved chart lives on its own chart sheet, so book.Charts is searched instead
@@ -335,7 +335,7 @@ namespace GalneRa
 
                 int i = 0;  //初始化
                 if (strSheet.Trim().Length < 1)
-                    i = 0;
+                    i = 1;
                 else
                     i = Convert.ToInt32(strSheet);
 
@@ -379,8 +379,8 @@ namespace GalneRa
             try
             {
                 int i = 0;
-                if (strSheet.Trim().Length < 1)   //如果strSheet去掉首尾空格后长度小于1则取0
-                    i = 0;
+                if (strSheet.Trim().Length < 1)   //如果strSheet去掉首尾空格后长度小于1则取1
+                    i = 1;
                 else
                     i = Convert.ToInt32(strSheet);
                 Excel.Worksheet mysheet = (Excel.Worksheet)book.Worksheets[i];   //取book的第i个工作表
@@ -469,7 +469,7 @@ namespace GalneRa
 
                 int s = 0;   //继续初始化
                 if (strSheet.Trim().Length < 1)
-                    s = 0;
+                    s = 1;
                 else
                     s = Convert.ToInt32(strSheet);
 
@@ -612,7 +612,7 @@ namespace GalneRa
 
                 int s = 0;  //继续初始化
                 if (strSheet.Trim().Length < 1)
-                    s = 0;
+                    s = 1;
                 else
                     s = Convert.ToInt32(strSheet);
 
@@ -748,7 +748,7 @@ namespace GalneRa
 
                 int s = 0;  //继续初始化
                 if (strSheet.Trim().Length < 1)
-                    s = 0;
+                    s = 1;
                 else
                     s = Convert.ToInt32(strSheet);
 
@@ -842,7 +842,7 @@ namespace GalneRa
                 return null;
             int s = 0;  //继续初始化
             if (strSheet.Trim().Length < 1)
-                s = 0;
+                s = 1;
             else
                 s = Convert.ToInt32(strSheet);
             Excel.Worksheet sheet = (Excel.Worksheet)book.Worksheets[s];  //取book的第s个工作表
