@@ -118,13 +118,13 @@ namespace GalneRa
                 int Sheet = 0;
                 if (this.strSheet.Trim().Length < 1)
                 {
-                    Sheet = 0;
+                    Sheet = 1;
                 }
                 else
                 {
                     Sheet = Convert.ToInt32(this.strSheet);
                 }
-                // A blank sheet field selects index 0, and any other value must parse as an
+                // A blank sheet field selects the first worksheet, and any other value must parse as an
                 // integer. A non-numeric value throws, and the catch below records the error.
                 Excel.Worksheet excel = (Excel.Worksheet)book.Worksheets[Sheet];
                 Excel.Range range = excel.get_Range(this.strStar, this.strEnd);
@@ -261,7 +261,7 @@ namespace GalneRa
                 int Sheet = 0;
                 if (this.strSheet.Trim().Length < 1)
                 {
-                    Sheet = 0;
+                    Sheet = 1;
                 }
                 else
                 {
@@ -430,7 +430,7 @@ namespace GalneRa
                 int sheet = 0;
                 if (this.strSheet.Trim().Length < 1)
                 {
-                    sheet = 0;
+                    sheet = 1;
                 }
                 else
                 {
@@ -492,7 +492,7 @@ namespace GalneRa
                             max = "";
                             Regex regex3 = new Regex("~");
                             Match match3 = regex3.Match(this.strNew2.Trim());
-                            jianyan = this.strNew1.Trim().Substring(1, match3.Index - 1);
+                            jianyan = this.strNew2.Trim().Substring(1, match3.Index - 1);
                             yanse = this.strNew2.Trim().Substring(match3.Index + 1, (this.strNew2.Length - match3.Index) - 2);
                             Regex regex4 = new Regex("~");
                             Match match4 = regex4.Match(yanse.Trim());
@@ -547,7 +547,7 @@ namespace GalneRa
                             yanse = "";
                             max = "";
                             Regex regex5 = new Regex("~");
-                            Match match5 = regex5.Match(this.strNew1.Trim());
+                            Match match5 = regex5.Match(this.strNew3.Trim());
                             jianyan = this.strNew3.Trim().Substring(1, match5.Index - 1);
                             yanse = this.strNew3.Trim().Substring(match5.Index + 1, (this.strNew3.Length - match5.Index) - 1);
                             Regex regex6 = new Regex("~");
@@ -635,7 +635,7 @@ namespace GalneRa
                 int sheet = 0;
                 if (this.strSheet.Trim().Length < 1)
                 {
-                    sheet = 0;
+                    sheet = 1;
                 }
                 else
                 {
@@ -783,7 +783,7 @@ namespace GalneRa
                 int Sheet = 0;
                 if (this.strSheet.Trim().Length < 1)
                 {
-                    Sheet = 0;
+                    Sheet = 1;
                 }
                 else
                 {

@@ -122,6 +122,14 @@ namespace GalneRa.Tests
         }
 
         [Fact]
+        public void CheckExcelReadsABlankSheetFieldAsTheFirstSheet()
+        {
+            string[] font = Rule("Danyuange_Zit", "B2", "C3", "", "宋体", 2, "字体"), border = Rule("Biankuang_Yangs", "B2", "C3", "", "11", 1.5f, "边框样式");
+            font[1] = border[1] = "";
+            Assert.Equal(3.5f, Grade(WriteBook("blanksheet.xlsx", false), Path.Combine(Dir, "errors3.txt"), font, border));
+        }
+
+        [Fact]
         public void CheckExcelPassesANewTableRangeOnlyWithoutBorders()
         {
             string errors = Path.Combine(Dir, "errors4.txt");
