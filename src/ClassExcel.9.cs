@@ -60,11 +60,11 @@ namespace GalneRa
                     WriteError(strBackError, strError);
                     return 0;
                 }
-                // A blank sheet field selects index 0. A non-numeric strSheet throws here, and the
-                // catch then scores zero.
+                // A blank sheet field selects the first sheet, index 1. A non-numeric strSheet throws
+                // here, and the catch then scores zero.
                 Int32 SheetNum = 0;
                 if (strSheet.Trim().Length < 1)
-                { SheetNum = 0; }
+                { SheetNum = 1; }
                 else
                 { SheetNum = Convert.ToInt32(strSheet) ; }
                 // Worksheets is indexed with the number taken from strSheet, unchanged.
@@ -110,6 +110,10 @@ namespace GalneRa
                 // The column count is capped at 5, so the colour loops below never walk past the
                 // fifth column number, however wide the given range is.
                 if (Convert.ToInt16(EndHang) > 5) { EndHang = "5"; }
+                // The loops add i to the start letter, so both bounds are made relative to the
+                // start column.
+                EndHang = (Convert.ToInt16(EndHang) - Convert.ToInt16(BeginHang) + 1).ToString();
+                BeginHang = "1";
                 // A missing first-column range counts as a failed task, not as an exception.
                 if (xRangeStar == null)
                 {
@@ -117,9 +121,10 @@ namespace GalneRa
                     return 0;
                 }
 
-                // The named-style and colour checks run only when this condition holds. Otherwise
-                // Judge stays 0 and the full score is returned.
-                if (xRangeAll.ListObject.TableStyle.ToString() == "" || xRangeAll.ListObject.Name.ToString() == "")
+                // The named-style and colour checks run only when this condition holds, which a
+                // range without a table also meets. Otherwise Judge stays 0 and the full score is
+                // returned.
+                if (xRangeAll.ListObject == null || xRangeAll.ListObject.TableStyle.ToString() != "" || xRangeAll.ListObject.Name.ToString() != "")
                 {
                     // strOld holds the style the exam asks for. Names starting 浅色, 深浅 and 深色 are
                     // checked by comparing the table style name. The remaining names are checked
@@ -190,7 +195,7 @@ namespace GalneRa
                             if (xRangeAll.ListObject.TableStyle.ToString() != "TableStyleLight21") { Judge = 1; }
                             break;
                         case "深浅1":
-                            if (xRangeAll.ListObject.TableStyle.ToString() != "TableStyleMedium") { Judge = 1; }
+                            if (xRangeAll.ListObject.TableStyle.ToString() != "TableStyleMedium1") { Judge = 1; }
                             break;
                         case "深浅2":
                             if (xRangeAll.ListObject.TableStyle.ToString() != "TableStyleMedium2") { Judge = 1; }
@@ -346,7 +351,7 @@ namespace GalneRa
                                 // j starts at the row number of strStar and each cell read uses j
                                 // + 1, so the header row itself is skipped. For example, strStar
                                 // "A1" and end row 6 make j run 1..5 and read rows 2 to 6.
-                                for (j = Convert.ToInt16(strStar.Substring(1, strStar.Length - 1)); j < Convert.ToInt16(strEnd.Substring(1, strStar.Length - 1)); j++)
+                                for (j = Convert.ToInt16(strStar.Substring(1, strStar.Length - 1)); j < Convert.ToInt16(strEnd.Substring(1, strEnd.Length - 1)); j++)
                                 {
                                     // In the body, every cell needs both the expected font colour
                                     // index and the expected fill colour index; either one
@@ -391,7 +396,7 @@ namespace GalneRa
                             i = 0;
                             for (i = (Convert.ToInt16(BeginHang) - 1); i < Convert.ToInt16(EndHang); i++)
                             {
-                                for (j = Convert.ToInt16(strStar.Substring(1, strStar.Length - 1)); j < Convert.ToInt16(strEnd.Substring(1, strStar.Length - 1)); j++)
+                                for (j = Convert.ToInt16(strStar.Substring(1, strStar.Length - 1)); j < Convert.ToInt16(strEnd.Substring(1, strEnd.Length - 1)); j++)
                                 {
                                     if (xSheetStar.get_Range((Convert.ToInt16(strStar.Substring(0, 1), 16) + i).ToString("X") + (j + 1), (Convert.ToInt16(strStar.Substring(0, 1), 16) + i).ToString("X") + (j + 1)).Font.ColorIndex.ToString() != ("2") || xSheetStar.get_Range((Convert.ToInt16(strStar.Substring(0, 1), 16) + i).ToString("X") + (j + 1), (Convert.ToInt16(strStar.Substring(0, 1), 16) + i).ToString("X") + (j + 1)).Interior.ColorIndex.ToString() != ("14"))
                                     {
@@ -415,7 +420,7 @@ namespace GalneRa
                             i = 0;
                             for (i = (Convert.ToInt16(BeginHang) - 1); i < Convert.ToInt16(EndHang); i++)
                             {
-                                for (j = Convert.ToInt16(strStar.Substring(1, strStar.Length - 1)); j < Convert.ToInt16(strEnd.Substring(1, strStar.Length - 1)); j++)
+                                for (j = Convert.ToInt16(strStar.Substring(1, strStar.Length - 1)); j < Convert.ToInt16(strEnd.Substring(1, strEnd.Length - 1)); j++)
                                 {
                                     if (xSheetStar.get_Range((Convert.ToInt16(strStar.Substring(0, 1), 16) + i).ToString("X") + (j + 1), (Convert.ToInt16(strStar.Substring(0, 1), 16) + i).ToString("X") + (j + 1)).Font.ColorIndex.ToString() != ("1") || xSheetStar.get_Range((Convert.ToInt16(strStar.Substring(0, 1), 16) + i).ToString("X") + (j + 1), (Convert.ToInt16(strStar.Substring(0, 1), 16) + i).ToString("X") + (j + 1)).Interior.ColorIndex.ToString() != ("6"))
                                     {
@@ -467,7 +472,7 @@ namespace GalneRa
                             i = 0;
                             for (i = (Convert.ToInt16(BeginHang) - 1); i < Convert.ToInt16(EndHang); i++)
                             {
-                                for (j = Convert.ToInt16(strStar.Substring(1, strStar.Length - 1)); j < Convert.ToInt16(strEnd.Substring(1, strStar.Length - 1)); j++)
+                                for (j = Convert.ToInt16(strStar.Substring(1, strStar.Length - 1)); j < Convert.ToInt16(strEnd.Substring(1, strEnd.Length - 1)); j++)
                                 {
                                     if (xSheetStar.get_Range((Convert.ToInt16(strStar.Substring(0, 1), 16) + i).ToString("X") + (j + 1), (Convert.ToInt16(strStar.Substring(0, 1), 16) + i).ToString("X") + (j + 1)).Font.ColorIndex.ToString() != ("1") || xSheetStar.get_Range((Convert.ToInt16(strStar.Substring(0, 1), 16) + i).ToString("X") + (j + 1), (Convert.ToInt16(strStar.Substring(0, 1), 16) + i).ToString("X") + (j + 1)).Interior.ColorIndex.ToString() != ("15"))
                                     {
@@ -491,7 +496,7 @@ namespace GalneRa
                             i = 0;
                             for (i = (Convert.ToInt16(BeginHang) - 1); i < Convert.ToInt16(EndHang); i++)
                             {
-                                for (j = Convert.ToInt16(strStar.Substring(1, strStar.Length - 1)); j < Convert.ToInt16(strEnd.Substring(1, strStar.Length - 1)); j++)
+                                for (j = Convert.ToInt16(strStar.Substring(1, strStar.Length - 1)); j < Convert.ToInt16(strEnd.Substring(1, strEnd.Length - 1)); j++)
                                 {
                                     if (xSheetStar.get_Range((Convert.ToInt16(strStar.Substring(0, 1), 16) + i).ToString("X") + (j + 1), (Convert.ToInt16(strStar.Substring(0, 1), 16) + i).ToString("X") + (j + 1)).Font.ColorIndex.ToString() != ("1") || xSheetStar.get_Range((Convert.ToInt16(strStar.Substring(0, 1), 16) + i).ToString("X") + (j + 1), (Convert.ToInt16(strStar.Substring(0, 1), 16) + i).ToString("X") + (j + 1)).Interior.ColorIndex.ToString() != ("15"))
                                     {
