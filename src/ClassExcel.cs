@@ -109,6 +109,9 @@ namespace GalneRa
                 }
                 fltScor = fltScor + strTemp;
             }
+            if (intKG == 0) fltScor = fltScor - fltPz;
+            intKG = 2;
+            fltPz = 0;
             // All spreadsheet processes are ended after grading, whatever their origin, so none is
             // left holding the files.
             KillProcess("EXCEL");
@@ -339,9 +342,9 @@ namespace GalneRa
             {
                 int intj = 0;
                 int intEnd = 0;
-                // A blank sheet number gives index 0. Interop sheet collections start at 1, so
-                // this access throws, the catch logs the error, and the row scores 0.
-                if (strSheet.Trim().Length < 1) intEnd = 0;
+                // A blank sheet number gives index 1, the first sheet, as interop sheet
+                // collections start at 1.
+                if (strSheet.Trim().Length < 1) intEnd = 1;
                 else intEnd = Convert.ToInt32(strSheet);
                 Worksheet ws = (Worksheet)book.Worksheets[intEnd];
                 Range range = ws.get_Range(strStar, strEnd);
@@ -444,7 +447,7 @@ namespace GalneRa
             {
                 int intj = 0;
                 int intEnd = 0;
-                if (strSheet.Trim().Length < 1) intEnd = 0;
+                if (strSheet.Trim().Length < 1) intEnd = 1;
                 else intEnd = Convert.ToInt32(strSheet);
                 Worksheet ws = (Worksheet)book.Worksheets[intEnd];
                 Range range = ws.get_Range(strStar, strEnd);
@@ -671,7 +674,7 @@ namespace GalneRa
             {
                 int intj = 0;
                 int intEnd = 0;
-                if (strSheet.Trim().Length < 1) intEnd = 0;
+                if (strSheet.Trim().Length < 1) intEnd = 1;
                 else intEnd = Convert.ToInt32(strSheet);
                 Worksheet ws = (Worksheet)book.Worksheets[intEnd];
                 Range range = ws.get_Range(strStar, strEnd);
@@ -717,7 +720,7 @@ namespace GalneRa
             {
                 int intj = 0;
                 int intEnd = 0;
-                if (strSheet.Trim().Length < 1) intEnd = 0;
+                if (strSheet.Trim().Length < 1) intEnd = 1;
                 else intEnd = Convert.ToInt32(strSheet);
                 Worksheet ws = (Worksheet)book.Worksheets[intEnd];
                 PivotTable pvttable = CreatPivotTable(ws, strStar);

@@ -119,6 +119,12 @@ namespace GalneRa.Tests
 
             // A rule sheet with no rows scores nothing.
             Assert.Equal(0f, Grade(book, errors));
+
+            // A group that ends the rule sheet is taken back too: 1, then the group's 2 and 0.
+            Assert.Equal(1f, Grade(book, errors,
+                Rule("Danyuange_Zit", "B2", "C3", "", "宋体", 1, "单独"),
+                Rule("Danyuange_Zih", "B2", "C3", "", "12", 2, "组一", "关联"),
+                Rule("Danyuange_Zit", "B2", "C3", "", "黑体", 4, "组二", "关联")));
         }
 
         [Fact]
