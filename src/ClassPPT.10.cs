@@ -65,19 +65,19 @@ namespace GalneRa
                                 {
                                     if (strNew2 != "")//拉丁字
                                     {
-                                        // A "^" in strNew1 lists two accepted far-east font names.
+                                        // A "^" in strNew1 lists two forbidden far-east font names.
                                         // For example, "A^B" gives strZit "A" and strZit2 "B", and
-                                        // either one satisfies the check.
+                                        // either one fails the check.
                                         if (strNew1.IndexOf("^") >= 0)
                                         {
                                             strZit = strNew1.Trim().Substring(0, strNew1.Trim().IndexOf("^"));
                                             strZit2 = strNew1.Trim().Substring(strNew1.Trim().IndexOf("^") + 1, strNew1.Trim().Length - strNew1.Trim().IndexOf("^") - 1);
                                             // The single & evaluates both sides. The shape passes
                                             // only when its far-east font is neither listed name
-                                            // and its Latin font equals strNew2; both names are
+                                            // and its Latin font differs from strNew2; both names are
                                             // trimmed first.
                                             if (((shp.TextFrame.TextRange.Font.NameFarEast.Trim() != strZit && shp.TextFrame.TextRange.Font.NameFarEast.Trim() != strZit2))//中文
-                                         & shp.TextFrame.TextRange.Font.NameAscii.Trim() == strNew2.Trim())
+                                         & shp.TextFrame.TextRange.Font.NameAscii.Trim() != strNew2.Trim())
                                             {
                                                 //不执行
                                             }
@@ -107,9 +107,9 @@ namespace GalneRa
                                         {
                                             strZit = strNew1.Trim().Substring(0, strNew1.Trim().IndexOf("^"));
                                             strZit2 = strNew1.Trim().Substring(strNew1.Trim().IndexOf("^") + 1, strNew1.Trim().Length - strNew1.Trim().IndexOf("^") - 1);
-                                            // In this "非" branch, a Font.Name equal to either
-                                            // listed name passes, and any other name fails.
-                                            if (shp.TextFrame.TextRange.Font.Name == strZit || shp.TextFrame.TextRange.Font.Name == strZit2)
+                                            // In this "非" branch, a Font.Name equal to neither
+                                            // listed name passes, and either listed name fails.
+                                            if (shp.TextFrame.TextRange.Font.Name != strZit && shp.TextFrame.TextRange.Font.Name != strZit2)
                                             {
                                             }
                                             else

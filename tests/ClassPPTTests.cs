@@ -92,5 +92,19 @@ namespace GalneRa.Tests
             OfficeFiles.WriteSheet(empty, Header);
             Assert.Equal(0f, new ClassPPT().CheckPPT(good, empty, Log));
         }
+
+        [Fact]
+        public void Zit_NegatedFontPair_FailsOnlyAListedFont()
+        {
+            // The text box is in 黑体 and Arial: neither far-east name nor the Latin name of the
+            // first rule is used, while the second rule forbids Arial.
+            string rules = Path.Combine(Dir, "notfonts.xlsx");
+            OfficeFiles.WriteSheet(rules, Header,
+                new[] { "Huandengpian_Zit", "1", "2", "非", "宋体^楷体", "Times New Roman", "", "5", "1", "字体" },
+                new[] { "Huandengpian_Zit", "1", "2", "非", "Arial^Calibri", "", "", "3", "2", "字体" });
+
+            Assert.Equal(5f, new ClassPPT().CheckPPT(Presentation("fonts.pptx", "dissolve", "Arial"), rules, Log));
+            Assert.Equal(new[] { "2^字体" }, File.ReadAllLines(Log));
+        }
     }
 }
