@@ -777,11 +777,11 @@ namespace GalneRa
                         }
                         else
                         {
-                            // With 全部, every slide's sound name must equal strNew1 exactly, and 任意
-                            // is not treated specially here.
+                            // With 全部, every slide's sound name must equal strNew1 exactly, or be
+                            // non-empty when strNew1 is 任意.
                             foreach (Slide slide in ppt.Slides)
                             {
-                                if (slide.SlideShowTransition.SoundEffect.Name.ToString() != strNew1)
+                                if (strNew1 == "任意" ? slide.SlideShowTransition.SoundEffect.Name.ToString() == "" : slide.SlideShowTransition.SoundEffect.Name.ToString() != strNew1)
                                 {
                                     this.WriteError(strBackError, strError);
                                     return 0;
@@ -860,17 +860,15 @@ namespace GalneRa
         {
             // A blank path returns null without starting PowerPoint.
             if (strFile.Trim().Length < 1) return null;
-            // Presentations is indexed from 1, so this value selects the first open presentation.
-            Object nullobj = 1;
             try
             {
                 myppt = new ApplicationClass();
                 // The three flags open the file not read-only, not as untitled, and without a
                 // window.
-                myppt.Presentations.Open(strFile, MsoTriState.msoFalse,
+                Presentation opened = myppt.Presentations.Open(strFile, MsoTriState.msoFalse,
                             MsoTriState.msoFalse, MsoTriState.msoFalse);
                 if (myppt.Presentations.Count > 0)
-                    return myppt.Presentations[nullobj];
+                    return opened;
                 else
                     return null;
             }
@@ -936,6 +934,9 @@ namespace GalneRa
                 }
                 pScore += t1;
             }
+            if (intKG == 0) pScore -= fltPz;
+            intKG = 2;
+            fltPz = 0;
             KillProcess("POWERPNT");
             return pScore;
         }

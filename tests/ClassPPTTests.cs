@@ -87,6 +87,13 @@ namespace GalneRa.Tests
             // The font rule fails, so the layout rule linked to it gives back its 3 points.
             Assert.Equal(6f, new ClassPPT().CheckPPT(Presentation("calibri.pptx", "dissolve", "Calibri"), linked, Log));
             Assert.Equal(new[] { "4^字体" }, File.ReadAllLines(Log));
+            // The same failed group at the end of the sheet gives its points back too.
+            string last = Path.Combine(Dir, "last.xlsx");
+            OfficeFiles.WriteSheet(last, Header,
+                new[] { "Huandengpian_Qieh", "1", "", "", "溶解", "", "", "2", "1", "切换效果" },
+                new[] { "Huandengpian_Bans", "2", "", "", "标题和内容", "", "", "3", "2", "版式", "关联" },
+                new[] { "Huandengpian_Zit", "1", "2", "", "黑体", "Arial", "", "5", "4", "字体", "关联" });
+            Assert.Equal(2f, new ClassPPT().CheckPPT(Presentation("calibri.pptx", "dissolve", "Calibri"), last, Log));
 
             string empty = Path.Combine(Dir, "empty.xlsx");
             OfficeFiles.WriteSheet(empty, Header);

@@ -22,9 +22,6 @@ namespace Microsoft.Office.Interop.PowerPoint
 
         public int Count => items.Count;
 
-        /// <summary>1-based, as in Office.</summary>
-        public Presentation this[object index] => items[System.Convert.ToInt32(index) - 1];
-
         /// <summary>Reads the whole presentation at once; the flags do not matter without a window.</summary>
         public Presentation Open(string FileName, MsoTriState ReadOnly = MsoTriState.msoFalse,
             MsoTriState Untitled = MsoTriState.msoFalse, MsoTriState WithWindow = MsoTriState.msoTrue)
