@@ -39,12 +39,11 @@ namespace GalneRa
 
                         if (strNew1 == "大于")
                         {
-                            // Unlike the other four comparisons, "greater than" counts only shapes
-                            // whose name contains "Picture". Pictures dropped into placeholders
-                            // are not counted here.
+                            // "Greater than" counts pictures the same way as "greater or equal",
+                            // including pictures held in placeholders.
                             for (int i = 1; i <= ppt.Slides.Range(Convert.ToInt32(strSlider.Trim())).Shapes.Count; i++)
                             {
-                                if (ppt.Slides.Range(Convert.ToInt32(strSlider.Trim())).Shapes[i].Name.ToString().Contains("Picture"))
+                                if (IsSlidePicture(ppt.Slides.Range(Convert.ToInt32(strSlider.Trim())).Shapes[i]))
                                 {
                                     j++;
                                 }
@@ -82,8 +81,8 @@ namespace GalneRa
                                     else if (ppt.Slides.Range(Convert.ToInt32(strSlider.Trim())).Shapes[i].Name.ToString().Contains("内容占位符"))
                                     {
                                         // Shapes named with the Chinese content-placeholder prefix
-                                        // count only when their own type is a picture.
-                                        if (ppt.Slides.Range(Convert.ToInt32(strSlider.Trim())).Shapes[i].Type.ToString() == "msoPicture")
+                                        // count only when they are or hold a picture.
+                                        if (IsSlidePicture(ppt.Slides.Range(Convert.ToInt32(strSlider.Trim())).Shapes[i]))
                                         {
                                             j++;
                                         }
@@ -98,9 +97,8 @@ namespace GalneRa
                                     }
                                 }
                             }
-                            // The counting rules differ between operators on the same slide. With
-                            // one plain picture and one filled placeholder, "greater or equal"
-                            // sees 2 while "less than" sees 1.
+                            // With one plain picture and one filled placeholder, the count on
+                            // this slide is 2.
                             if (j >= Convert.ToInt32(strNew2))
                             {
                                 return fltScor;
@@ -115,7 +113,7 @@ namespace GalneRa
                         {
                             for (int i = 1; i <= ppt.Slides.Range(Convert.ToInt32(strSlider.Trim())).Shapes.Count; i++)
                             {
-                                if (ppt.Slides.Range(Convert.ToInt32(strSlider.Trim())).Shapes[i].Name.ToString().Contains("Picture"))
+                                if (IsSlidePicture(ppt.Slides.Range(Convert.ToInt32(strSlider.Trim())).Shapes[i]))
                                 {
                                     j++;
                                 }
@@ -134,11 +132,10 @@ namespace GalneRa
                         else if (strNew1 == "小于等于")
                         {
 
-                            // Like "less than", this count ignores placeholders, so a student's
-                            // placeholder picture never pushes the count over the limit.
+                            // Like "less than", this count includes pictures held in placeholders.
                             for (int i = 1; i <= ppt.Slides.Range(Convert.ToInt32(strSlider.Trim())).Shapes.Count; i++)
                             {
-                                if (ppt.Slides.Range(Convert.ToInt32(strSlider.Trim())).Shapes[i].Name.ToString().Contains("Picture"))
+                                if (IsSlidePicture(ppt.Slides.Range(Convert.ToInt32(strSlider.Trim())).Shapes[i]))
                                 {
                                     j++;
                                 }
@@ -158,8 +155,8 @@ namespace GalneRa
                         {
                             for (int i = 1; i <= ppt.Slides.Range(Convert.ToInt32(strSlider.Trim())).Shapes.Count; i++)
                             {
-                                // "Equal" uses the widest counting rule. For content placeholders
-                                // it also accepts a shape whose type is placeholder and whose
+                                // "Equal" counts the same way. For content placeholders it
+                                // also accepts a shape whose type is placeholder and whose
                                 // contained type is picture.
                                 if (ppt.Slides.Range(Convert.ToInt32(strSlider.Trim())).Shapes[i].Name.ToString().Contains("Picture") || ppt.Slides.Range(Convert.ToInt32(strSlider.Trim())).Shapes[i].Name.ToString().Contains("Placeholder") || ppt.Slides.Range(Convert.ToInt32(strSlider.Trim())).Shapes[i].Name.ToString().Contains("内容占位符"))
                                 {
@@ -250,7 +247,7 @@ namespace GalneRa
                             {
                                 for (int i = 1; i <= ppt.Slides.Range(h).Shapes.Count; i++)
                                 {
-                                    if (ppt.Slides.Range(h).Shapes[i].Name.ToString().Contains("Picture"))
+                                    if (IsSlidePicture(ppt.Slides.Range(h).Shapes[i]))
                                     {
                                         j++;
                                     }
@@ -273,10 +270,9 @@ namespace GalneRa
                             {
                                 for (int i = 1; i <= ppt.Slides.Range(h).Shapes.Count; i++)
                                 {
-                                    // At deck level, "greater or equal" and "equal" do not look at
-                                    // content-placeholder names. Only "Picture" names and
-                                    // "Placeholder" names that hold a picture are counted.
-                                    if (ppt.Slides.Range(h).Shapes[i].Name.ToString().Contains("Picture") || ppt.Slides.Range(h).Shapes[i].Name.ToString().Contains("Placeholder"))
+                                    // At deck level, pictures are recognised the same way as on
+                                    // one slide, content placeholders included.
+                                    if (IsSlidePicture(ppt.Slides.Range(h).Shapes[i]))
                                     {
                                         if (ppt.Slides.Range(h).Shapes[i].Name.ToString().Contains("Placeholder"))
                                         {
@@ -312,7 +308,7 @@ namespace GalneRa
                             {
                                 for (int i = 1; i <= ppt.Slides.Range(h).Shapes.Count; i++)
                                 {
-                                    if (ppt.Slides.Range(h).Shapes[i].Name.ToString().Contains("Picture"))
+                                    if (IsSlidePicture(ppt.Slides.Range(h).Shapes[i]))
                                     {
                                         j++;
                                     }
@@ -335,7 +331,7 @@ namespace GalneRa
                             {
                                 for (int i = 1; i <= ppt.Slides.Range(h).Shapes.Count; i++)
                                 {
-                                    if (ppt.Slides.Range(h).Shapes[i].Name.ToString().Contains("Picture"))
+                                    if (IsSlidePicture(ppt.Slides.Range(h).Shapes[i]))
                                     {
                                         j++;
                                     }
@@ -358,7 +354,7 @@ namespace GalneRa
                             {
                                 for (int i = 1; i <= ppt.Slides.Range(h).Shapes.Count; i++)
                                 {
-                                    if (ppt.Slides.Range(h).Shapes[i].Name.ToString().Contains("Picture") || ppt.Slides.Range(h).Shapes[i].Name.ToString().Contains("Placeholder"))
+                                    if (IsSlidePicture(ppt.Slides.Range(h).Shapes[i]))
                                     {
                                         if (ppt.Slides.Range(h).Shapes[i].Name.ToString().Contains("Placeholder"))
                                         {
@@ -428,6 +424,21 @@ namespace GalneRa
                     return 0;
                 }
             }
+        }
+
+        private static bool IsSlidePicture(MSPPT.Shape shape)
+        {
+            string name = shape.Name.ToString();
+            if (name.Contains("Placeholder"))
+            {
+                return shape.PlaceholderFormat.ContainedType.ToString() == "msoPicture";
+            }
+            if (name.Contains("内容占位符"))
+            {
+                return shape.Type.ToString() == "msoPicture"
+                    || (shape.Type.ToString() == "msoPlaceholder" && shape.PlaceholderFormat.ContainedType.ToString() == "msoPicture");
+            }
+            return name.Contains("Picture");
         }
 
     }
