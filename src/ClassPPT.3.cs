@@ -523,9 +523,8 @@ namespace GalneRa
                 {
                     if (strNew1 != "")
                     {
-                        // The hide-during-show option is judged here by PlayOnEntry, the same
-                        // property that the "自动" branch reads below.
-                        if (ppt.Slides.Range(YeShu).Shapes[Orders].AnimationSettings.PlaySettings.PlayOnEntry.ToString() == "msoTrue" || ppt.Slides.Range(YeShu).Shapes[Orders].Name.ToString().Trim().Replace(" ", "").ToLower() == strNew1.Trim().Replace(" ", "").ToLower())
+                        // The hide-during-show option is judged here by HideWhileNotPlaying.
+                        if (ppt.Slides.Range(YeShu).Shapes[Orders].AnimationSettings.PlaySettings.HideWhileNotPlaying.ToString() == "msoTrue" || ppt.Slides.Range(YeShu).Shapes[Orders].Name.ToString().Trim().Replace(" ", "").ToLower() == strNew1.Trim().Replace(" ", "").ToLower())
                         {
                             return fltScor;//得分
                         }
@@ -537,7 +536,7 @@ namespace GalneRa
                     }
                     else
                     {
-                        if (ppt.Slides.Range(YeShu).Shapes[Orders].AnimationSettings.PlaySettings.PlayOnEntry.ToString() == "msoTrue")
+                        if (ppt.Slides.Range(YeShu).Shapes[Orders].AnimationSettings.PlaySettings.HideWhileNotPlaying.ToString() == "msoTrue")
                         {
                             return fltScor;
                         }
@@ -553,9 +552,9 @@ namespace GalneRa
                 {
                     if (strNew1 != "")
                     {
-                        // The play-across-slides option is judged by StopAfterSlides compared with
-                        // msoTrue. It is never compared with a slide number.
-                        if (ppt.Slides.Range(YeShu).Shapes[Orders].AnimationSettings.PlaySettings.StopAfterSlides.ToString() == "msoTrue" || ppt.Slides.Range(YeShu).Shapes[Orders].Name.ToString().Trim().Replace(" ", "").ToLower() == strNew1.Trim().Replace(" ", "").ToLower())
+                        // The play-across-slides option is judged by StopAfterSlides going beyond
+                        // the current slide.
+                        if (ppt.Slides.Range(YeShu).Shapes[Orders].AnimationSettings.PlaySettings.StopAfterSlides > 1 || ppt.Slides.Range(YeShu).Shapes[Orders].Name.ToString().Trim().Replace(" ", "").ToLower() == strNew1.Trim().Replace(" ", "").ToLower())
                         {
                             return fltScor;//得分
                         }
@@ -567,7 +566,7 @@ namespace GalneRa
                     }
                     else
                     {
-                        if (ppt.Slides.Range(YeShu).Shapes[Orders].AnimationSettings.PlaySettings.StopAfterSlides.ToString() == "msoTrue")
+                        if (ppt.Slides.Range(YeShu).Shapes[Orders].AnimationSettings.PlaySettings.StopAfterSlides > 1)
                         {
                             return fltScor;
                         }
@@ -720,10 +719,9 @@ namespace GalneRa
                     {
                         if ((ppt.Slides.Range(Convert.ToInt32(strSlider)).Shapes[i].Type.ToString() == "msoSmartArt" || ppt.Slides.Range(Convert.ToInt32(strSlider)).Shapes[i].Type.ToString() == "msoPlaceholder") && ppt.Slides.Range(Convert.ToInt32(strSlider)).Shapes[i].HasTextFrame.ToString() != "msoTrue")
                         {
-                            // && binds tighter than ||. So the HasTextFrame test is tied to "特定",
-                            // and any shape with SmartArt takes this branch whatever column three
-                            // holds.
-                            if (ppt.Slides.Range(Convert.ToInt32(strSlider)).Shapes[i].HasSmartArt.ToString() == "msoTrue" || ppt.Slides.Range(Convert.ToInt32(strSlider)).Shapes[i].HasTextFrame.ToString() == "msoTrue" && strNew3 == "特定")
+                            // This branch is taken only when column three holds "特定"; other
+                            // values go to the text-node check.
+                            if ((ppt.Slides.Range(Convert.ToInt32(strSlider)).Shapes[i].HasSmartArt.ToString() == "msoTrue" || ppt.Slides.Range(Convert.ToInt32(strSlider)).Shapes[i].HasTextFrame.ToString() == "msoTrue") && strNew3 == "特定")
                             {
                                 // In this branch column two holds the expected layout name or
                                 // quick-style name, and "布局" in strOld selects the layout name.

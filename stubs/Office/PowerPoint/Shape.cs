@@ -281,6 +281,7 @@ namespace Microsoft.Office.Interop.PowerPoint
     public partial class PlaySettings
     {
         public MsoTriState PlayOnEntry { get; set; } = MsoTriState.msoFalse;
+        public MsoTriState HideWhileNotPlaying { get; set; } = MsoTriState.msoFalse;
         public MsoTriState RewindMovie { get; set; } = MsoTriState.msoFalse;
         public MsoTriState LoopUntilStopped { get; set; } = MsoTriState.msoFalse;
         public MsoTriState PauseAnimation { get; set; } = MsoTriState.msoFalse;
