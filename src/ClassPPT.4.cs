@@ -32,6 +32,7 @@ namespace GalneRa
                 // makes Convert.ToInt32 throw, and the catch turns that into a scored 0.
                 if (strShape == "")//判断是 smartart  文件夹名
                 {
+                    bool found = false;
                     // Interop collections are 1-based, so the loop runs from 1 to Count inclusive.
                     // Starting at 0 would throw and be graded as 0.
                     for (int i = 1; i <= ppt.Slides.Range(Convert.ToInt32(strSlider)).Shapes.Count; i++)
@@ -43,6 +44,7 @@ namespace GalneRa
                         // and ToString gives its member name, hence the comparison with "msoTrue".
                         if (ppt.Slides.Range(Convert.ToInt32(strSlider)).Shapes[i].HasSmartArt.ToString() == "msoTrue" && strNew3 == "特定19")//第四个文本框的值
                         {
+                            found = true;
                             if (strOld != "")//第一个文本框的值
                             {
                                 // SmartArt node indices are 1-based and fixed: node 1 holds the
@@ -80,6 +82,7 @@ namespace GalneRa
                         // the same as a free SmartArt shape.
                         if ((ppt.Slides.Range(Convert.ToInt32(strSlider)).Shapes[i].Type.ToString() == "msoSmartArt" || ppt.Slides.Range(Convert.ToInt32(strSlider)).Shapes[i].Type.ToString() == "msoPlaceholder") && ppt.Slides.Range(Convert.ToInt32(strSlider)).Shapes[i].HasSmartArt.ToString() == "msoTrue")//判断内含smartart
                         {
+                            found = true;
                             // The marker "特定" (without "19") again means node-based checks. This
                             // block is only reached when the shape already has SmartArt, so the
                             // HasTextFrame alternative does not widen the match here.
@@ -153,8 +156,12 @@ namespace GalneRa
                         }
                     }
                     // Reached when every examined shape passed or when the loop finished without a
-                    // mismatch. A slide with no qualifying shape also arrives here and receives
-                    // the score.
+                    // mismatch. A slide with no qualifying shape records the error and returns 0.
+                    if (!found)
+                    {
+                        WriteError(strBackError, strError);
+                        return 0;
+                    }
                     return fltScor;
                 }
                 else//判断是 smartart  单独smartart
