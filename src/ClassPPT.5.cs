@@ -47,7 +47,7 @@ namespace GalneRa
                 {
                     for (j = 1; j <= ppt.Slides.Range(Convert.ToInt32(strSlider)).Shapes.Count; j++)
                     {
-                        if (ppt.Slides.Range(Convert.ToInt32(strSlider)).Shapes[j].TextFrame.TextRange.Text.Contains(strOld))
+                        if (ppt.Slides.Range(Convert.ToInt32(strSlider)).Shapes[j].HasTextFrame == MsoTriState.msoTrue && ppt.Slides.Range(Convert.ToInt32(strSlider)).Shapes[j].TextFrame.TextRange.Text.Contains(strOld))
                         {
                             // If no shape contains strOld, i stays 0. Shapes[0] is outside the
                             // 1-based collection, so the next access throws and the catch scores
@@ -143,10 +143,8 @@ namespace GalneRa
                                 {
                                     if (ppt.Slides.Range(Convert.ToInt32(strSlider)).Shapes[j].TextEffect.Text.ToLower().Replace(" ", "").Contains(strOld.ToLower().Replace(" ", "")))
                                     {
-                                        // Lines are counted up to Nodes.Count, so how many lines
-                                        // are examined depends on the shape's node count and not
-                                        // on its text.
-                                        for (kk = 1; kk <= ppt.Slides.Range(Convert.ToInt32(strSlider)).Shapes[j].Nodes.Count; kk++)
+                                        // Every line of the shape's text is examined.
+                                        for (kk = 1; kk <= ppt.Slides.Range(Convert.ToInt32(strSlider)).Shapes[j].TextFrame.TextRange.Lines().Count; kk++)
                                         {
                                             if (ppt.Slides.Range(Convert.ToInt32(strSlider)).Shapes[j].TextFrame.TextRange.Lines(kk, 1).ActionSettings[PpMouseActivation.ppMouseClick].Action.ToString() != "ppActionNone")
                                             {
@@ -170,7 +168,7 @@ namespace GalneRa
                                 // An empty strOld means an in-document link. SubAddress, the slide
                                 // target, must contain strNew2, either for one paragraph as "段落:n"
                                 // or for the whole text range.
-                                if (strNew3.ToString().Substring(0, 2) == "段落")
+                                if (strNew3.ToString().StartsWith("段落"))
                                 {
                                     if (ppt.Slides.Range(System.Convert.ToInt32(strSlider)).Shapes[System.Convert.ToInt32(strShape)].TextFrame.TextRange.Paragraphs(System.Convert.ToInt32(strNew3.ToString().Substring(3, strNew3.ToString().Length - 3)), System.Convert.ToInt32(strNew3.ToString().Substring(3, strNew3.ToString().Length - 3))).ActionSettings[PpMouseActivation.ppMouseClick].Hyperlink.SubAddress.ToString().Contains(strNew2))
                                     {
@@ -349,9 +347,8 @@ namespace GalneRa
                                                             }
                                                             else
                                                             {
-                                                                // The line loop stops one short of Nodes.Count, so
-                                                                // the last node's line is never examined.
-                                                                for (int tt = 1; tt < ppt.Slides.Range(j).Shapes[kk].Nodes.Count; tt++)
+                                                                // Every line of the text is examined.
+                                                                for (int tt = 1; tt <= ppt.Slides.Range(j).Shapes[kk].TextFrame.TextRange.Lines().Count; tt++)
                                                                 {
                                                                     if (ppt.Slides.Range(j).Shapes[kk].TextFrame.TextRange.Lines(tt, 1).ActionSettings[PpMouseActivation.ppMouseClick].Action.ToString() != "ppActionNone")
                                                                     {
@@ -371,7 +368,7 @@ namespace GalneRa
                                                     {
                                                         try
                                                         {
-                                                            if (ppt.Slides.Range(j).Shapes[kk].TextFrame.TextRange.ActionSettings[PpMouseActivation.ppMouseClick].Hyperlink.SubAddress != null)
+                                                            if (!string.IsNullOrEmpty(ppt.Slides.Range(j).Shapes[kk].TextFrame.TextRange.ActionSettings[PpMouseActivation.ppMouseClick].Hyperlink.SubAddress))
                                                             {
                                                                 i++;
                                                             }

@@ -136,6 +136,9 @@ namespace Microsoft.Office.Interop.PowerPoint
         /// <summary>No layout here: a paragraph is one line.</summary>
         public TextRange Lines(int Start = -1, int Length = -1) => Paragraphs(Start, Length);
 
+        /// <summary>The paragraphs in the range, which are also its lines here (Lines().Count).</summary>
+        public int Count => count;
+
         public int IndentLevel => Same(Paras.Select(p => p.IndentLevel), Mixed.Number);
 
         public Font Font
