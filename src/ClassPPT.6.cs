@@ -372,11 +372,10 @@ namespace GalneRa
 
                                     // Any other strOld looks only at shapes whose text contains
                                     // strNew3.
-                                    if (ppt.Slides[Convert.ToInt32(strSlider.Trim())].Shapes[i].TextFrame.TextRange.Text.Contains(strNew3))
+                                    if (ppt.Slides[Convert.ToInt32(strSlider.Trim())].Shapes[i].HasTextFrame.ToString() == "msoTrue" && ppt.Slides[Convert.ToInt32(strSlider.Trim())].Shapes[i].TextFrame.TextRange.Text.Contains(strNew3))
                                     {
-                                        // "等于" passes when one such shape is animated. Any other
-                                        // strOld passes when one has the entry effect named in
-                                        // strNew1, compared as given without translation.
+                                        // "等于" passes when one such shape is animated, and so
+                                        // does any other strOld.
                                         if (strOld == "等于")
                                         {
 
@@ -389,7 +388,7 @@ namespace GalneRa
                                         }
                                         else
                                         {
-                                            if (ppt.Slides[Convert.ToInt32(strSlider.Trim())].Shapes[i].AnimationSettings.EntryEffect.ToString() == strNew1.Trim())
+                                            if (ppt.Slides[Convert.ToInt32(strSlider.Trim())].Shapes[i].AnimationSettings.Animate.ToString() == "msoTrue")
                                             {
                                                 blntarget = true;
 
@@ -463,7 +462,7 @@ namespace GalneRa
                                 target = false;
                                 for (i = 1; i <= ppt.Slides[Convert.ToInt32(strSlider.Trim())].Shapes.Count; i++)
                                 {
-                                    if (ppt.Slides[Convert.ToInt32(strSlider.Trim())].Shapes[i].AnimationSettings.EntryEffect.ToString() == strNew1.Trim())
+                                    if (ppt.Slides[Convert.ToInt32(strSlider.Trim())].Shapes[i].AnimationSettings.Animate.ToString() == "msoTrue")
                                     {
                                         {
                                             target = true;
@@ -495,9 +494,8 @@ namespace GalneRa
                             else
                             {
 
-                                // Otherwise the numbered shape itself must have the entry effect
-                                // named in strNew1, compared as given.
-                                if (ppt.Slides[Convert.ToInt32(strSlider.Trim())].Shapes[Convert.ToInt32(strShape.Trim())].AnimationSettings.EntryEffect.ToString() == strNew1.Trim())
+                                // Otherwise the numbered shape itself must be animated.
+                                if (ppt.Slides[Convert.ToInt32(strSlider.Trim())].Shapes[Convert.ToInt32(strShape.Trim())].AnimationSettings.Animate.ToString() == "msoTrue")
                                     return fltScor;
                                 else
                                 {
@@ -636,7 +634,7 @@ namespace GalneRa
                                         {
 
 
-                                            if (ppt.Slides[Convert.ToInt32(strSlider.Trim())].Shapes[i].TextFrame.TextRange.Text.Contains(strNew3))
+                                            if (ppt.Slides[Convert.ToInt32(strSlider.Trim())].Shapes[i].HasTextFrame.ToString() == "msoTrue" && ppt.Slides[Convert.ToInt32(strSlider.Trim())].Shapes[i].TextFrame.TextRange.Text.Contains(strNew3))
                                             {
                                                 if (strOld == "等于")
                                                 {
