@@ -453,9 +453,8 @@ namespace GalneRa
                 {
                     foreach (Microsoft.Office.Interop.PowerPoint.Shape slds in sld.Shapes)
                     {
-                        // Shapes without a text frame throw when TextFrame is read, which ends the
-                        // whole check through the catch.
-                        if (slds.TextFrame.HasText.ToString() == "msoTrue")
+                        // Shapes without a text frame are skipped before TextFrame is read.
+                        if (slds.HasTextFrame == MsoTriState.msoTrue && slds.TextFrame.HasText.ToString() == "msoTrue")
                         {
                             if (slds.TextFrame.TextRange.Text.Trim() == strNew3.Trim())
                             {
@@ -863,10 +862,9 @@ namespace GalneRa
                 {
                     if (strNew3.Trim() == "全部")
                     {
-                        // For all slides, the slide master's PresetTexture is read, not a Pattern;
-                        // for a single slide, that slide's Pattern is read. Both are compared by
-                        // enum name.
-                        if (ppt.SlideMaster.Background.Fill.PresetTexture.ToString() == "msoPatternMixed")
+                        // For all slides, the slide master's Pattern is read; for a single slide,
+                        // that slide's Pattern is read. Both are compared by enum name.
+                        if (ppt.SlideMaster.Background.Fill.Pattern.ToString() == "msoPatternMixed")
                         {
                             WriteError(strBackError, strError);
                             return 0;
@@ -886,10 +884,10 @@ namespace GalneRa
                 {
                     if (strNew3.Trim() == "全部")
                     {
-                        // The expected pattern is compared with the master's PresetTexture name,
-                        // so a pattern name from lst1 matches only if the master reports the same
+                        // The expected pattern is compared with the master's Pattern name, so a
+                        // pattern name from lst1 matches only if the master reports the same
                         // enum name.
-                        if (ppt.SlideMaster.Background.Fill.PresetTexture.ToString() != strNew1.Trim())
+                        if (ppt.SlideMaster.Background.Fill.Pattern.ToString() != strNew1.Trim())
                         {
                             WriteError(strBackError, strError);
                             return 0;

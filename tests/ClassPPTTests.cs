@@ -21,7 +21,6 @@ namespace GalneRa.Tests
         /// </summary>
         static string Presentation(string name, string transition, string latin)
         {
-            const string ns = "xmlns:p=\"http://schemas.openxmlformats.org/presentationml/2006/main\" xmlns:a=\"http://schemas.openxmlformats.org/drawingml/2006/main\"";
             string shapes =
                 "<p:sp><p:nvSpPr><p:cNvPr id=\"2\" name=\"Title 1\"/><p:cNvSpPr/><p:nvPr><p:ph type=\"ctrTitle\"/></p:nvPr></p:nvSpPr><p:spPr/>" +
                 "<p:txBody><a:bodyPr/><a:p><a:r><a:t>春节习俗</a:t></a:r></a:p></p:txBody></p:sp>" +
@@ -29,7 +28,24 @@ namespace GalneRa.Tests
                 "<p:txBody><a:bodyPr/><a:p><a:r><a:rPr><a:latin typeface=\"" + latin + "\"/><a:ea typeface=\"黑体\"/></a:rPr><a:t>除夕 New Year's Eve</a:t></a:r></a:p></p:txBody></p:sp>";
             string[] layouts = { "title", "obj" };
             string[] slides = { shapes + "</p:spTree></p:cSld><p:transition><p:" + transition + "/></p:transition>", "</p:spTree></p:cSld>" };
+            return Write(name, layouts, slides);
+        }
 
+        /// <summary>One slide with the title-and-content layout holding the given shapes.</summary>
+        static string Slide(string name, string shapes) => Write(name, new[] { "obj" }, new[] { shapes + "</p:spTree></p:cSld>" });
+
+        /// <summary>A picture named name, width by height in points.</summary>
+        static string Picture(string name, string placeholder, int width, int height) =>
+            "<p:pic><p:nvPicPr><p:cNvPr id=\"9\" name=\"" + name + "\"/><p:cNvPicPr/><p:nvPr>" + placeholder + "</p:nvPr></p:nvPicPr><p:blipFill/>" +
+            "<p:spPr><a:xfrm><a:off x=\"0\" y=\"0\"/><a:ext cx=\"" + width * 12700 + "\" cy=\"" + height * 12700 + "\"/></a:xfrm></p:spPr></p:pic>";
+
+        /// <summary>A text box with the given paragraphs' XML.</summary>
+        static string TextBox(string paragraphs) =>
+            "<p:sp><p:nvSpPr><p:cNvPr id=\"3\" name=\"TextBox 2\"/><p:cNvSpPr txBox=\"1\"/><p:nvPr/></p:nvSpPr><p:spPr/><p:txBody><a:bodyPr/>" + paragraphs + "</p:txBody></p:sp>";
+
+        static string Write(string name, string[] layouts, string[] slides)
+        {
+            const string ns = "xmlns:p=\"http://schemas.openxmlformats.org/presentationml/2006/main\" xmlns:a=\"http://schemas.openxmlformats.org/drawingml/2006/main\" xmlns:r=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships\"";
             string path = Path.Combine(Dir, name);
             using (PresentationDocument doc = PresentationDocument.Create(path, DocumentFormat.OpenXml.PresentationDocumentType.Presentation))
             {
@@ -112,6 +128,22 @@ namespace GalneRa.Tests
 
             Assert.Equal(5f, new ClassPPT().CheckPPT(Presentation("fonts.pptx", "dissolve", "Arial"), rules, Log));
             Assert.Equal(new[] { "2^字体" }, File.ReadAllLines(Log));
+        }
+
+        [Fact]
+        public void TextChecks_LookPastAPictureAheadOfTheTextBox()
+        {
+            // A picture comes first on the slide; the text box after it is linked to the next
+            // slide and holds the text that the position rule looks for.
+            string pres = Slide("picfirst.pptx", Picture("Picture 1", "", 100, 100) +
+                TextBox("<a:p><a:r><a:rPr><a:hlinkClick r:id=\"\" action=\"ppaction://hlinkshowjump?jump=nextslide\"/></a:rPr><a:t>除夕</a:t></a:r></a:p>"));
+            string rules = Path.Combine(Dir, "picfirst.xlsx");
+            OfficeFiles.WriteSheet(rules, Header,
+                new[] { "Huandengpian_ChaoLianJie", "1", "0", "除夕", "", "", "", "2", "1", "超链接" },
+                new[] { "Huandengpian_YiD", "1", "", "", "1", "", "除夕", "3", "2", "位置" });
+
+            Assert.Equal(5f, new ClassPPT().CheckPPT(pres, rules, Log));
+            Assert.False(File.Exists(Log));
         }
     }
 }
