@@ -246,7 +246,7 @@ namespace GalneRa
                         case "双色":
                             break;
                         case "预设":
-                            if (strNew1.Trim() == "msoTrueYes")
+                            if (strNew1.Trim() == "msoPresetGradientMixed")
                             {
                                 if (slide.Background.Fill.PresetGradientType.ToString() == strNew1.Trim())
                                 {
@@ -542,10 +542,10 @@ namespace GalneRa
                 }
                 Microsoft.Office.Interop.PowerPoint.Slide slide = ppt.Slides[Convert.ToInt32(strSlider)];
                 Microsoft.Office.Interop.PowerPoint.Shape shape = slide.Shapes[Convert.ToInt32(strShape)];
-                // Paragraphs(n, n) selects only paragraph n (1-based) of the shape text. strOld is
+                // Paragraphs(n, 1) selects only paragraph n (1-based) of the shape text. strOld is
                 // the paragraph number, and strNew2 is the expected IndentLevel written as digits,
                 // e.g. "2".
-                if (shape.TextFrame.TextRange.Paragraphs(Convert.ToInt32(strOld), Convert.ToInt32(strOld)).IndentLevel.ToString() != strNew2)
+                if (shape.TextFrame.TextRange.Paragraphs(Convert.ToInt32(strOld), 1).IndentLevel.ToString() != strNew2)
                 {
                     WriteError(strBackError, strError);
                     return 0;

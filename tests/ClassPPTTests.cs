@@ -145,5 +145,17 @@ namespace GalneRa.Tests
             Assert.Equal(5f, new ClassPPT().CheckPPT(pres, rules, Log));
             Assert.False(File.Exists(Log));
         }
+
+        [Fact]
+        public void ShuoJinJiBie_ReadsOnlyTheNamedParagraph()
+        {
+            // Paragraph 2 is at level 2, between two paragraphs at level 1.
+            string pres = Slide("levels.pptx", TextBox("<a:p><a:r><a:t>一</a:t></a:r></a:p><a:p><a:pPr lvl=\"1\"/><a:r><a:t>二</a:t></a:r></a:p><a:p><a:r><a:t>三</a:t></a:r></a:p>"));
+            string rules = Path.Combine(Dir, "levels.xlsx");
+            OfficeFiles.WriteSheet(rules, Header,
+                new[] { "Huandengpian_ShuoJinJiBie", "1", "1", "2", "", "2", "", "4", "1", "缩进" });
+
+            Assert.Equal(4f, new ClassPPT().CheckPPT(pres, rules, Log));
+        }
     }
 }
