@@ -140,11 +140,9 @@ namespace GalneRa
                     {
                         for (int i = 1; i <= ppt.Slides.Range(Convert.ToInt32(strSlider.Trim())).Shapes.Count; i++)
                         {
-                            // For the strict comparisons, pictures are recognised only by a shape
-                            // name containing "Picture". Placeholders holding pictures are not
-                            // counted, so the same slide can give different counts under ">" and
-                            // ">=".
-                            if (ppt.Slides.Range(Convert.ToInt32(strSlider.Trim())).Shapes[i].Name.ToString().Contains("Picture"))
+                            // For the strict comparisons, pictures are recognised the same way as
+                            // under "=", including placeholders that hold pictures.
+                            if (IsSlidePicture(ppt.Slides.Range(Convert.ToInt32(strSlider.Trim())).Shapes[i]))
                             {
                                 n = n + 1;
                             }
@@ -179,7 +177,7 @@ namespace GalneRa
                                 }
                                 else if (ppt.Slides.Range(Convert.ToInt32(strSlider.Trim())).Shapes[i].Name.ToString().Contains("内容占位符"))
                                 {
-                                    if (ppt.Slides.Range(Convert.ToInt32(strSlider.Trim())).Shapes[i].Type.ToString() == Microsoft.Office.Core.MsoShapeType.msoPicture.ToString())
+                                    if (IsSlidePicture(ppt.Slides.Range(Convert.ToInt32(strSlider.Trim())).Shapes[i]))
                                     {
                                         n = n + 1;
                                     }
@@ -204,7 +202,7 @@ namespace GalneRa
                     {
                         for (int i = 1; i <= ppt.Slides.Range(Convert.ToInt32(strSlider.Trim())).Shapes.Count; i++)
                         {
-                            if (ppt.Slides.Range(Convert.ToInt32(strSlider.Trim())).Shapes[i].Name.ToString().Contains("Picture"))
+                            if (IsSlidePicture(ppt.Slides.Range(Convert.ToInt32(strSlider.Trim())).Shapes[i]))
                             {
                                 n = n + 1;
                             }
@@ -223,7 +221,7 @@ namespace GalneRa
                     {
                         for (int i = 1; i <= ppt.Slides.Range(Convert.ToInt32(strSlider.Trim())).Shapes.Count; i++)
                         {
-                            if (ppt.Slides.Range(Convert.ToInt32(strSlider.Trim())).Shapes[i].Name.ToString().Contains("Picture"))
+                            if (IsSlidePicture(ppt.Slides.Range(Convert.ToInt32(strSlider.Trim())).Shapes[i]))
                             {
                                 n = n + 1;
                             }
@@ -319,11 +317,11 @@ namespace GalneRa
                     {
                         for (int j = 1; j <= ppt.Slides.Count; j++)
                         {
-                            // Across all slides, names containing "内容占位符" are never counted,
-                            // unlike the single-slide branch.
+                            // Across all slides, pictures are recognised the same way as in the
+                            // single-slide branch.
                             for (int i = 1; i <= ppt.Slides.Range(Convert.ToInt32(j)).Shapes.Count; i++)
                             {
-                                if (ppt.Slides.Range(Convert.ToInt32(j)).Shapes[i].Name.ToString().Contains("Picture"))
+                                if (IsSlidePicture(ppt.Slides.Range(Convert.ToInt32(j)).Shapes[i]))
                                 {
                                     n = n + 1;
                                 }
@@ -348,7 +346,7 @@ namespace GalneRa
                             {
                                 // A name holding both "Picture" and "Placeholder" is treated as a
                                 // placeholder and counted only when it contains a picture.
-                                if (ppt.Slides.Range(Convert.ToInt32(j)).Shapes[i].Name.ToString().Contains("Picture") || ppt.Slides.Range(Convert.ToInt32(j)).Shapes[i].Name.ToString().Contains("Placeholder"))
+                                if (IsSlidePicture(ppt.Slides.Range(Convert.ToInt32(j)).Shapes[i]))
                                 {
                                     if (ppt.Slides.Range(Convert.ToInt32(j)).Shapes[i].Name.ToString().Contains("Placeholder"))
                                     {
@@ -380,7 +378,7 @@ namespace GalneRa
                         {
                             for (int i = 1; i <= ppt.Slides.Range(Convert.ToInt32(j)).Shapes.Count; i++)
                             {
-                                if (ppt.Slides.Range(Convert.ToInt32(j)).Shapes[i].Name.ToString().Contains("Picture"))
+                                if (IsSlidePicture(ppt.Slides.Range(Convert.ToInt32(j)).Shapes[i]))
                                 {
                                     n = n + 1;
                                 }
@@ -402,7 +400,7 @@ namespace GalneRa
                         {
                             for (int i = 1; i <= ppt.Slides.Range(Convert.ToInt32(j)).Shapes.Count; i++)
                             {
-                                if (ppt.Slides.Range(Convert.ToInt32(j)).Shapes[i].Name.ToString().Contains("Picture"))
+                                if (IsSlidePicture(ppt.Slides.Range(Convert.ToInt32(j)).Shapes[i]))
                                 {
                                     n = n + 1;
                                 }
@@ -424,7 +422,7 @@ namespace GalneRa
                         {
                             for (int i = 1; i <= ppt.Slides.Range(Convert.ToInt32(j)).Shapes.Count; i++)
                             {
-                                if (ppt.Slides.Range(Convert.ToInt32(j)).Shapes[i].Name.ToString().Contains("Picture") || ppt.Slides.Range(Convert.ToInt32(j)).Shapes[i].Name.ToString().Contains("Placeholder"))
+                                if (IsSlidePicture(ppt.Slides.Range(Convert.ToInt32(j)).Shapes[i]))
                                 {
                                     if (ppt.Slides.Range(Convert.ToInt32(j)).Shapes[i].Name.ToString().Contains("Placeholder"))
                                     {
