@@ -95,8 +95,8 @@ namespace GalneRa
                                                     // "^". The leading caret is stripped and only the
                                                     // width is compared. For example, "^200" gives Width
                                                     // > 150.
-                                                    strNew2 = strNew2.Substring(1, strNew2.Length - 1);
-                                                    if (ppt.Slides.Range(Convert.ToInt32(strSlider.Trim())).Shapes[i].Width > Convert.ToInt32(strNew2) * 0.75)
+                                                    strshu = strNew2.Substring(1, strNew2.Length - 1);
+                                                    if (ppt.Slides.Range(Convert.ToInt32(strSlider.Trim())).Shapes[i].Width > Convert.ToInt32(strshu) * 0.75)
                                                     { i1 = i1 + 1; }
                                                 }
                                             }
@@ -122,8 +122,8 @@ namespace GalneRa
                                             }
                                             else
                                             {
-                                                strNew2 = strNew2.Substring(1, strNew2.Length - 1);
-                                                if (ppt.Slides.Range(Convert.ToInt32(strSlider.Trim())).Shapes[i].Width > Convert.ToInt32(strNew2) * 0.75)
+                                                strshu = strNew2.Substring(1, strNew2.Length - 1);
+                                                if (ppt.Slides.Range(Convert.ToInt32(strSlider.Trim())).Shapes[i].Width > Convert.ToInt32(strshu) * 0.75)
                                                 { i1 = i1 + 1; }
                                             }
                                         }
@@ -191,8 +191,8 @@ namespace GalneRa
                                             }
                                             else
                                             {
-                                                strNew2 = strNew2.Substring(1, strNew2.Length - 1);
-                                                if (ppt.Slides.Range(Convert.ToInt32(strSlider.Trim())).Shapes[i].Width >= Convert.ToInt32(strNew2) * 0.75)
+                                                strshu = strNew2.Substring(1, strNew2.Length - 1);
+                                                if (ppt.Slides.Range(Convert.ToInt32(strSlider.Trim())).Shapes[i].Width >= Convert.ToInt32(strshu) * 0.75)
                                                 { i1 = i1 + 1; }
                                             }
                                         }
@@ -215,8 +215,8 @@ namespace GalneRa
                                             }
                                             else
                                             {
-                                                strNew2 = strNew2.Substring(1, strNew2.Length - 1);
-                                                if (ppt.Slides.Range(Convert.ToInt32(strSlider.Trim())).Shapes[i].Width >= Convert.ToInt32(strNew2) * 0.75)
+                                                strshu = strNew2.Substring(1, strNew2.Length - 1);
+                                                if (ppt.Slides.Range(Convert.ToInt32(strSlider.Trim())).Shapes[i].Width >= Convert.ToInt32(strshu) * 0.75)
                                                 { i1 = i1 + 1; }
                                             }
                                         }
@@ -280,8 +280,8 @@ namespace GalneRa
                                             }
                                             else
                                             {
-                                                strNew2 = strNew2.Substring(1, strNew2.Length - 1);
-                                                if (ppt.Slides.Range(Convert.ToInt32(strSlider.Trim())).Shapes[i].Width < Convert.ToInt32(strNew2) * 0.75)
+                                                strshu = strNew2.Substring(1, strNew2.Length - 1);
+                                                if (ppt.Slides.Range(Convert.ToInt32(strSlider.Trim())).Shapes[i].Width < Convert.ToInt32(strshu) * 0.75)
                                                 { i1 = i1 + 1; }
                                             }
                                         }
@@ -305,8 +305,8 @@ namespace GalneRa
                                             }
                                             else
                                             {
-                                                strNew2 = strNew2.Substring(1, strNew2.Length - 1);
-                                                if (ppt.Slides.Range(Convert.ToInt32(strSlider.Trim())).Shapes[i].Width < Convert.ToInt32(strNew2) * 0.75)
+                                                strshu = strNew2.Substring(1, strNew2.Length - 1);
+                                                if (ppt.Slides.Range(Convert.ToInt32(strSlider.Trim())).Shapes[i].Width < Convert.ToInt32(strshu) * 0.75)
                                                 { i1 = i1 + 1; }
                                             }
                                         }
@@ -370,8 +370,8 @@ namespace GalneRa
                                                 }
                                                 else
                                                 {
-                                                    strNew2 = strNew2.Substring(1, strNew2.Length - 1);
-                                                    if (ppt.Slides.Range(Convert.ToInt32(strSlider.Trim())).Shapes[i].Width <= Convert.ToInt32(strNew2) * 0.75)
+                                                    strshu = strNew2.Substring(1, strNew2.Length - 1);
+                                                    if (ppt.Slides.Range(Convert.ToInt32(strSlider.Trim())).Shapes[i].Width <= Convert.ToInt32(strshu) * 0.75)
                                                     { i1 = i1 + 1; }
                                                 }
                                             }
@@ -395,8 +395,8 @@ namespace GalneRa
                                             }
                                             else
                                             {
-                                                strNew2 = strNew2.Substring(1, strNew2.Length - 1);
-                                                if (ppt.Slides.Range(Convert.ToInt32(strSlider.Trim())).Shapes[i].Width <= Convert.ToInt32(strNew2) * 0.75)
+                                                strshu = strNew2.Substring(1, strNew2.Length - 1);
+                                                if (ppt.Slides.Range(Convert.ToInt32(strSlider.Trim())).Shapes[i].Width <= Convert.ToInt32(strshu) * 0.75)
                                                 { i1 = i1 + 1; }
                                             }
                                         }
@@ -463,8 +463,8 @@ namespace GalneRa
                                                 }
                                                 else
                                                 {
-                                                    strNew2 = strNew2.Substring(1, strNew2.Length - 1);
-                                                    if (ppt.Slides.Range(Convert.ToInt32(strSlider.Trim())).Shapes[i].Width == Convert.ToInt32(strNew2) * 0.75)
+                                                    strshu = strNew2.Substring(1, strNew2.Length - 1);
+                                                    if (ppt.Slides.Range(Convert.ToInt32(strSlider.Trim())).Shapes[i].Width == Convert.ToInt32(strshu) * 0.75)
                                                     { i1 = i1 + 1; }
                                                 }
                                             }
@@ -488,8 +488,8 @@ namespace GalneRa
                                             }
                                             else
                                             {
-                                                strNew2 = strNew2.Substring(1, strNew2.Length - 1);
-                                                if (ppt.Slides.Range(Convert.ToInt32(strSlider.Trim())).Shapes[i].Width == Convert.ToInt32(strNew2) * 0.75)
+                                                strshu = strNew2.Substring(1, strNew2.Length - 1);
+                                                if (ppt.Slides.Range(Convert.ToInt32(strSlider.Trim())).Shapes[i].Width == Convert.ToInt32(strshu) * 0.75)
                                                 { i1 = i1 + 1; }
                                             }
                                         }
@@ -570,10 +570,10 @@ namespace GalneRa
                     {
                         for (int i = 1; i <= ppt.Slides.Range(j).Shapes.Count; i++)
                         {
-                            // This branch and the less-than and less-or-equal branches count only
-                            // shapes whose name contains "Picture". Pictures inside placeholders
-                            // are not counted.
-                            if (ppt.Slides.Range(j).Shapes[i].Name.ToString().Contains("Picture"))
+                            // This branch and the less-than and less-or-equal branches count
+                            // pictures the same way as greater-or-equal, placeholders holding a
+                            // picture included.
+                            if (ppt.Slides.Range(j).Shapes[i].Name.ToString().Contains("Placeholder") ? ppt.Slides.Range(j).Shapes[i].PlaceholderFormat.ContainedType.ToString() == "msoPicture" : ppt.Slides.Range(j).Shapes[i].Name.ToString().Contains("Picture"))
                             {
                                 i1 = i1 + 1;
                             }
@@ -631,7 +631,7 @@ namespace GalneRa
                     {
                         for (int i = 1; i <= ppt.Slides.Range(j).Shapes.Count; i++)
                         {
-                            if (ppt.Slides.Range(j).Shapes[i].Name.ToString().Contains("Picture"))
+                            if (ppt.Slides.Range(j).Shapes[i].Name.ToString().Contains("Placeholder") ? ppt.Slides.Range(j).Shapes[i].PlaceholderFormat.ContainedType.ToString() == "msoPicture" : ppt.Slides.Range(j).Shapes[i].Name.ToString().Contains("Picture"))
                             {
                                 i1 = i1 + 1;
                             }
@@ -654,7 +654,7 @@ namespace GalneRa
                     {
                         for (int i = 1; i <= ppt.Slides.Range(j).Shapes.Count; i++)
                         {
-                            if (ppt.Slides.Range(j).Shapes[i].Name.ToString().Contains("Picture"))
+                            if (ppt.Slides.Range(j).Shapes[i].Name.ToString().Contains("Placeholder") ? ppt.Slides.Range(j).Shapes[i].PlaceholderFormat.ContainedType.ToString() == "msoPicture" : ppt.Slides.Range(j).Shapes[i].Name.ToString().Contains("Picture"))
                             {
                                 i1 = i1 + 1;
                             }

@@ -157,5 +157,31 @@ namespace GalneRa.Tests
 
             Assert.Equal(4f, new ClassPPT().CheckPPT(pres, rules, Log));
         }
+
+        [Fact]
+        public void PictureCounts_StrictOperatorsCountAPictureInAPlaceholder()
+        {
+            string pres = Slide("phpicture.pptx", Picture("Content Placeholder 2", "<p:ph idx=\"1\"/>", 100, 100));
+            string rules = Path.Combine(Dir, "phpicture.xlsx");
+            OfficeFiles.WriteSheet(rules, Header,
+                new[] { "Huandengpian_JianTieWZ", "1", "", "", "大于", "0", "", "2", "1", "图片" },
+                new[] { "Huandengpian_JianTie", "1", "", "", "大于", "0", "", "3", "2", "图片" },
+                new[] { "Huandengpian_JianTie_Size", "", "", "", "大于", "0", "", "4", "3", "图片" });
+
+            Assert.Equal(9f, new ClassPPT().CheckPPT(pres, rules, Log));
+            Assert.False(File.Exists(Log));
+        }
+
+        [Fact]
+        public void JianTieSize_WidthOnlyRuleJudgesEveryPictureByWidth()
+        {
+            // Two pictures 100 points wide and 50 high: both are wider than 100 * 0.75.
+            string pres = Slide("twopictures.pptx", Picture("Picture 1", "", 100, 50) + Picture("Picture 2", "", 100, 50));
+            string rules = Path.Combine(Dir, "twopictures.xlsx");
+            OfficeFiles.WriteSheet(rules, Header,
+                new[] { "Huandengpian_JianTie_Size", "1", "", "图片", "大于", "^100", "2", "5", "1", "图片大小" });
+
+            Assert.Equal(5f, new ClassPPT().CheckPPT(pres, rules, Log));
+        }
     }
 }
