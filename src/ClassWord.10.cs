@@ -227,10 +227,10 @@ namespace GalneRa
                 WriteError(strBackError, strError);
                 return 0;
             }
-            // Together with the next check, this lets only a table number equal to
-            // doc.Tables.Count through, so only the last table can be graded. A non-numeric number
+            // Together with the next check, this lets only a table number from 1 to
+            // doc.Tables.Count through. A non-numeric number
             // throws here, outside the try.
-            if (strStar.Trim().Length < 1 || Convert.ToInt32(star) < doc.Tables.Count)
+            if (strStar.Trim().Length < 1 || Convert.ToInt32(star) < 1)
             {
                 WriteError(strBackError, strError);
                 return 0;
@@ -246,14 +246,14 @@ namespace GalneRa
                 switch (strNew1)
                 {
                     case "根据内容调整表格":
-                        // Column i runs from 1 to Columns.Count - 1, and row j runs from 1 to
-                        // Rows.Count - 2, comparing each cell's width with the cell below it. Any
+                        // Column i runs from 1 to Columns.Count, and row j runs from 1 to
+                        // Rows.Count - 1, comparing each cell's width with the cell below it. Any
                         // difference fails the "fit to content" answer.
-                        for (int i = 1; i < tb.Columns.Count; i++)
+                        for (int i = 1; i <= tb.Columns.Count; i++)
                         {
-                            // With two rows or fewer, the inner loop does not run and nothing is
+                            // With one row, the inner loop does not run and nothing is
                             // compared.
-                            for (int j = 1; j < tb.Rows.Count - 1; j++)
+                            for (int j = 1; j < tb.Rows.Count; j++)
                             {
                                 if (tb.Cell(j, i).Width != tb.Cell(j + 1, i).Width)
                                 {
@@ -264,14 +264,21 @@ namespace GalneRa
                         }
                         break;
                     case "根据窗口调整表格":
-                        // This applies window fitting to the submitted document's own table,
-                        // changing the open document.
-                        tb.AutoFitBehavior(Microsoft.Office.Interop.Word.WdAutoFitBehavior.wdAutoFitWindow);
+                        // Window fitting requires automatic resizing with a percentage preferred
+                        // width.
+                        if (!tb.AllowAutoFit || tb.PreferredWidthType != Microsoft.Office.Interop.Word.WdPreferredWidthType.wdPreferredWidthPercent)
+                        {
+                            WriteError(strBackError, strError);
+                            return 0;
+                        }
                         break;
                     case "固定列宽":
-                        // This applies fixed column widths to the submitted document's own table,
-                        // changing the open document.
-                        tb.AutoFitBehavior(Microsoft.Office.Interop.Word.WdAutoFitBehavior.wdAutoFitFixed);
+                        // Fixed column widths require automatic resizing to be off.
+                        if (tb.AllowAutoFit)
+                        {
+                            WriteError(strBackError, strError);
+                            return 0;
+                        }
                         break;
                 }
                 // Each cell of tb is compared with the cell at the same index in the table fetched
@@ -414,9 +421,7 @@ namespace GalneRa
                     // These are parallel arrays of WdColor names and display names, kept in the
                     // same order. The loop bound 34 must equal their length.
                     string[] strArr2 = { "wdColorBlack", "wdColorBlue", "wdColorBlueGray", "wdColorBrightGreen", "wdColorBrown", "wdColorDarkBlue", "wdColorDarkGreen", "wdColorDarkRed", "wdColorDarkTeal", "wdColorDarkYellow", "wdColorAqua", "wdColorGold", "wdColorGreen", "wdColorIndigo", "wdColorLavender", "wdColorLightBlue", "wdColorLightGreen", "wdColorLightOrange", "wdColorLightTurquoise", "wdColorLightYellow", "wdColorOliveGreen", "wdColorOrange", "wdColorPaleBlue", "wdColorPink", "wdColorPlum", "wdColorRed", "wdColorRose", "wdColorSeaGreen", "wdColorSkyBlue", "wdColorTeal", "wdColorTurquoise", "wdColorViolet", "wdColorWhite", "wdColorYellow" };
-                    // "褐色" appears twice. The loop stops at the first match, so it always maps to
-                    // wdColorBrown.
-                    string[] strArr1 = { "黑色", "蓝色", "蓝-灰", "鲜绿色", "褐色", "深蓝", "深绿", "深红", "深灰蓝", "深黄", "水绿色", "金色", "绿色", "靛青", "淡紫", "浅蓝", "浅绿", "浅桔黄", "浅青绿", "浅黄", "橄榄绿", "桔黄色", "淡蓝色", "粉红色", "梅红", "红色", "玫瑰红", "海绿", "天蓝", "褐色", "青绿色", "紫色", "白色", "黄色" };
+                    string[] strArr1 = { "黑色", "蓝色", "蓝-灰", "鲜绿色", "褐色", "深蓝", "深绿", "深红", "深灰蓝", "深黄", "水绿色", "金色", "绿色", "靛青", "淡紫", "浅蓝", "浅绿", "浅桔黄", "浅青绿", "浅黄", "橄榄绿", "桔黄色", "淡蓝色", "粉红色", "梅红", "红色", "玫瑰红", "海绿", "天蓝", "青色", "青绿色", "紫色", "白色", "黄色" };
                     for (int i = 0; i < 34; i++)
                     {
                         if (strArr1[i] == strNew2.Trim())

@@ -109,5 +109,20 @@ namespace GalneRa.Tests
             Assert.Equal(7f, Grade(WriteDocx(dir, "pass.docx", Table("FFFF00", true)), rules));
             Assert.Equal(2f, Grade(WriteDocx(dir, "fail.docx", Table("FF0000", false)), rules));
         }
+
+        [Fact]
+        public void AutoFitCheckGradesTheNamedTablesOwnFitSetting()
+        {
+            string dir = NewFolder();
+            string rules = Rules(dir,
+                new[] { "Biaoge_ZhiDongTZBG", "t1", "", "", "固定列宽", "", "", "1", "表格", "固定列宽" },
+                new[] { "Biaoge_ZhiDongTZBG", "t2", "", "", "固定列宽", "", "", "2", "表格", "固定列宽" },
+                new[] { "Biaoge_ZhiDongTZBG", "t2", "", "", "根据窗口调整表格", "", "", "4", "表格", "根据窗口调整" });
+            Func<string, string> table = pr => "<w:tbl><w:tblPr>" + pr + "</w:tblPr><w:tblGrid><w:gridCol w:w=\"2000\"/></w:tblGrid>"
+                + "<w:tr><w:tc><w:p><w:r><w:t>甲</w:t></w:r></w:p></w:tc></w:tr></w:tbl><w:p/>";
+            // The first table has fixed column widths, the second fits the window.
+            string docx = WriteDocx(dir, "fit.docx", table("<w:tblW w:w=\"2000\" w:type=\"dxa\"/><w:tblLayout w:type=\"fixed\"/>") + table("<w:tblW w:w=\"5000\" w:type=\"pct\"/>"));
+            Assert.Equal(5f, Grade(docx, rules));
+        }
     }
 }

@@ -69,7 +69,7 @@ namespace Microsoft.Office.Interop.Word
     public enum WdStatistic { wdStatisticPages = 2 }
     public enum WdGoToItem { wdGoToPage = 1 }
     public enum WdGoToDirection { wdGoToNext = 2 }
-    public enum WdAutoFitBehavior { wdAutoFitFixed = 0, wdAutoFitWindow = 2 }
+    public enum WdPreferredWidthType { wdPreferredWidthAuto = 1, wdPreferredWidthPercent = 2, wdPreferredWidthPoints = 3 }
     public enum WdRelativeHorizontalPosition { wdRelativeHorizontalPositionMargin = 0, wdRelativeHorizontalPositionPage = 1, wdRelativeHorizontalPositionColumn = 2 }
     public enum WdRelativeVerticalPosition { wdRelativeVerticalPositionMargin = 0, wdRelativeVerticalPositionPage = 1, wdRelativeVerticalPositionParagraph = 2 }
     public enum WdTablePosition { wdTableTop = -999999, wdTableLeft = -999998, wdTableBottom = -999997, wdTableRight = -999996, wdTableCenter = -999995, wdTableInside = -999994, wdTableOutside = -999993 }

@@ -258,6 +258,10 @@ namespace Microsoft.Office.Interop.Word
             string jc = Att(Pick(src, "jc"), "val");
             t.Rows.Alignment = jc == "center" ? WdRowAlignment.wdAlignRowCenter : jc == "right" || jc == "end" ? WdRowAlignment.wdAlignRowRight : WdRowAlignment.wdAlignRowLeft;
             t.Rows.LeftIndent = Tw(Att(Pick(src, "tblInd"), "w")) ?? 0;
+            t.AllowAutoFit = Att(Pick(src, "tblLayout"), "type") != "fixed";
+            OpenXmlElement tblW = Pick(src, "tblW");
+            string wt = tblW == null ? "auto" : Att(tblW, "type") ?? "dxa";
+            t.PreferredWidthType = wt == "pct" ? WdPreferredWidthType.wdPreferredWidthPercent : wt == "dxa" ? WdPreferredWidthType.wdPreferredWidthPoints : WdPreferredWidthType.wdPreferredWidthAuto;
             t.Rows.DistanceTop = Tw(Att(pos, "topFromText")) ?? 0;
             t.Rows.DistanceBottom = Tw(Att(pos, "bottomFromText")) ?? 0;
             t.Rows.DistanceLeft = Tw(Att(pos, "leftFromText")) ?? 0;

@@ -25,8 +25,10 @@ namespace Microsoft.Office.Interop.Word
         public Rows Rows { get; internal set; } = new Rows();
         public Columns Columns => new Columns { Count = ColCount };
         public Cell Cell(int Row, int Column) => Grid[Row - 1][Column - 1];
-        /// <summary>No layout: the columns keep the widths the file gives.</summary>
-        public void AutoFitBehavior(WdAutoFitBehavior Behavior) { }
+        /// <summary>False when the table's layout is fixed (w:tblLayout fixed).</summary>
+        public bool AllowAutoFit { get; internal set; } = true;
+        /// <summary>The kind of the table's preferred width (w:tblW type); auto when the file gives none.</summary>
+        public WdPreferredWidthType PreferredWidthType { get; internal set; } = WdPreferredWidthType.wdPreferredWidthAuto;
     }
 
     public partial class Rows
