@@ -62,24 +62,25 @@ namespace GalneRa
                             j1++;
                         }
                     }
-                    for (int i1 = 0; i1 <= temp.Length; i1++)
+                    int p0 = i0;
+                    for (int i1 = 0; i1 < temp.Length; i1++)
                     {
                         if (temp[i1] == i0)
                         {
-                            // Maps the logical number i0 to a physical 1-based paragraph number by
-                            // reusing the loop variable. For example, with a blank paragraph first
+                            // Maps the logical number i0 to a physical 1-based paragraph number in
+                            // p0. For example, with a blank paragraph first
                             // and text in the next two, temp is {0,1,2}, so logical 2 becomes
                             // physical paragraph 3.
-                            i0 = i1 + 1;
+                            p0 = i1 + 1;
                             break;
                         }
                     }
-                    i = doc.Paragraphs[i0].Range.Text.IndexOf(strOld.Trim());
+                    i = doc.Paragraphs[p0].Range.Text.IndexOf(strOld.Trim());
 
                     m = i + strOld.Trim().Length;
                     if (i >= 0)
                     {
-                        for (int i1 = 0; i1 <= noc; i1++)
+                        for (int i1 = 0; i1 <= noc && i >= 0; i1++)
                         {
                             j++;
                             // j keeps counting across loop passes, so only the noc-th counted
@@ -91,7 +92,7 @@ namespace GalneRa
                                 // included. For example, if the two earlier paragraphs are 10 and
                                 // 6 characters long and the match is at 3 in the third, the
                                 // document offset is 19.
-                                for (int i2 = 1; i2 < i0; i2++)
+                                for (int i2 = 1; i2 < p0; i2++)
                                 {
                                     s += doc.Paragraphs[i2].Range.Text.Length;
                                 }
@@ -144,10 +145,9 @@ namespace GalneRa
                                     if (strNew2.Trim() != "")
                                     {
                                         string[] strOld2 = { "wdColorBlack", "wdColorBlue", "wdColorBlueGray", "wdColorBrightGreen", "wdColorBrown", "wdColorDarkBlue", "wdColorDarkGreen", "wdColorDarkRed", "wdColorDarkTeal", "wdColorDarkYellow", "wdColorAqua", "wdColorGold", "wdColorGreen", "wdColorIndigo", "wdColorLavender", "wdColorLightBlue", "wdColorLightGreen", "wdColorLightOrange", "wdColorLightTurquoise", "wdColorLightYellow", "wdColorOliveGreen", "wdColorOrange", "wdColorPaleBlue", "wdColorPink", "wdColorPlum", "wdColorRed", "wdColorRose", "wdColorSeaGreen", "wdColorSkyBlue", "wdColorTeal", "wdColorTurquoise", "wdColorViolet", "wdColorWhite", "wdColorYellow" };
-                                        string[] strNew5 = { "黑色", "蓝色", "蓝-灰", "鲜绿色", "褐色", "深蓝", "深绿", "深红", "深灰蓝", "深黄", "水绿色", "金色", "绿色", "靛青", "淡紫", "浅蓝", "浅绿", "浅桔黄", "浅青绿", "浅黄", "橄榄绿", "桔黄色", "淡蓝色", "粉红色", "梅红", "红色", "玫瑰红", "海绿", "天蓝", "褐色", "青绿色", "紫色", "白色", "黄色" };
+                                        string[] strNew5 = { "黑色", "蓝色", "蓝-灰", "鲜绿色", "褐色", "深蓝", "深绿", "深红", "深灰蓝", "深黄", "水绿色", "金色", "绿色", "靛青", "淡紫", "浅蓝", "浅绿", "浅桔黄", "浅青绿", "浅黄", "橄榄绿", "桔黄色", "淡蓝色", "粉红色", "梅红", "红色", "玫瑰红", "海绿", "天蓝", "青色", "青绿色", "紫色", "白色", "黄色" };
                                         // Turns the Chinese colour name into the WdColor member
-                                        // name that Color.ToString() yields. "褐色" appears twice,
-                                        // and the first entry wins, so it maps to wdColorBrown.
+                                        // name that Color.ToString() yields.
                                         for (int i3 = 0; i3 < 34; i3++)
                                         {
                                             if (strNew5[i3] == strNew2.Trim())
@@ -162,7 +162,7 @@ namespace GalneRa
                                         }
                                         break;
                                     }
-                                    if (strNew3.Substring(strNew3.Length - 2, 1).Trim() != "磅")
+                                    if (strNew3.Substring(strNew3.Length - 2, 1).Trim() == "磅")
                                     {
                                         string[] StrNew6 = { "wdLineWidth025pt", "wdLineWidth050pt", "wdLineWidth075pt", "wdLineWidth100pt", "wdLineWidth150pt", "wdLineWidth225pt", "wdLineWidth300pt", "wdLineWidth450pt", "wdLineWidth600pt" };
                                         string[] StrNew7 = { "0.25磅", "0.5磅", "0.75磅", "1磅", "1.5磅", "2.25磅", "3磅", "4.5磅", "6磅" };
@@ -210,7 +210,7 @@ namespace GalneRa
                                     if (strNew2.Trim() != "")
                                     {
                                         string[] strOld2 = { "wdColorBlack", "wdColorBlue", "wdColorBlueGray", "wdColorBrightGreen", "wdColorBrown", "wdColorDarkBlue", "wdColorDarkGreen", "wdColorDarkRed", "wdColorDarkTeal", "wdColorDarkYellow", "wdColorAqua", "wdColorGold", "wdColorGreen", "wdColorIndigo", "wdColorLavender", "wdColorLightBlue", "wdColorLightGreen", "wdColorLightOrange", "wdColorLightTurquoise", "wdColorLightYellow", "wdColorOliveGreen", "wdColorOrange", "wdColorPaleBlue", "wdColorPink", "wdColorPlum", "wdColorRed", "wdColorRose", "wdColorSeaGreen", "wdColorSkyBlue", "wdColorTeal", "wdColorTurquoise", "wdColorViolet", "wdColorWhite", "wdColorYellow" };
-                                        string[] strNew5 = { "黑色", "蓝色", "蓝-灰", "鲜绿色", "褐色", "深蓝", "深绿", "深红", "深灰蓝", "深黄", "水绿色", "金色", "绿色", "靛青", "淡紫", "浅蓝", "浅绿", "浅桔黄", "浅青绿", "浅黄", "橄榄绿", "桔黄色", "淡蓝色", "粉红色", "梅红", "红色", "玫瑰红", "海绿", "天蓝", "褐色", "青绿色", "紫色", "白色", "黄色" };
+                                        string[] strNew5 = { "黑色", "蓝色", "蓝-灰", "鲜绿色", "褐色", "深蓝", "深绿", "深红", "深灰蓝", "深黄", "水绿色", "金色", "绿色", "靛青", "淡紫", "浅蓝", "浅绿", "浅桔黄", "浅青绿", "浅黄", "橄榄绿", "桔黄色", "淡蓝色", "粉红色", "梅红", "红色", "玫瑰红", "海绿", "天蓝", "青色", "青绿色", "紫色", "白色", "黄色" };
                                         for (int i3 = 0; i3 < 34; i3++)
                                         {
                                             if (strNew5[i3] == strNew2.Trim())
@@ -225,7 +225,7 @@ namespace GalneRa
                                         }
                                         break;
                                     }
-                                    if (strNew3.Substring(strNew3.Length - 2, 1).Trim() != "磅")
+                                    if (strNew3.Substring(strNew3.Length - 2, 1).Trim() == "磅")
                                     {
                                         string[] StrNew6 = { "wdLineWidth025pt", "wdLineWidth050pt", "wdLineWidth075pt", "wdLineWidth100pt", "wdLineWidth150pt", "wdLineWidth225pt", "wdLineWidth300pt", "wdLineWidth450pt", "wdLineWidth600pt" };
                                         string[] StrNew7 = { "0.25磅", "0.5磅", "0.75磅", "1磅", "1.5磅", "2.25磅", "3磅", "4.5磅", "6磅" };
@@ -247,14 +247,14 @@ namespace GalneRa
                             }
                             // Moves on to the next occurrence after the current match, inside the
                             // same paragraph.
-                            i = doc.Paragraphs[i0].Range.Text.IndexOf(strOld.Trim(), i + strOld.Trim().Length);
+                            i = doc.Paragraphs[p0].Range.Text.IndexOf(strOld.Trim(), i + strOld.Trim().Length);
 
                             m = i + strOld.Trim().Length;
                         }
                     }
 
                 }
-                if (i < 0)
+                if (j < noc)
                 {
                     blPD = false;
                 }
