@@ -302,11 +302,11 @@ namespace GalneRa
                               "加粗显示的数字2","加粗显示的数字3"};
             string[] strSet ={"wdAlignParagraphLeft","wdAlignParagraphCenter",
                               "wdAlignParagraphRight","wdAlignParagraphLeft",
-                              "wdAlignParagraphCenter ","wdAlignParagraphRight "};
+                              "wdAlignParagraphCenter","wdAlignParagraphRight"};
 
             // After a match, strNew2 holds an enum name. This name is compared below with
             // Alignment.ToString(), which yields the WdParagraphAlignment member name.
-            for (int i = 0; i < 5; i++)
+            for (int i = 0; i < 6; i++)
             {
                 if (strGet[i].Trim() == strNew2.Trim())
                 {
@@ -584,7 +584,7 @@ namespace GalneRa
                         object iobjNull2 = null;
                         doc.ActiveWindow.Selection.GoTo(ref itemp1, ref itemp2,
                             ref iobjNull2, ref iobjNull);
-                        if (doc.ActiveWindow.Selection.Footnotes.StartingNumber.ToString() != strNew2)
+                        if (doc.ActiveWindow.Selection.Sections[1].Footers[Microsoft.Office.Interop.Word.WdHeaderFooterIndex.wdHeaderFooterPrimary].PageNumbers.StartingNumber.ToString() != strNew2)
                         {
                             WriteError(strBackError, strError);
                             return 0f;

@@ -15,6 +15,18 @@ namespace GalneRa.Tests
         static readonly string Dir = Path.Combine(Path.GetTempPath(), "GalneRaWordChecks2");
 
         [Fact]
+        public void PageNumberChecksReadTheFootersStartAndAlignment()
+        {
+            string rules = Rules(
+                Row("Yemian_Yejiaoymgs", "1", "123", "5", "1"),
+                Row("Yemian_Yejiaoymgs", "1", "123", "6", "2"),
+                Row("Yemian_Yema", "", "", "加粗显示的数字3", "4"));
+            // Numbering restarts at 5; the footer's page number is bold and on the right.
+            string docx = FooterDocx("<w:p><w:pPr><w:jc w:val=\"right\"/></w:pPr>" + Field(" PAGE ", "<w:r><w:rPr><w:b/></w:rPr><w:t>5</w:t></w:r>") + "</w:p>", "<w:pgNumType w:start=\"5\"/>");
+            Assert.Equal(5f, Grade(docx, rules));
+        }
+
+        [Fact]
         public void StyleChecksReadTheNamedStylesFormat()
         {
             string rules = Rules(
@@ -111,6 +123,21 @@ namespace GalneRa.Tests
                 OfficeFiles.WritePart(main, "<w:document " + W + "><w:body>" + body + "</w:body></w:document>");
                 if (styles != null) OfficeFiles.WritePart(main.AddNewPart<StyleDefinitionsPart>(), "<w:styles " + W + ">" + styles + "</w:styles>");
                 if (settings != null) OfficeFiles.WritePart(main.AddNewPart<DocumentSettingsPart>(), "<w:settings " + W + ">" + settings + "</w:settings>");
+            }
+            return path;
+        }
+
+        /// <summary>A one-paragraph body whose section has the given footer paragraphs and further section properties.</summary>
+        static string FooterDocx(string footer, string sectPr)
+        {
+            Directory.CreateDirectory(Dir);
+            string path = Path.Combine(Dir, Guid.NewGuid().ToString("N") + ".docx");
+            using (WordprocessingDocument doc = WordprocessingDocument.Create(path, DocumentFormat.OpenXml.WordprocessingDocumentType.Document))
+            {
+                MainDocumentPart main = doc.AddMainDocumentPart();
+                OfficeFiles.WritePart(main.AddNewPart<FooterPart>("rIdFooter"), "<w:ftr " + W + ">" + footer + "</w:ftr>");
+                OfficeFiles.WritePart(main, "<w:document " + W + "><w:body><w:p><w:r><w:t>正文</w:t></w:r></w:p>"
+                    + "<w:sectPr><w:footerReference w:type=\"default\" r:id=\"rIdFooter\"/>" + sectPr + "</w:sectPr></w:body></w:document>");
             }
             return path;
         }

@@ -146,9 +146,12 @@ namespace Microsoft.Office.Interop.Word
         public string Text => R.A < R.B ? R.Text : new Range(R.S, R.A, Math.Min(R.A + 1, R.S.T.Length)).Text;
         public Paragraphs Paragraphs => R.Paragraphs;
         public Fields Fields => R.Fields;
-        public Footnotes Footnotes => d.Footnotes;
         public PageSetup PageSetup => R.PageSetup;
         public HeaderFooter HeaderFooter => R.S.HF;
+        /// <summary>The body's sections that the selection touches; in a header or footer, the first section that shows it.</summary>
+        public Sections Sections => new Sections(R.S == d.Main
+            ? d.Secs.Where(s => s.B > R.A && s.A <= Math.Max(R.A, R.B - 1)).DefaultIfEmpty(d.Secs[d.Secs.Count - 1]).ToList()
+            : d.Secs.Where(s => s.Headers.D.Values.Concat(s.Footers.D.Values).Any(h => h.S == R.S)).Take(1).ToList());
         /// <summary>No layout: going to a page leaves the selection where it is.</summary>
         public Range GoTo(ref object What, ref object Which, ref object Count, ref object Name) => R;
     }
