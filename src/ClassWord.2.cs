@@ -167,20 +167,9 @@ namespace GalneRa
                         case "下一页":
                             if (strNew2 != "")
                             { 
-                                // This case re-reads the document XML, so the count starts from
-                                // the full text even though s was already set above.
-                                s = doc.WordOpenXML.ToString().ToLower();
-                                i = 0;
-                                n = 0;
-                                i = s.IndexOf("pagebreak");
-                                while (i > 0)
-                                {
-                                    n += 1;
-                                    // Any occurrence of "pagebreak" anywhere in the package text
-                                    // is counted, not only one particular tag form.
-                                    s = s.Substring(s.IndexOf("pagebreak") + 6, s.Length - s.IndexOf("pagebreak") - 6);
-                                    i = s.IndexOf("pagebreak");
-                                }
+                                // This case counts the sections whose start type is a new page,
+                                // instead of searching the document XML.
+                                n = CountNextPageBreaks(doc);
                                 if (n < Convert.ToInt32(strNew2))
                                 {
                                     WriteError(strBackError, strError);//输出功能点错误信息
@@ -189,7 +178,7 @@ namespace GalneRa
                             }
                             else
                             {
-                                if (!doc.WordOpenXML.ToString().ToLower().Contains("pagebreak"))
+                                if (CountNextPageBreaks(doc) == 0)
                                 {
                                     WriteError(strBackError, strError);//输出功能点错误信息
                                     return 0;
@@ -199,15 +188,15 @@ namespace GalneRa
                         case "自动换行符":
                             if (strNew2 != "")
                             {
-                                i = s.IndexOf("wdtextwrappingbreak");
+                                i = s.IndexOf("<w:br/>");
                                 n = 0;
                                 while (i > 0)
                                 {
                                     n += 1;
-                                    // The cut skips 10 characters of the search word, so the same
-                                    // match is never counted twice.
-                                    s = s.Substring(s.IndexOf("wdtextwrappingbreak") + 10, s.Length - s.IndexOf("wdtextwrappingbreak") - 10);
-                                    i = s.IndexOf("wdtextwrappingbreak");
+                                    // The cut skips 6 of the 7 characters of the tag, so the same
+                                    // match is never counted twice and an adjacent tag is not skipped.
+                                    s = s.Substring(s.IndexOf("<w:br/>") + 6, s.Length - s.IndexOf("<w:br/>") - 6);
+                                    i = s.IndexOf("<w:br/>");
                                 }
                                 if (n < Convert.ToInt32(strNew2))
                                 {
@@ -217,7 +206,7 @@ namespace GalneRa
                             }
                             else
                             {
-                                if (!doc.WordOpenXML.ToString().ToLower().Contains("wdtextwrappingbreak"))
+                                if (!doc.WordOpenXML.ToString().ToLower().Contains("<w:br/>"))
                                 {
                                     WriteError(strBackError, strError);//输出功能点错误信息
                                     return 0;
@@ -266,6 +255,20 @@ namespace GalneRa
             }
         }
         #endregion
+
+        // Each section after the first begins at a section break; its start type gives the break kind.
+        private int CountNextPageBreaks(MSWord.Document doc)
+        {
+            int count = 0;
+            for (int k = 2; k <= doc.Sections.Count; k++)
+            {
+                if (doc.Sections[k].PageSetup.SectionStart == MSWord.WdSectionStart.wdSectionNewPage)
+                {
+                    count += 1;
+                }
+            }
+            return count;
+        }
 
         #region-Yemian_ShuiYingSX-
         /// <summary>
@@ -326,9 +329,10 @@ namespace GalneRa
                 getruler(r);
                 try
                 {
-                    // This uses the same test as the annotation check: a single reviewer in the
-                    // active pane scores.
-                    if (doc.ActiveWindow.ActivePane.View.Reviewers.Count == 1)
+                    // Word stores a watermark as a header shape whose id marks it as a text or
+                    // picture watermark.
+                    string s = doc.WordOpenXML.ToString().ToLower();
+                    if (s.Contains("powerpluswatermarkobject") || s.Contains("wordpicturewatermark"))
                     {
                         return fltScor;//计算功能点得到的分数
                     }

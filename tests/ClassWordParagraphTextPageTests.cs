@@ -79,6 +79,20 @@ namespace GalneRa.Tests
             Assert.Equal(0f, Grade(Docx("<w:p><w:r><w:t>尊敬的第一章</w:t></w:r></w:p>", null, null), rules));
         }
 
+        [Fact]
+        public void BreakAndWatermarkChecksFindWhatWordWrites()
+        {
+            string rules = Rules(
+                Row("Yemian_ShuiYing", "", "", "", "1"),
+                Row("Yemian_FenGeFu", "", "自动换行符", "", "2"),
+                Row("Yemian_FenGeFu", "", "下一页", "1", "4"));
+            string watermark = "<w:r><w:pict><v:shape id=\"PowerPlusWaterMarkObject1\" type=\"#_x0000_t136\" style=\"position:absolute;width:400pt;height:100pt\"><v:textpath string=\"样本\"/></v:shape></w:pict></w:r>";
+            // A line break, then a next-page section break (a section with no type starts on a new page).
+            string body = "<w:p><w:r><w:t>第一行</w:t></w:r><w:r><w:br/></w:r><w:r><w:t>第二行</w:t></w:r></w:p>"
+                + "<w:p><w:pPr><w:sectPr/></w:pPr><w:r><w:t>第一节</w:t></w:r></w:p><w:p><w:r><w:t>第二节</w:t></w:r></w:p>";
+            Assert.Equal(7f, Grade(HeaderDocx(watermark, body), rules));
+        }
+
         static string[] Row(string key, string old, string new1, string new2, string score)
         {
             return new[] { key, "1", "0", old, new1, new2, "", score, key, "错误" };
@@ -105,6 +119,22 @@ namespace GalneRa.Tests
         {
             return "<w:r><w:fldChar w:fldCharType=\"begin\"/></w:r><w:r><w:instrText xml:space=\"preserve\">" + code.Replace("\"", "&quot;")
                 + "</w:instrText></w:r><w:r><w:fldChar w:fldCharType=\"separate\"/></w:r>" + result + "<w:r><w:fldChar w:fldCharType=\"end\"/></w:r>";
+        }
+
+        /// <summary>A body (one paragraph unless given) whose last section has a header holding the given runs.</summary>
+        static string HeaderDocx(string header, string body = "<w:p><w:r><w:t>正文</w:t></w:r></w:p>")
+        {
+            Directory.CreateDirectory(Dir);
+            string path = Path.Combine(Dir, Guid.NewGuid().ToString("N") + ".docx");
+            using (WordprocessingDocument doc = WordprocessingDocument.Create(path, DocumentFormat.OpenXml.WordprocessingDocumentType.Document))
+            {
+                MainDocumentPart main = doc.AddMainDocumentPart();
+                HeaderPart part = main.AddNewPart<HeaderPart>("rIdHeader");
+                OfficeFiles.WritePart(part, "<w:hdr " + W + " xmlns:v=\"urn:schemas-microsoft-com:vml\"><w:p>" + header + "</w:p></w:hdr>");
+                OfficeFiles.WritePart(main, "<w:document " + W + " xmlns:v=\"urn:schemas-microsoft-com:vml\"><w:body>" + body
+                    + "<w:sectPr><w:headerReference w:type=\"default\" r:id=\"rIdHeader\"/></w:sectPr></w:body></w:document>");
+            }
+            return path;
         }
 
         static string Style(string pPr, string rPr)
