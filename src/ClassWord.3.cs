@@ -296,6 +296,10 @@ namespace GalneRa
                             {
                                 OK = true;
                             }
+                            else
+                            {
+                                OK = false;
+                            }
                             break;
                         }
                         else
@@ -321,6 +325,7 @@ namespace GalneRa
                     for (int p = a; p <= b; p++)
                     {
                         int count = 1;
+                        int pRule = p;
                         // data[k-1] holds the 1-based position of paragraph k counted among
                         // non-blank paragraphs, or 0 for a paragraph that is blank or is only a
                         // form feed. For example, the paragraphs [text, blank, text] give {1, 0,
@@ -346,8 +351,8 @@ namespace GalneRa
                             if (data[k] == p)
                             {
                                 // p is converted from a count of non-blank paragraphs to the real
-                                // paragraph index, and the loop continues from that converted
-                                // value. If no entry equals p, p keeps its value.
+                                // paragraph index for the check below, and set back to the count
+                                // after it. If no entry equals p, p keeps its value.
                                 p = k + 1;
                                 break;
                             }
@@ -357,7 +362,7 @@ namespace GalneRa
                             OK = false;
                             break;
                         }
-
+                        p = pRule;
                     }
                 }
                 if (OK)
