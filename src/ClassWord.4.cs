@@ -56,7 +56,7 @@ namespace GalneRa
 				// column widths. Any other value leaves both counters at 0, so the check passes.
 				if(strOld=="平均分布各行")
 				{
-					fltH=doc.Tables[iNum1].Cell(iRow,iCol).Range.Cells.Height;
+					iCol=iColS;fltH=doc.Tables[iNum1].Cell(iRowS,iCol).Range.Cells.Height;
 					for(iRow=iRowS;iRow<=iRowE;iRow++)
 					{
 						if(doc.Tables[iNum1].Cell(iRow,iCol).Range.Cells.Height==fltH)
@@ -66,9 +66,10 @@ namespace GalneRa
 				}
 				else if(strOld=="平均分布各列")
 				{
+					iRow=iRowS;
 					for(iCol=iColS;iCol<=iColE;iCol++)
 					{
-						fltH=doc.Tables[iNum1].Cell(iRow,iCol).Range.Cells.Width;
+						if(iCol==iColS)fltH=doc.Tables[iNum1].Cell(iRow,iCol).Range.Cells.Width;
 						if(doc.Tables[iNum1].Cell(iRow,iCol).Range.Cells.Width==fltH)
 						{isum1+=1;}
 						sum1+=1;
@@ -196,13 +197,12 @@ namespace GalneRa
 			if(iEnd<iStar){return 0;}
 			try
 			{
-				int istrto=0;//一个段落的总长度
 				int delcount=0;//找到的次数
 				// count picks which match of strOld is graded. Only the match where delcount
 				// reaches count is inspected, and earlier matches are just counted.
 				int count=Convert.ToInt32(strNew2.Trim());
 				for(int j=iStar;j<=iEnd;j++)
-				{int icount=1;
+				{int icount=1;int jRule=j;
 					//得到段落行数
 					int[] p=new int[doc.Paragraphs.Count];//第j段所占的行数
 					for(int n=1;n<=doc.Paragraphs.Count;n++)
@@ -283,7 +283,7 @@ namespace GalneRa
 						// and the paragraph is skipped.
 						i=doc.Paragraphs[j].Range.Text.IndexOf(strOld.Trim());
 						int intnew=i+strOld.Trim().Length;
-						if(strNew1=="上标"||strNew1=="下标")
+						if((strNew1=="上标"||strNew1=="下标")&&i>=0)
 						{
 							// For superscript or subscript, the checked span starts at the last
 							// character of strOld and runs strNew3 characters further. For
@@ -300,7 +300,6 @@ namespace GalneRa
 								// Paragraph-relative offsets are turned into document offsets by
 								// adding the lengths of the earlier paragraphs. For example, i=3
 								// after paragraphs of length 10 and 5 gives 18.
-								i=istrto+i;intnew=istrto+intnew;
 								for(int k=1;k<j;k++)
 								{
 									i+=doc.Paragraphs[k].Range.Text.Length;
@@ -374,8 +373,7 @@ namespace GalneRa
 							} //end if(delcount==count)	
 						} //end if(i>=0)					
 					}					
-					// This running total of paragraph lengths is added to later offsets.
-					istrto+=doc.Paragraphs[j].Range.Text.Length;
+					j=jRule;
 				}//end for
 			}
 			catch
