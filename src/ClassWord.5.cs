@@ -103,31 +103,31 @@ namespace GalneRa
                             if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldPage") { WriteError(strBackError, strError); return 0; }
                             break;
                         case "创建日期":
-                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldNumPages") { WriteError(strBackError, strError); return 0; }
+                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldCreateDate") { WriteError(strBackError, strError); return 0; }
                             break;
                         case "第X页共Y页":
-                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldDate") { WriteError(strBackError, strError); return 0; }
+                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldPage") { WriteError(strBackError, strError); return 0; }
                             break;
                         case "机密、页码、日期":
                             if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldTime") { WriteError(strBackError, strError); return 0; }
                             break;
                         case "上次保存者":
-                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldPage") { WriteError(strBackError, strError); return 0; }
+                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldLastSavedBy") { WriteError(strBackError, strError); return 0; }
                             break;
                         case "上次打印时间":
-                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldNumPages") { WriteError(strBackError, strError); return 0; }
+                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldPrintDate") { WriteError(strBackError, strError); return 0; }
                             break;
                         case "文件名":
-                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldDate") { WriteError(strBackError, strError); return 0; }
+                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldFileName") { WriteError(strBackError, strError); return 0; }
                             break;
                         case "文件名和路径":
-                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldTime") { WriteError(strBackError, strError); return 0; }
+                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldFileName") { WriteError(strBackError, strError); return 0; }
                             break;
                         case "作者":
-                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldDate") { WriteError(strBackError, strError); return 0; }
+                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldAuthor") { WriteError(strBackError, strError); return 0; }
                             break;
                         case "作者、页码、日期":
-                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldTime") { WriteError(strBackError, strError); return 0; }
+                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldAuthor") { WriteError(strBackError, strError); return 0; }
                             break;
                         case "制定内容":
                             // strNew3 selects the required alignment of the first header
@@ -303,31 +303,31 @@ namespace GalneRa
                             if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldPage") { WriteError(strBackError, strError); return 0; }
                             break;
                         case "创建日期":
-                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldNumPages") { WriteError(strBackError, strError); return 0; }
+                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldCreateDate") { WriteError(strBackError, strError); return 0; }
                             break;
                         case "第X页共Y页":
-                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldDate") { WriteError(strBackError, strError); return 0; }
+                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldPage") { WriteError(strBackError, strError); return 0; }
                             break;
                         case "机密、页码、日期":
                             if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldTime") { WriteError(strBackError, strError); return 0; }
                             break;
                         case "上次保存者":
-                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldPage") { WriteError(strBackError, strError); return 0; }
+                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldLastSavedBy") { WriteError(strBackError, strError); return 0; }
                             break;
                         case "上次打印时间":
-                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldNumPages") { WriteError(strBackError, strError); return 0; }
+                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldPrintDate") { WriteError(strBackError, strError); return 0; }
                             break;
                         case "文件名":
-                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldDate") { WriteError(strBackError, strError); return 0; }
+                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldFileName") { WriteError(strBackError, strError); return 0; }
                             break;
                         case "文件名和路径":
-                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldTime") { WriteError(strBackError, strError); return 0; }
+                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldFileName") { WriteError(strBackError, strError); return 0; }
                             break;
                         case "作者":
-                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldDate") { WriteError(strBackError, strError); return 0; }
+                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldAuthor") { WriteError(strBackError, strError); return 0; }
                             break;
                         case "作者、页码、日期":
-                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldTime") { WriteError(strBackError, strError); return 0; }
+                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldAuthor") { WriteError(strBackError, strError); return 0; }
                             break;
                         case "制定内容":
                             if (strNew3 == "文本左对齐")
@@ -492,31 +492,31 @@ namespace GalneRa
                             if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldPage") { WriteError(strBackError, strError); return 0; }
                             break;
                         case "创建日期":
-                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldNumPages") { WriteError(strBackError, strError); return 0; }
+                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldCreateDate") { WriteError(strBackError, strError); return 0; }
                             break;
                         case "第X页共Y页":
-                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldDate") { WriteError(strBackError, strError); return 0; }
+                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldPage") { WriteError(strBackError, strError); return 0; }
                             break;
                         case "机密、页码、日期":
                             if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldTime") { WriteError(strBackError, strError); return 0; }
                             break;
                         case "上次保存者":
-                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldPage") { WriteError(strBackError, strError); return 0; }
+                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldLastSavedBy") { WriteError(strBackError, strError); return 0; }
                             break;
                         case "上次打印时间":
-                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldNumPages") { WriteError(strBackError, strError); return 0; }
+                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldPrintDate") { WriteError(strBackError, strError); return 0; }
                             break;
                         case "文件名":
-                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldDate") { WriteError(strBackError, strError); return 0; }
+                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldFileName") { WriteError(strBackError, strError); return 0; }
                             break;
                         case "文件名和路径":
-                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldTime") { WriteError(strBackError, strError); return 0; }
+                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldFileName") { WriteError(strBackError, strError); return 0; }
                             break;
                         case "作者":
-                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldDate") { WriteError(strBackError, strError); return 0; }
+                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldAuthor") { WriteError(strBackError, strError); return 0; }
                             break;
                         case "作者、页码、日期":
-                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldTime") { WriteError(strBackError, strError); return 0; }
+                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldAuthor") { WriteError(strBackError, strError); return 0; }
                             break;
                         case "制定内容":
                             if (strNew3 == "文本左对齐")

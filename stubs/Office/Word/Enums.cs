@@ -62,7 +62,7 @@ namespace Microsoft.Office.Interop.Word
         wdTextureDarkCross = -5, wdTextureDarkDiagonalCross = -6, wdTextureHorizontal = -7, wdTextureVertical = -8,
         wdTextureDiagonalDown = -9, wdTextureDiagonalUp = -10, wdTextureCross = -11, wdTextureDiagonalCross = -12
     }
-    public enum WdFieldType { wdFieldEmpty = -1, wdFieldNumPages = 26, wdFieldDate = 31, wdFieldTime = 32, wdFieldPage = 33 }
+    public enum WdFieldType { wdFieldEmpty = -1, wdFieldAuthor = 17, wdFieldLastSavedBy = 20, wdFieldCreateDate = 21, wdFieldPrintDate = 23, wdFieldNumPages = 26, wdFieldFileName = 29, wdFieldDate = 31, wdFieldTime = 32, wdFieldPage = 33 }
     public enum WdListType { wdListNoNumbering = 0, wdListBullet = 2, wdListSimpleNumbering = 3, wdListOutlineNumbering = 4 }
     public enum WdHeaderFooterIndex { wdHeaderFooterPrimary = 1, wdHeaderFooterFirstPage = 2, wdHeaderFooterEvenPages = 3 }
     public enum WdSeekView { wdSeekMainDocument = 0, wdSeekCurrentPageHeader = 9, wdSeekCurrentPageFooter = 10 }

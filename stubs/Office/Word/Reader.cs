@@ -191,7 +191,8 @@ namespace Microsoft.Office.Interop.Word
             Story code = open.Peek().Item2;
             f.Code = new Range(code, 0, code.T.Length);
             string w = code.T.ToString().Trim().Split(' ')[0].ToUpperInvariant();
-            f.Type = w == "DATE" ? WdFieldType.wdFieldDate : w == "TIME" ? WdFieldType.wdFieldTime : w == "PAGE" ? WdFieldType.wdFieldPage : w == "NUMPAGES" ? WdFieldType.wdFieldNumPages : WdFieldType.wdFieldEmpty;
+            // Each type's name is wdField and the field's keyword (wdFieldNumPages for NUMPAGES).
+            f.Type = Enum.TryParse("wdField" + w, true, out WdFieldType type) ? type : WdFieldType.wdFieldEmpty;
         }
 
         void Note(Dictionary<string, OpenXmlElement> src, string id, List<Footnote> to)
