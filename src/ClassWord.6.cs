@@ -62,7 +62,7 @@ namespace GalneRa
                         // compared with the header's NumberStyle text. A label that is not listed
                         // is left as it is.
                         string[] str1 = { "123", "粗123", "abc", "ABC", "iii", "III", "*", "甲乙丙", "子丑寅", "壹贰叁", "一二三", "①②③", "㈠㈡㈢" };
-                        string[] str2 = { "0", "14", "4", "10", "10", "1", "10", "30", "31", "10", "39", "28", "29" };
+                        string[] str2 = { "0", "14", "4", "3", "2", "1", "10", "30", "31", "10", "39", "28", "29" };
                         // The loop bound 13 must equal the length of both arrays.
                         for (int i = 0; i < 13; i++)
                         {
@@ -110,9 +110,9 @@ namespace GalneRa
                                 {
                                     if (strNew3 == "文本左对齐")
                                     {
-                                        // Alignment is read from the current selection, not from
-                                        // header1, so it is the same paragraph for every section.
-                                        if (doc.ActiveWindow.Selection.Paragraphs[1].Alignment.ToString() != "wdAlignParagraphLeft")
+                                        // Alignment is read from the first paragraph of this
+                                        // section's even-page header.
+                                        if (doc.Sections[i].Headers[WdHeaderFooterIndex.wdHeaderFooterEvenPages].Range.Paragraphs[1].Alignment.ToString() != "wdAlignParagraphLeft")
                                         {
                                             WriteError(strBackError, strError);
                                             return 0;
@@ -120,7 +120,7 @@ namespace GalneRa
                                     }
                                     if (strNew3 == "文本右对齐")
                                     {
-                                        if (doc.ActiveWindow.Selection.Paragraphs[1].Alignment.ToString() != "wdAlignParagraphRight")
+                                        if (doc.Sections[i].Headers[WdHeaderFooterIndex.wdHeaderFooterEvenPages].Range.Paragraphs[1].Alignment.ToString() != "wdAlignParagraphRight")
                                         {
                                             WriteError(strBackError, strError);
                                             return 0;
@@ -300,8 +300,8 @@ namespace GalneRa
                             }
                             else
                             {
-                                // In this branch b is set again for every paragraph in the range,
-                                // so the score follows the last paragraph checked. A failing field
+                                // In this branch b stays true once any paragraph in the range
+                                // matches and passes. A failing field
                                 // code on any paragraph whose text matches returns 0 at once.
                                 if (doc.Paragraphs[i].Range.Text.Replace(" ", "").Contains(strNew2.Replace(" ", "")))
                                 {
@@ -312,10 +312,6 @@ namespace GalneRa
                                         return 0;
                                     }
                                     b = true;
-                                }
-                                else
-                                {
-                                    b = false;
                                 }
                             }
                         }
@@ -329,6 +325,7 @@ namespace GalneRa
                                 WriteError(strBackError, strError);
                                 return 0;
                             }
+                            b = true;
                         }
                     }
                     // b is true only when the matching paragraph passed the field-code check.

@@ -93,6 +93,17 @@ namespace GalneRa.Tests
             Assert.Equal(7f, Grade(HeaderDocx(watermark, body), rules));
         }
 
+        [Fact]
+        public void FieldCodeCheckPassesTheParagraphThatHoldsTheField()
+        {
+            string rules = Rules(
+                new[] { "WenBen_Yu", "1", "1", "", "DATE", "", "", "1", "WenBen_Yu", "错误" },
+                new[] { "WenBen_Yu", "1", "2", "无定位", "DATE", "日期", "", "2", "WenBen_Yu", "错误" });
+            string body = "<w:p><w:r><w:t>日期：</w:t></w:r>" + Field(" DATE \\@ \"yyyy年M月d日\" ", "<w:r><w:t>2024年1月1日</w:t></w:r>") + "</w:p>"
+                + "<w:p><w:r><w:t>正文</w:t></w:r></w:p>";
+            Assert.Equal(3f, Grade(Docx(body, null, null), rules));
+        }
+
         static string[] Row(string key, string old, string new1, string new2, string score)
         {
             return new[] { key, "1", "0", old, new1, new2, "", score, key, "错误" };
