@@ -63,9 +63,9 @@ namespace GalneRa
                             (
                             (doc.MailMerge.Fields[i].Code.Sentences.First.Text.ToString().Contains(strNew1) ||
                             doc.MailMerge.Fields[i].Code.Sentences.Last.Text.ToString().Contains(strNew1)) &&
-                            doc.MailMerge.Fields[i].Code.Sentences.First.Text.ToString().Replace(" ", "").Replace(@"\", "").Contains(strNew3.Replace(" ", "").Replace(@"\", ""))
-                            ) ||
-                            doc.MailMerge.Fields[i].Code.Sentences.Last.Text.ToString().Replace(" ", "").Replace(@"\", "").Contains(strNew3.Replace(" ", "").Replace(@"\", ""))
+                            (doc.MailMerge.Fields[i].Code.Sentences.First.Text.ToString().Replace(" ", "").Replace(@"\", "").Contains(strNew3.Replace(" ", "").Replace(@"\", "")) ||
+                            doc.MailMerge.Fields[i].Code.Sentences.Last.Text.ToString().Replace(" ", "").Replace(@"\", "").Contains(strNew3.Replace(" ", "").Replace(@"\", "")))
+                            )
                             )
                             {
                                 isok = 1;
@@ -332,14 +332,14 @@ namespace GalneRa
                             }
                             break;
                         case "创建日期":
-                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldNumPages")
+                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldCreateDate")
                             {
                                 WriteError(strBackError, strError);
                                 return 0;
                             }
                             break;
                         case "第X页共Y页":
-                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldDate")
+                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldPage")
                             {
                                 WriteError(strBackError, strError);
                                 return 0;
@@ -353,42 +353,42 @@ namespace GalneRa
                             }
                             break;
                         case "上次保存者":
-                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldPage")
+                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldLastSavedBy")
                             {
                                 WriteError(strBackError, strError);
                                 return 0;
                             }
                             break;
                         case "上次打印时间":
-                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldNumPages")
+                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldPrintDate")
                             {
                                 WriteError(strBackError, strError);
                                 return 0;
                             }
                             break;
                         case "文件名":
-                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldDate")
+                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldFileName")
                             {
                                 WriteError(strBackError, strError);
                                 return 0;
                             }
                             break;
                         case "文件名和路径":
-                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldTime")
+                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldFileName")
                             {
                                 WriteError(strBackError, strError);
                                 return 0;
                             }
                             break;
                         case "作者":
-                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldDate")
+                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldAuthor")
                             {
                                 WriteError(strBackError, strError);
                                 return 0;
                             }
                             break;
                         case "作者、页码、日期":
-                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldTime")
+                            if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldAuthor")
                             {
                                 WriteError(strBackError, strError);
                                 return 0;
@@ -489,14 +489,14 @@ namespace GalneRa
                         }
                         break;
                     case "创建日期":
-                        if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldNumPages")
+                        if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldCreateDate")
                         {
                             WriteError(strBackError, strError);
                             return 0;
                         }
                         break;
                     case "第X页共Y页":
-                        if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldDate")
+                        if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldPage")
                         {
                             WriteError(strBackError, strError);
                             return 0;
@@ -510,42 +510,42 @@ namespace GalneRa
                         }
                         break;
                     case "上次保存者":
-                        if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldPage")
+                        if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldLastSavedBy")
                         {
                             WriteError(strBackError, strError);
                             return 0;
                         }
                         break;
                     case "上次打印时间":
-                        if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldNumPages")
+                        if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldPrintDate")
                         {
                             WriteError(strBackError, strError);
                             return 0;
                         }
                         break;
                     case "文件名":
-                        if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldDate")
+                        if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldFileName")
                         {
                             WriteError(strBackError, strError);
                             return 0;
                         }
                         break;
                     case "文件名和路径":
-                        if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldTime")
+                        if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldFileName")
                         {
                             WriteError(strBackError, strError);
                             return 0;
                         }
                         break;
                     case "作者":
-                        if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldDate")
+                        if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldAuthor")
                         {
                             WriteError(strBackError, strError);
                             return 0;
                         }
                         break;
                     case "作者、页码、日期":
-                        if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldTime")
+                        if (doc.ActiveWindow.Selection.Fields[1].Type.ToString() != "wdFieldAuthor")
                         {
                             WriteError(strBackError, strError);
                             return 0;
@@ -638,6 +638,7 @@ namespace GalneRa
                 for (int i = StopNum; i <= EndNum; i++)
                 {
                     int n = 1;
+                    int ord = i;
                     // num maps each paragraph position to its ordinal among non-blank paragraphs,
                     // with 0 marking blank ones. It is rebuilt on every pass, so the rule's range
                     // counts only paragraphs that hold text. For example, paragraphs blank, A,
@@ -796,6 +797,7 @@ namespace GalneRa
                             blIsok = false;
                             break;
                     }
+                    i = ord;
                 }
             }
             catch

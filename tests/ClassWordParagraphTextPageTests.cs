@@ -80,6 +80,19 @@ namespace GalneRa.Tests
         }
 
         [Fact]
+        public void HeaderChecksWantTheFieldThatTheChosenHeaderStartsWith()
+        {
+            string rules = Rules(
+                Row("Yemian_Yemei_BianKuanXX", "", "作者、页码、日期", "", "1"),
+                Row("Yemian_Yemei_BianKuanKD", "", "文件名和路径", "", "2"),
+                Row("Yemian_Yemei", "", "作者", "", "4"),
+                Row("Yemian_YangShi", "", "作者、页码、日期", "", "8"));
+            string author = Field(" AUTHOR ", "<w:r><w:t>张三</w:t></w:r>") + "<w:r><w:t xml:space=\"preserve\"> 第 </w:t></w:r>" + Field(" PAGE ", "<w:r><w:t>1</w:t></w:r>");
+            Assert.Equal(13f, Grade(HeaderDocx(author), rules));
+            Assert.Equal(2f, Grade(HeaderDocx(Field(" FILENAME \\p ", "<w:r><w:t>C:\\a.docx</w:t></w:r>")), rules));
+        }
+
+        [Fact]
         public void BreakAndWatermarkChecksFindWhatWordWrites()
         {
             string rules = Rules(
