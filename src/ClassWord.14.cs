@@ -50,7 +50,7 @@ namespace GalneRa
                               "浅青绿"  ,"浅黄"  ,"橄榄绿",
                               "桔黄色"  ,"淡蓝色","粉红色",
                               "梅红"    ,"红色"  ,"玫瑰红",
-                              "海绿"    ,"天蓝"  ,"褐色"  ,
+                              "海绿"    ,"天蓝"  ,"青色"  ,
                               "青绿色"  ,"紫色"  ,"白色"  ,
                               "黄色"    };
 
@@ -59,9 +59,8 @@ namespace GalneRa
             // The bound 34 must equal the length of both arrays, which are matched by index.
             for (; j < 34; j++)
             {
-                // Only the first match counts, so "褐色", which appears twice, always maps to
-                // wdColorBrown. A name that is not in the list leaves strNew1 unchanged, and it is
-                // then compared as given.
+                // Only the first match counts. A name that is not in the list leaves strNew1
+                // unchanged, and it is then compared as given.
                 if (news[j] == strNew1.Trim())
                 {
                     strNew1 = old[j];
@@ -246,9 +245,9 @@ namespace GalneRa
                 string strnext = getnotemptycell(doc, tableindex, Convert.ToInt16(strEnd) + 1, colindex);
                 double strbeginvalue = 0;
                 double strnextvalue = 0;
-                // Both this loop and getnotemptycell stop before rowCount, so the last row of the
-                // table is never compared.
-                for (int i = Convert.ToInt16(strEnd) + 2; i < rowCount; i++)
+                // Both this loop and getnotemptycell run through rowCount, so the last row of the
+                // table is compared too.
+                for (int i = Convert.ToInt16(strEnd) + 2; i <= rowCount; i++)
                 {
                     strbegin = strnext.Replace("\r\a", "");
                     if (i > rowCount) return fltScor;
@@ -352,8 +351,8 @@ namespace GalneRa
             int rowCount = doc.Tables[tableindex].Rows.Count;//行总数
             string strnext = "";
 
-            if (colCount < colindex || rowCount <= rowindex) return "empty";
-            for (int i = rowindex; i < rowCount; i++)
+            if (colCount < colindex || rowCount < rowindex) return "empty";
+            for (int i = rowindex; i <= rowCount; i++)
             {
                 // Word marks a cell's end with "\r\a". Removing both characters leaves only what
                 // the candidate typed.
@@ -379,8 +378,8 @@ namespace GalneRa
             string strnext = "";
             try
             {
-                if (colCount < colindex || rowCount <= rowindex) return "empty";
-                for (int i = rowindex; i < rowCount; i++)
+                if (colCount < colindex || rowCount < rowindex) return "empty";
+                for (int i = rowindex; i <= rowCount; i++)
                 {
                     strnext = doc.Tables[tableindex].Cell(i, colindex).Range.Text.Trim().Replace("\r", "").Replace("\a", "");
                     if (strnext != "")
@@ -436,7 +435,7 @@ namespace GalneRa
                     // that ToSingle can parse.
                     strNew2 = strNew2.Replace("厘米", "");
                     if (Convert.ToString(doc.Tables[Convert.ToInt32(strtemp)].Rows.Alignment) == strNew1 &&
-                        (Convert.ToSingle ((doc.Tables[Convert.ToInt32(strtemp)].Rows.LeftIndent / Convert.ToSingle (28.35)).ToString ("###.##"))) == Convert.ToSingle(strNew2))
+                        (Convert.ToSingle ((doc.Tables[Convert.ToInt32(strtemp)].Rows.LeftIndent / Convert.ToSingle (28.35)).ToString ("##0.##"))) == Convert.ToSingle(strNew2))
                     {
                         flag = 1;
                     }
@@ -604,7 +603,7 @@ namespace GalneRa
                               "浅青绿"  ,"浅黄"  ,"橄榄绿",
                               "桔黄色"  ,"淡蓝色","粉红色",
                               "梅红"    ,"红色"  ,"玫瑰红",
-                              "海绿"    ,"天蓝"  ,"褐色"  ,
+                              "海绿"    ,"天蓝"  ,"青色"  ,
                               "青绿色"  ,"紫色"  ,"白色"  ,
                               "黄色"    };
 
