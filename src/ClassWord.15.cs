@@ -230,7 +230,7 @@ namespace GalneRa
                 "玫瑰红",
                 "海绿",
                 "天蓝",
-                "褐色",
+                "青色",
 
                 
                 "青绿色",
@@ -719,7 +719,8 @@ namespace GalneRa
                                             }
                                         }
                                         break;
-                                    // This label reads TopPadding.
+                                    // These labels read TopPadding.
+                                    case "上边距":
                                     case "上左边距":
                                         {
                                             float ff = doc.Tables[i].Cell(j, k).TopPadding;
@@ -805,6 +806,7 @@ namespace GalneRa
                                             }
                                         }
                                         break;
+                                    case "上边距":
                                     case "上左边距":
                                         {
                                             float ff = doc.Tables[i].Cell(j, k).TopPadding;
