@@ -295,14 +295,13 @@ namespace GalneRa
                                        "wdColorRose",           //玫瑰红
                                        "wdColorSeaGreen",       //海绿
                                        "wdColorSkyBlue",        //天蓝
-                                       "wdColorTeal",           //褐色
+                                       "wdColorTeal",           //青色
                                        "wdColorTurquoise",      //青绿色
                                        "wdColorViolet",         //紫色 
                                        "wdColorWhite",         //白色
                                        "wdColorYellow"          // 黄色
                                    };
-                // The lookup below stops at the first match. Because "褐色" appears twice, it always
-                // maps to wdColorBrown.
+                // The lookup below stops at the first match.
                 string[] str_ch = {
                                       "黑色",
                                        "蓝色",         
@@ -333,7 +332,7 @@ namespace GalneRa
                                        "玫瑰红",     
                                        "海绿",     
                                        "天蓝",     
-                                       "褐色",     
+                                       "青色",     
                                        "青绿色",    
                                        "紫色",      
                                        "白色",      
@@ -942,8 +941,9 @@ namespace GalneRa
                         WriteError(strBackError, strError);
                         return 0;
                     }
-                    for (int i = intStar; i <= intEnd; i++)
+                    for (int n = intStar; n <= intEnd; n++)
                     {
+                        int i = n;
                         int p1 = 1;
                         // Array a maps each paragraph (j - 1) to its position among non-blank
                         // paragraphs, with 0 for blank ones and page breaks. For example,
@@ -1203,7 +1203,7 @@ namespace GalneRa
             try
             {
                 string[] strTemp1 = { "wdColorBlack", "wdColorBlue", "wdColorBlueGray", "wdColorBrightGreen", "wdColorBrown", "wdColorDarkBlue", "wdColorDarkGreen", "wdColorDarkRed", "wdColorDarkTeal", "wdColorDarkYellow", "wdColorAqua", "wdColorGold", "wdColorGreen", "wdColorIndigo", "wdColorLavender", "wdColorLightBlue", "wdColorLightGreen", "wdColorLightOrange", "wdColorLightTurquoise", "wdColorLightYellow", "wdColorOliveGreen", "wdColorOrange", "wdColorPaleBlue", "wdColorPink", "wdColorPlum", "wdColorRed", "wdColorRose", "wdColorSeaGreen", "wdColorSkyBlue", "wdColorTeal", "wdColorTurquoise", "wdColorViolet", "wdColorWhite", "wdColorYellow" };
-                string[] strTemp2 = { "黑色", "蓝色", "蓝-灰", "鲜绿色", "褐色", "深蓝", "深绿", "深红", "深灰蓝", "深黄", "水绿色", "金色", "绿色", "靛青", "淡紫", "浅蓝", "浅绿", "浅桔黄", "浅青绿", "浅黄", "橄榄绿", "桔黄色", "淡蓝色", "粉红色", "梅红", "红色", "玫瑰红", "海绿", "天蓝", "褐色", "青绿色", "紫色", "白色", "黄色" };
+                string[] strTemp2 = { "黑色", "蓝色", "蓝-灰", "鲜绿色", "褐色", "深蓝", "深绿", "深红", "深灰蓝", "深黄", "水绿色", "金色", "绿色", "靛青", "淡紫", "浅蓝", "浅绿", "浅桔黄", "浅青绿", "浅黄", "橄榄绿", "桔黄色", "淡蓝色", "粉红色", "梅红", "红色", "玫瑰红", "海绿", "天蓝", "青色", "青绿色", "紫色", "白色", "黄色" };
                 string strColorNew = Array.IndexOf(strTemp2, strNew1) >= 0 ? strTemp1[Array.IndexOf(strTemp2, strNew1)] : "";
                 // 同Wenben_yanse：RGB按红+绿*256+蓝*65536折成Word的颜色数
                 if (strNew1.Contains("RGB"))
@@ -1416,7 +1416,7 @@ namespace GalneRa
                 }
                 bool boolReturn = true;
                 bool boolFind = true;
-                if ((intEnd < intStar) || (doc.Paragraphs.Count < 1) || (doc.Paragraphs.Count < intStar))
+                if (((intEnd < intStar) && !(intEnd == 0 && strNew2.Replace(" ", "") == "无定位")) || (doc.Paragraphs.Count < 1) || (doc.Paragraphs.Count < intStar))
                 {
                     WriteError(strBackError, strError);
                     return 0;
@@ -1483,17 +1483,18 @@ namespace GalneRa
                 }
                 else
                 {
-                    for (int i = intStar; i <= intEnd; i++)
+                    for (int n = intStar; n <= intEnd; n++)
                     {
+                        int i = n;
                         int p1 = 1;
                         // As in the font-size rule, a maps paragraphs to their positions among
-                        // non-blank paragraphs. Here it spans only the first intEnd paragraphs.
-                        int[] a = new int[intEnd];
-                        for (int j = 1; j <= intEnd; j++)
+                        // non-blank paragraphs. Here it spans every paragraph of the document.
+                        int[] a = new int[doc.Paragraphs.Count];
+                        for (int j = 1; j <= doc.Paragraphs.Count; j++)
                         {
                             a[j - 1] = 0;
                         }
-                        for (int j = 1; j <= intEnd; j++)
+                        for (int j = 1; j <= doc.Paragraphs.Count; j++)
                         {
                             if (doc.Paragraphs[j].Range.Text.Trim() == "" || doc.Paragraphs[j].Range.Text == "\f")
                             {
