@@ -404,6 +404,7 @@ namespace GalneRa
                     {
                         for (int i = i_zd1; i <= i_zd2; i++)
                         {
+                            int iRule = i;
                             int j = 1;
                             // This map numbers the paragraphs that are neither blank nor a lone
                             // page break as 1, 2, 3 and so on, and leaves every other slot at 0.
@@ -434,9 +435,9 @@ namespace GalneRa
                             {
                                 if (arrayBSO[y] == i)
                                 {
-                                    // This reassigns the loop variable itself, so the next pass
-                                    // starts from the resolved Word index plus one, not from the
-                                    // next rule position. If no non-blank paragraph has number i,
+                                    // This reassigns the loop variable for this pass; it is set
+                                    // back to the rule position at the end of the pass. If no
+                                    // non-blank paragraph has number i,
                                     // i stays unchanged and is used as a raw Word index.
                                     i = y + 1;
                                     break;
@@ -552,6 +553,7 @@ namespace GalneRa
                                     }
                                 }
                             }
+                            i = iRule;
                         }
                     }
                     // Both flags must be true to score. In the positional mode boolPD keeps its
@@ -608,6 +610,7 @@ namespace GalneRa
                         strNew2 = "-" + strNew2;
                     for (int i = i_zd1; i <= i_zd2; i++)
                     {
+                        int iRule = i;
                         int j = 1;
                         int[] arrayBSO = new int[doc.Paragraphs.Count];
 
@@ -645,7 +648,7 @@ namespace GalneRa
                             break;
                         }
 
-
+                        i = iRule;
                     }
 
                     if (blnTrue)
@@ -742,12 +745,18 @@ namespace GalneRa
                                             {
                                                 blnTrue = true;
                                             }
+                                            else
+                                            {
+                                                blnTrue = false;
+                                            }
                                             break;
                                         }
-                                        // Each search restarts at the previous start index, not
-                                        // after it.
-                                        istar1 = doc.Paragraphs[i].Range.Text.Replace(" ", "").IndexOf(strNew3.Trim(), istar1);
+                                        // Each search starts one character after the previous
+                                        // start index.
+                                        istar1 = doc.Paragraphs[i].Range.Text.Replace(" ", "").IndexOf(strNew3.Trim(), istar1 + 1);
                                         iend1 = istar1 + strNew3.Trim().Length;
+                                        if (istar1 < 0)
+                                            break;
                                     }
                                     if (blnTrue)
                                     {
@@ -784,6 +793,7 @@ namespace GalneRa
                     {
                         for (int i = i_zd1; i <= i_zd2; i++)//增  无指定文字
                         {
+                            int iRule = i;
                             int j = 1;
                             int[] arrayBSO = new int[doc.Paragraphs.Count];
 
@@ -817,6 +827,7 @@ namespace GalneRa
                                 blnTrue = false;
                                 break;
                             }
+                            i = iRule;
                         }
                         if (blnTrue)
                             return fltScor;
@@ -829,6 +840,7 @@ namespace GalneRa
 
                     for (int i = i_zd1; i <= i_zd2; i++)
                     {
+                        int iRule = i;
                         int j = 1;
                         int[] arrayBSO = new int[doc.Paragraphs.Count];
 
@@ -886,10 +898,13 @@ namespace GalneRa
                                     }
                                     break;
                                 }
-                                istar1 = doc.Paragraphs[i].Range.Text.Replace(" ", "").IndexOf(strNew3.Trim(), istar1);
+                                istar1 = doc.Paragraphs[i].Range.Text.Replace(" ", "").IndexOf(strNew3.Trim(), istar1 + 1);
                                 iend1 = istar1 + strNew3.Trim().Length;
+                                if (istar1 < 0)
+                                    break;
                             }
                         }
+                        i = iRule;
                     }
                     // As in the "无定位" branch, a failed final search fails the rule.
                     if (istar1 < 0)
