@@ -8,6 +8,19 @@ namespace GalneRa
 {
     partial class ClassWord
     {
+        // Turns an index in the text with spaces removed into the index in the text itself.
+        private int StrippedToRaw(string text, int idx)
+        {
+            if (idx < 0) { return idx; }
+            int n = 0;
+            for (int c = 0; c < text.Length; c++)
+            {
+                if (text[c] == ' ') { continue; }
+                if (n == idx) { return c; }
+                n++;
+            }
+            return text.Length;
+        }
        //获得字符颜色
         private float Wenben_Wenzizt_YS(Microsoft.Office.Interop.Word.Document doc, DataRow r)
         {
@@ -24,7 +37,7 @@ namespace GalneRa
                 // the WdColor enum name with the same index, so both must keep the same order and
                 // length of 34. A name not in the table is compared as written.
                 string[] stry1 = new string[] { "wdColorBlack", "wdColorBlue", "wdColorBlueGray", "wdColorBrightGreen", "wdColorBrown", "wdColorDarkBlue", "wdColorDarkGreen", "wdColorDarkRed", "wdColorDarkTeal", "wdColorDarkYellow", "wdColorAqua", "wdColorGold", "wdColorGreen", "wdColorIndigo", "wdColorLavender", "wdColorLightBlue", "wdColorLightGreen", "wdColorLightOrange", "wdColorLightTurquoise", "wdColorLightYellow", "wdColorOliveGreen", "wdColorOrange", "wdColorPaleBlue", "wdColorPink", "wdColorPlum", "wdColorRed", "wdColorRose", "wdColorSeaGreen", "wdColorSkyBlue", "wdColorTeal", "wdColorTurquoise", "wdColorViolet", "wdColorWhite", "wdColorYellow" };
-                string[] stry = new string[] { "黑色", "蓝色", "蓝-灰", "鲜绿色", "褐色", "深蓝", "深绿", "深红", "深灰蓝", "深黄", "水绿色", "金色", "绿色", "靛青", "淡紫", "浅蓝", "浅绿", "浅桔黄", "浅青绿", "浅黄", "橄榄绿", "桔黄色", "淡蓝色", "粉红色", "梅红", "红色", "玫瑰红", "海绿", "天蓝", "褐色", "青绿色", "紫色", "白色", "黄色" };
+                string[] stry = new string[] { "黑色", "蓝色", "蓝-灰", "鲜绿色", "褐色", "深蓝", "深绿", "深红", "深灰蓝", "深黄", "水绿色", "金色", "绿色", "靛青", "淡紫", "浅蓝", "浅绿", "浅桔黄", "浅青绿", "浅黄", "橄榄绿", "桔黄色", "淡蓝色", "粉红色", "梅红", "红色", "玫瑰红", "海绿", "天蓝", "青色", "青绿色", "紫色", "白色", "黄色" };
                 for (int p = 0; p < 34; p++)
                 {
                     if (stry[p] == strNew1.Trim())
@@ -58,8 +71,7 @@ namespace GalneRa
                         max = 1;
                         //新增空白检查
                         int[] number = new int[doc.Paragraphs.Count];
-                        // The paragraph map is rebuilt on every pass because the loop index is
-                        // reassigned below.
+                        // The paragraph map is rebuilt on every pass.
                         for (int k = 1; k <= doc.Paragraphs.Count; k++)
                         {
                             number[k - 1] = 0;
@@ -78,14 +90,15 @@ namespace GalneRa
                         // This turns the rule's paragraph number, which counts only non-blank
                         // paragraphs, into the 1-based Word paragraph index. If no entry matches,
                         // the number is used unchanged.
+                        int po = o;
                         for (int p = 0; p < number.Length; p++)
                         {
                             if (number[p] == o)
                             {
-                                o = p + 1; break;
+                                po = p + 1; break;
                             }
                         }//修改完毕
-                        if (doc.Paragraphs[o].Range.Font.Animation.ToString() != strNew1)
+                        if (doc.Paragraphs[po].Range.Font.Color.ToString() != strNew1)
                         {
                             xs = false; break;
                         }
@@ -97,8 +110,9 @@ namespace GalneRa
                         return 0;
                     }
                 }
-                for (int i = iStart; i <= iEnd; i++)
+                for (int iRule = iStart; iRule <= iEnd; iRule++)
                 {
+                    int i = iRule;
                     max = 1;
                     //新增空白检查
                     int[] number = new int[doc.Paragraphs.Count];
@@ -142,6 +156,8 @@ namespace GalneRa
                                 {
                                     sum += doc.Paragraphs[k].Range.Text.Length;
                                 }
+                                max1 = StrippedToRaw(doc.Paragraphs[i].Range.Text, max1 - 1) + 1;
+                                max = StrippedToRaw(doc.Paragraphs[i].Range.Text, max);
                                 max += sum;
                                 max1 += sum;
                                 // Range bounds are character positions counted from the start of
@@ -176,7 +192,7 @@ namespace GalneRa
                                 {
                                     if (!r3.Font.ColorIndex.ToString().Contains("Color"))
                                     {
-                                        if (r3.Font.ColorIndex.ToString() == "wd" + strNew1.Substring(7, strNew1.Length - 7))
+                                        if (r3.Font.ColorIndex.ToString() == "wd" + strNew1.Substring(7, strNew1.Length - 7) || r3.Font.Color.ToString() == strNew1)
                                         { xs = false; }
                                     }
                                 }
@@ -184,10 +200,10 @@ namespace GalneRa
                             }
                             else
                             {
-                                // The next search starts at the previous hit's index, which
-                                // includes that index itself.
-                                max = doc.Paragraphs[i].Range.Text.Replace(" ", "").IndexOf(strNew3.Trim(), max);
+                                // The next search starts one past the previous hit's index.
+                                max = doc.Paragraphs[i].Range.Text.Replace(" ", "").IndexOf(strNew3.Trim(), max + 1);
                                 max1 = max + strNew3.Trim().Length;
+                                if (max < 0) { break; }
                             }
                         }
                     }
@@ -253,8 +269,9 @@ namespace GalneRa
                 // and scores 0.
                 if (strOld.Trim() == "大")
                 {
-                    for (int o = iStart; o <= iEnd; o++)
+                    for (int oRule = iStart; oRule <= iEnd; oRule++)
                     {
+                        int o = oRule;
                         max = 1;
                         //新增空白检查
                         int[] number = new int[doc.Paragraphs.Count];
@@ -289,25 +306,28 @@ namespace GalneRa
                                     {
                                         sum += doc.Paragraphs[k].Range.Text.Length;
                                     }
+                                    max1 = StrippedToRaw(doc.Paragraphs[o].Range.Text, max1 - 1) + 1;
+                                    max = StrippedToRaw(doc.Paragraphs[o].Range.Text, max);
                                     max += sum;
                                     max1 += sum;
-                                    object start = max + 1;
+                                    object start = max;
                                     object end = max1;
                                     object end1 = max1 + 1;
-                                    // The span r2 runs from one character after the match to one
-                                    // character past its end. Only r2's size is tested.
+                                    // The span r1 covers exactly the match, and r2 runs to one
+                                    // character past its end. Only r1's size is tested.
                                     object start1 = max - 1;
                                     Microsoft.Office.Interop.Word.Range r1 = doc.Range(ref start, ref end), r2 = doc.Range(ref start, ref end1);
                                     // A mixed-size span makes Word report a sentinel size, so the
                                     // numeric comparison depends on the whole span being uniform.
-                                    if (Convert.ToDouble(r2.Font.Size.ToString()) <= Convert.ToDouble(strNew1))
+                                    if (Convert.ToDouble(r1.Font.Size.ToString()) <= Convert.ToDouble(strNew1))
                                     { xs = false; }
                                     break;
                                 }
                                 else
                                 {
-                                    max = doc.Paragraphs[o].Range.Text.Replace(" ", "").IndexOf(strNew3.Trim(), max);
+                                    max = doc.Paragraphs[o].Range.Text.Replace(" ", "").IndexOf(strNew3.Trim(), max + 1);
                                     max1 = max + strNew3.Trim().Length;
+                                    if (max < 0) { break; }
                                 }
                             }
                         }
@@ -330,8 +350,9 @@ namespace GalneRa
                 }
                 if (strOld.Trim() == "非")
                 {
-                    for (int o = iStart; o <= iEnd; o++)
+                    for (int oRule = iStart; oRule <= iEnd; oRule++)
                     {
+                        int o = oRule;
                         max = 1;
                         //新增空白检查
                         int[] number = new int[doc.Paragraphs.Count];
@@ -366,21 +387,24 @@ namespace GalneRa
                                     {
                                         sum += doc.Paragraphs[k].Range.Text.Length;
                                     }
+                                    max1 = StrippedToRaw(doc.Paragraphs[o].Range.Text, max1 - 1) + 1;
+                                    max = StrippedToRaw(doc.Paragraphs[o].Range.Text, max);
                                     max += sum;
                                     max1 += sum;
-                                    object start = max + 1;
+                                    object start = max;
                                     object end = max1;
                                     object end1 = max1 + 1;
                                     object start1 = max - 1;
                                     Microsoft.Office.Interop.Word.Range r1 = doc.Range(ref start, ref end), r2 = doc.Range(ref start, ref end1);
-                                    if (r2.Font.Size.ToString() == strNew1)
+                                    if (r1.Font.Size.ToString() == strNew1)
                                     { xs = false; }
                                     break;
                                 }
                                 else
                                 {
-                                    max = doc.Paragraphs[o].Range.Text.Replace(" ", "").IndexOf(strNew3.Trim(), max);
+                                    max = doc.Paragraphs[o].Range.Text.Replace(" ", "").IndexOf(strNew3.Trim(), max + 1);
                                     max1 = max + strNew3.Trim().Length;
+                                    if (max < 0) { break; }
                                 }
                             }
                         }
@@ -401,8 +425,9 @@ namespace GalneRa
                 }
                 if (strOld.Trim() == "定")
                 {
-                    for (int o = iStart; o <= iEnd; o++)
+                    for (int oRule = iStart; oRule <= iEnd; oRule++)
                     {
+                        int o = oRule;
                         max = 1;
                         //新增空白检查
                         int[] number = new int[doc.Paragraphs.Count];
@@ -437,21 +462,24 @@ namespace GalneRa
                                     {
                                         sum += doc.Paragraphs[k].Range.Text.Length;
                                     }
+                                    max1 = StrippedToRaw(doc.Paragraphs[o].Range.Text, max1 - 1) + 1;
+                                    max = StrippedToRaw(doc.Paragraphs[o].Range.Text, max);
                                     max += sum;
                                     max1 += sum;
-                                    object start = max + 1;
+                                    object start = max;
                                     object end = max1;
                                     object end1 = max1 + 1;
                                     object start1 = max - 1;
                                     Microsoft.Office.Interop.Word.Range r1 = doc.Range(ref start, ref end), r2 = doc.Range(ref start, ref end1);
-                                    if (r2.Font.Size.ToString() != strNew1)
+                                    if (r1.Font.Size.ToString() != strNew1)
                                     { xs = false; }
                                     break;
                                 }
                                 else
                                 {
-                                    max = doc.Paragraphs[o].Range.Text.Replace(" ", "").IndexOf(strNew3.Trim(), max);
+                                    max = doc.Paragraphs[o].Range.Text.Replace(" ", "").IndexOf(strNew3.Trim(), max + 1);
                                     max1 = max + strNew3.Trim().Length;
+                                    if (max < 0) { break; }
                                 }
                             }
                         }
@@ -514,8 +542,9 @@ namespace GalneRa
                 // the text to find.
                 if (strOld.Trim() == "段落")
                 {
-                    for (int o = iStart; o <= iEnd; o++)
+                    for (int oRule = iStart; oRule <= iEnd; oRule++)
                     {
+                        int o = oRule;
                         max = 1;
                         //新增空白检查
                         int[] number = new int[doc.Paragraphs.Count];
@@ -551,8 +580,9 @@ namespace GalneRa
                         return 0;
                     }
                 }
-                for (int i = iStart; i <= iEnd; i++)
+                for (int iRule = iStart; iRule <= iEnd; iRule++)
                 {
+                    int i = iRule;
                     max = 1;
                     //新增空白检查
                     int[] number = new int[doc.Paragraphs.Count];
@@ -592,18 +622,18 @@ namespace GalneRa
                                 max += sum;
                                 max1 += sum;
                                 // r1 is exactly the matched text. r2 extends one character past
-                                // its end, and r3 starts one character before it. For a match at
+                                // its end, and r3 starts one character before it when there is one. For a match at
                                 // document position 10 of length 3, these give r1 = 10..13, r2 =
                                 // 10..14 and r3 = 9..13.
                                 object start = max;
                                 object end = max1;
                                 object end1 = max1 + 1;
-                                object start1 = max - 1;
+                                object start1 = max > 0 ? max - 1 : max;
                                 Microsoft.Office.Interop.Word.Range r1 = doc.Range(ref start, ref end), r2 = doc.Range(ref start, ref end1), r3 = doc.Range(ref start1, ref end);
                                 // The effect must cover the target and stop at both edges. The
                                 // neighbour spans r2 and r3 must not report the same uniform
                                 // effect, while r1 must.
-                                if (r2.Font.Animation.ToString().Trim() == strNew1 || r3.Font.Animation.ToString().Trim() == strNew1 || r1.Font.Animation.ToString().Trim() != strNew1)
+                                if (r2.Font.Animation.ToString().Trim() == strNew1 || (max > 0 && r3.Font.Animation.ToString().Trim() == strNew1) || r1.Font.Animation.ToString().Trim() != strNew1)
                                 {
                                     xs = false;
                                 }

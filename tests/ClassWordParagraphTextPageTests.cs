@@ -117,6 +117,16 @@ namespace GalneRa.Tests
             Assert.Equal(3f, Grade(Docx(body, null, null), rules));
         }
 
+        [Fact]
+        public void ParagraphColourCheckCountsOnlyNonBlankParagraphs()
+        {
+            // Paragraphs 1 to 3 of the rule are the document's non-blank paragraphs 1, 3 and 4.
+            string rules = Rules(new[] { "Wenben_Wenzizt_YS", "1", "3", "", "红色", "1", "", "1", "颜色", "错误" });
+            Func<string, string, string> p = (text, colour) => "<w:p><w:r><w:rPr><w:color w:val=\"" + colour + "\"/></w:rPr><w:t>" + text + "</w:t></w:r></w:p>";
+            Assert.Equal(1f, Grade(Docx(p("甲", "FF0000") + "<w:p/>" + p("乙", "FF0000") + p("丙", "FF0000"), null, null), rules));
+            Assert.Equal(0f, Grade(Docx(p("甲", "FF0000") + "<w:p/>" + p("乙", "FF0000") + p("丙", "0000FF"), null, null), rules));
+        }
+
         static string[] Row(string key, string old, string new1, string new2, string score)
         {
             return new[] { key, "1", "0", old, new1, new2, "", score, key, "错误" };
