@@ -145,8 +145,8 @@ namespace GalneRa
 
                             if (strIndex[n1] == i)
                             {
-                                // The loop counter is replaced by the physical index, so the next
-                                // pass continues from the paragraph after that one.
+                                // The loop counter is replaced by the physical index for this
+                                // pass and set back to the rule number after the check.
                                 i = n1 + 1;
                                 break;
                             }
@@ -172,6 +172,7 @@ namespace GalneRa
                                 break;
 
                         }
+                        i = strIndex[i - 1];
                     }
                 }
                 // The two text-search modes leave bl set. The numbered mode never changes it, so
@@ -243,22 +244,21 @@ namespace GalneRa
                             else
                             {
                                 // IndexOf gives an offset inside the paragraph text. Adding the
-                                // end of the previous paragraph turns it into a document position.
-                                // For example, offset 4 after a paragraph ending at 120 gives
-                                // 124..124+length. This reads paragraph i-1, so i must be at least
-                                // 2.
+                                // start of this paragraph turns it into a document position.
+                                // For example, offset 4 in a paragraph starting at 120 gives
+                                // 124..124+length.
                                 N = doc.Paragraphs[i].Range.Text.IndexOf(strNew2.Trim());
                                 int endindex = N + strNew2.Trim().Length;
 
                                 if (N >= 0)
                                 {
-                                    N += doc.Paragraphs[i - 1].Range.End;
+                                    N += doc.Paragraphs[i].Range.Start;
                                     endindex = N + + strNew2.Trim().Length;
                                     Object star_w = N, end_w = endindex, end_w2 = endindex + 1, star_w2 = N - 1;
                                     Word.Range w = doc.Range(ref star_w, ref end_w);
                                     Word.Range w2 = doc.Range(ref star_w, ref end_w2);
                                     Word.Range w3 = doc.Range(ref star_w2, ref end_w);
-                                    if (w.Font.Underline.ToString() == strOld)
+                                    if (w.Font.Underline.ToString() != strOld)
                                     {
                                         WriteError(strBackError, strError); return 0;
                                     }
@@ -337,18 +337,19 @@ namespace GalneRa
                             int endindex = N + strNew2.Trim().Length;
                             if (N >= 0)
                             {
-                                N += doc.Paragraphs[i - 1].Range.End;
+                                N += doc.Paragraphs[i].Range.Start;
                                 endindex = N + strNew2.Trim().Length;
                                 Object star_w = N, end_w = endindex, end_w2 = endindex + 1, star_w2 = N - 1;
                                 Word.Range w = doc.Range(ref star_w, ref end_w);
                                 Word.Range w2 = doc.Range(ref star_w, ref end_w2);
                                 Word.Range w3 = doc.Range(ref star_w2, ref end_w);
-                                if (w.Font.Underline.ToString() == strOld)
+                                if (w.Font.Underline.ToString() != strOld)
                                 {
                                     WriteError(strBackError, strError); return 0;
                                 }
                             }
                         }
+                        i = strIndex[i - 1];
 
 
 
@@ -428,6 +429,7 @@ namespace GalneRa
                     {
                         WriteError(strBackError, strError); return 0;
                     }
+                    i = strIndex[i - 1];
 
                 }
                 return fltScor;
@@ -509,6 +511,7 @@ namespace GalneRa
                     // Compares by WdTextureIndex enum name on the paragraph's font shading, not on
                     // the paragraph shading.
                     if (doc.Paragraphs[i].Range.Font.Shading.Texture.ToString() != strnew) { WriteError(strBackError, strError); return 0; }
+                    i = strIndex[i - 1];
 
                 }
                 return fltScor;
@@ -529,10 +532,9 @@ namespace GalneRa
             getruler(r);
             try
             {
-                // s1 and s2 are parallel, with 34 entries each, matching the loop bound below. s2
-                // holds "褐色" twice, so the first one, wdColorBrown, always wins.
+                // s1 and s2 are parallel, with 34 entries each, matching the loop bound below.
                 string[] s1 = { "wdColorBlack", "wdColorBlue", "wdColorBlueGray", "wdColorBrightGreen", "wdColorBrown", "wdColorDarkBlue", "wdColorDarkGreen", "wdColorDarkRed", "wdColorDarkTeal", "wdColorDarkYellow", "wdColorAqua", "wdColorGold", "wdColorGreen", "wdColorIndigo", "wdColorLavender", "wdColorLightBlue", "wdColorLightGreen", "wdColorLightOrange", "wdColorLightTurquoise", "wdColorLightYellow", "wdColorOliveGreen", "wdColorOrange", "wdColorPaleBlue", "wdColorPink", "wdColorPlum", "wdColorRed", "wdColorRose", "wdColorSeaGreen", "wdColorSkyBlue", "wdColorTeal", "wdColorTurquoise", "wdColorViolet", "wdColorWhite", "wdColorYellow" };
-                string[] s2 = { "黑色", "蓝色", "蓝-灰", "鲜绿色", "褐色", "深蓝", "深绿", "深红", "深灰蓝", "深黄", "水绿色", "金色", "绿色", "靛青", "淡紫", "浅蓝", "浅绿", "浅桔黄", "浅青绿", "浅黄", "橄榄绿", "桔黄色", "淡蓝色", "粉红色", "梅红", "红色", "玫瑰红", "海绿", "天蓝", "褐色", "青绿色", "紫色", "白色", "黄色" };
+                string[] s2 = { "黑色", "蓝色", "蓝-灰", "鲜绿色", "褐色", "深蓝", "深绿", "深红", "深灰蓝", "深黄", "水绿色", "金色", "绿色", "靛青", "淡紫", "浅蓝", "浅绿", "浅桔黄", "浅青绿", "浅黄", "橄榄绿", "桔黄色", "淡蓝色", "粉红色", "梅红", "红色", "玫瑰红", "海绿", "天蓝", "青色", "青绿色", "紫色", "白色", "黄色" };
                 //获取检测范围
                 int i1 = Convert.ToInt32(strStar.Trim());
                 int i2 = Convert.ToInt32(strEnd.Trim());
@@ -625,6 +627,7 @@ namespace GalneRa
                             if (doc.Paragraphs[i].Range.Font.Shading.BackgroundPatternColor.ToString() != strnew) { WriteError(strBackError, strError); return 0; }
                         }
                     }
+                    i = strIndex[i - 1];
                 }
                 return fltScor;
             }
@@ -671,7 +674,7 @@ namespace GalneRa
             try
             {
                 string[] s1 = { "wdColorBlack", "wdColorBlue", "wdColorBlueGray", "wdColorBrightGreen", "wdColorBrown", "wdColorDarkBlue", "wdColorDarkGreen", "wdColorDarkRed", "wdColorDarkTeal", "wdColorDarkYellow", "wdColorAqua", "wdColorGold", "wdColorGreen", "wdColorIndigo", "wdColorLavender", "wdColorLightBlue", "wdColorLightGreen", "wdColorLightOrange", "wdColorLightTurquoise", "wdColorLightYellow", "wdColorOliveGreen", "wdColorOrange", "wdColorPaleBlue", "wdColorPink", "wdColorPlum", "wdColorRed", "wdColorRose", "wdColorSeaGreen", "wdColorSkyBlue", "wdColorTeal", "wdColorTurquoise", "wdColorViolet", "wdColorWhite", "wdColorYellow" };
-                string[] s2 = { "黑色", "蓝色", "蓝-灰", "鲜绿色", "褐色", "深蓝", "深绿", "深红", "深灰蓝", "深黄", "水绿色", "金色", "绿色", "靛青", "淡紫", "浅蓝", "浅绿", "浅桔黄", "浅青绿", "浅黄", "橄榄绿", "桔黄色", "淡蓝色", "粉红色", "梅红", "红色", "玫瑰红", "海绿", "天蓝", "褐色", "青绿色", "紫色", "白色", "黄色" };
+                string[] s2 = { "黑色", "蓝色", "蓝-灰", "鲜绿色", "褐色", "深蓝", "深绿", "深红", "深灰蓝", "深黄", "水绿色", "金色", "绿色", "靛青", "淡紫", "浅蓝", "浅绿", "浅桔黄", "浅青绿", "浅黄", "橄榄绿", "桔黄色", "淡蓝色", "粉红色", "梅红", "红色", "玫瑰红", "海绿", "天蓝", "青色", "青绿色", "紫色", "白色", "黄色" };
                 string strnew = Array.IndexOf(s2, strNew1.Trim()) >= 0 ? s1[Array.IndexOf(s2, strNew1.Trim())] : "";
                 // The custom colour is packed as R + G*256 + B*65536 from the 3-digit fields at
                 // offsets 4, 7 and 10 of strNew2, as in Wenben_diwenys.

@@ -127,6 +127,15 @@ namespace GalneRa.Tests
             Assert.Equal(0f, Grade(Docx(p("甲", "FF0000") + "<w:p/>" + p("乙", "FF0000") + p("丙", "0000FF"), null, null), rules));
         }
 
+        [Fact]
+        public void UnderlineCheckGradesAWordInTheFirstParagraph()
+        {
+            string rules = Rules(new[] { "Wenben_Xiahuaxian", "1", "1", "单实线", "", "本文", "", "1", "下划线", "错误" });
+            Func<string, string> doc = u => Docx("<w:p><w:r><w:t>请阅读</w:t></w:r><w:r><w:rPr><w:u w:val=\"" + u + "\"/></w:rPr><w:t>本文</w:t></w:r></w:p>", null, null);
+            Assert.Equal(1f, Grade(doc("single"), rules));
+            Assert.Equal(0f, Grade(doc("double"), rules));
+        }
+
         static string[] Row(string key, string old, string new1, string new2, string score)
         {
             return new[] { key, "1", "0", old, new1, new2, "", score, key, "错误" };
