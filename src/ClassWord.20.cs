@@ -26,7 +26,7 @@ namespace GalneRa
                 // name and its label. Keep them the same length and order; the loop below assumes
                 // 34 entries.
                 string[] strTemp1 = { "wdColorBlack", "wdColorBlue", "wdColorBlueGray", "wdColorBrightGreen", "wdColorBrown", "wdColorDarkBlue", "wdColorDarkGreen", "wdColorDarkRed", "wdColorDarkTeal", "wdColorDarkYellow", "wdColorAqua", "wdColorGold", "wdColorGreen", "wdColorIndigo", "wdColorLavender", "wdColorLightBlue", "wdColorLightGreen", "wdColorLightOrange", "wdColorLightTurquoise", "wdColorLightYellow", "wdColorOliveGreen", "wdColorOrange", "wdColorPaleBlue", "wdColorPink", "wdColorPlum", "wdColorRed", "wdColorRose", "wdColorSeaGreen", "wdColorSkyBlue", "wdColorTeal", "wdColorTurquoise", "wdColorViolet", "wdColorWhite", "wdColorYellow" };
-                string[] strTemp2 = { "黑色", "蓝色", "蓝-灰", "鲜绿色", "褐色", "深蓝", "深绿", "深红", "深灰蓝", "深黄", "水绿色", "金色", "绿色", "靛青", "淡紫", "浅蓝", "浅绿", "浅桔黄", "浅青绿", "浅黄", "橄榄绿", "桔黄色", "淡蓝色", "粉红色", "梅红", "红色", "玫瑰红", "海绿", "天蓝", "褐色", "青绿色", "紫色", "白色", "黄色" };
+                string[] strTemp2 = { "黑色", "蓝色", "蓝-灰", "鲜绿色", "褐色", "深蓝", "深绿", "深红", "深灰蓝", "深黄", "水绿色", "金色", "绿色", "靛青", "淡紫", "浅蓝", "浅绿", "浅桔黄", "浅青绿", "浅黄", "橄榄绿", "桔黄色", "淡蓝色", "粉红色", "梅红", "红色", "玫瑰红", "海绿", "天蓝", "青色", "青绿色", "紫色", "白色", "黄色" };
                 int star = Convert.ToInt32(this.strStar.Trim());
                 int end = Convert.ToInt32(this.strEnd.Trim());
                 // This bound is checked before end 0 is expanded, so 0 always passes it.
@@ -294,6 +294,7 @@ namespace GalneRa
                         arrPNum[j - 1] = count++;
                     }
 
+                    int ruleI = i;
                     for (int j = 0; j <= arrPNum.Length; j++)
                     {
                         if (arrPNum[j] == i)
@@ -309,6 +310,7 @@ namespace GalneRa
                         WriteError(this.strBackError, this.strError);
                         return 0;
                     }
+                    i = ruleI;
                 }
                 return this.fltScor;
             }
@@ -405,7 +407,7 @@ namespace GalneRa
                 // not in the table is compared unchanged, so strNew1 may also hold the enum name
                 // directly.
                 string[] strTemp1 = { "123", "粗123", "abc", "ABC", "iii", "III", "*", "甲乙丙", "子丑寅", "壹贰叁", "一二三", "①②③", "㈠㈡㈢" };
-                string[] strTemp2 = { "wdNoteNumberStyleArabic", "wdNoteNumberStyleArabicFullWidth", "wdNoteNumberStyleLowercaseLetter", "wdNoteNumberStyleUppercaseLetter", "wdRestartContinuous", "wdNoteNumberStyleUppercaseRoman", "wdNoteNumberStyleSymbol", "30", "31", "wdNoteNumberStyleSimpChinNum2", "39", "28", "29" };
+                string[] strTemp2 = { "wdNoteNumberStyleArabic", "wdNoteNumberStyleArabicFullWidth", "wdNoteNumberStyleLowercaseLetter", "wdNoteNumberStyleUppercaseLetter", "wdNoteNumberStyleLowercaseRoman", "wdNoteNumberStyleUppercaseRoman", "wdNoteNumberStyleSymbol", "30", "31", "wdNoteNumberStyleSimpChinNum2", "39", "28", "29" };
                 for (int i = 0; i < 13; i++)
                 {
                     if (strTemp1[i].Trim() == this.strNew1.Trim())
@@ -674,10 +676,9 @@ namespace GalneRa
             getruler(r);
             try
             {
-                // This matches the footnote table except at the "①②③" position, so edit the two
-                // tables separately.
+                // This matches the footnote table, but edit the two tables separately.
                 string[] strTemp1 = { "123", "粗123", "abc", "ABC", "iii", "III", "*", "甲乙丙", "子丑寅", "壹贰叁", "一二三", "①②③", "㈠㈡㈢" };
-                string[] strTemp2 = { "wdNoteNumberStyleArabic", "wdNoteNumberStyleArabicFullWidth", "wdNoteNumberStyleLowercaseLetter", "wdNoteNumberStyleUppercaseLetter", "wdRestartContinuous", "wdNoteNumberStyleUppercaseRoman", "wdNoteNumberStyleSymbol", "30", "31", "wdNoteNumberStyleSimpChinNum2", "39", "wdNoteNumberStyleLowercaseRoman", "29" };
+                string[] strTemp2 = { "wdNoteNumberStyleArabic", "wdNoteNumberStyleArabicFullWidth", "wdNoteNumberStyleLowercaseLetter", "wdNoteNumberStyleUppercaseLetter", "wdNoteNumberStyleLowercaseRoman", "wdNoteNumberStyleUppercaseRoman", "wdNoteNumberStyleSymbol", "30", "31", "wdNoteNumberStyleSimpChinNum2", "39", "28", "29" };
                 for (int i = 0; i < 13; i++)
                 {
                     if (strTemp1[i].Trim() == this.strNew1.Trim())
@@ -831,6 +832,7 @@ namespace GalneRa
                         arrPNum[j - 1] = count++;
                     }
 
+                    int ruleI = i;
                     for (int j = 0; j <= arrPNum.Length; j++)
                     {
                         if (arrPNum[j] == i)
@@ -839,10 +841,10 @@ namespace GalneRa
                             break;
                         }
                     }
-                    // Offsets found in the trimmed text are used directly as character positions
-                    // in the untrimmed range.
-                    string strTemp = doc.Paragraphs[i].Range.Text.Trim();
-                    int j1 = doc.Paragraphs[i].Range.Text.Trim().Length;
+                    // Offsets found in the text, trimmed only at its end, are used directly as
+                    // character positions in the range.
+                    string strTemp = doc.Paragraphs[i].Range.Text.TrimEnd();
+                    int j1 = doc.Paragraphs[i].Range.Text.TrimEnd().Length;
                     int k1 = 0;
                     int l1 = 0;
 
@@ -856,7 +858,7 @@ namespace GalneRa
                         // search for this paragraph.
                         if (k1 < 0)
                             l1 = j1;
-                        else if (k1 > l1)
+                        else if (k1 >= l1)
                         {
                             if (this.strNew1 == "上标")
                             {
@@ -891,6 +893,7 @@ namespace GalneRa
                         }
                         l1 = l1 + 1;
                     }
+                    i = ruleI;
                 }
                 return this.fltScor;
             }

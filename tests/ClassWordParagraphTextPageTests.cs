@@ -136,6 +136,17 @@ namespace GalneRa.Tests
             Assert.Equal(0f, Grade(doc("double"), rules));
         }
 
+        [Fact]
+        public void NoteNumberStyleChecksMapLowercaseRoman()
+        {
+            string rules = Rules(
+                Row("Wenben_jiaozhubhgs", "", "iii", "", "1"),
+                Row("Wenben_weizhubhgs", "", "iii", "", "2"));
+            // Footnotes numbered i, ii, iii; endnotes keep Word's default, which is the same.
+            string settings = "<w:footnotePr><w:numFmt w:val=\"lowerRoman\"/></w:footnotePr>";
+            Assert.Equal(3f, Grade(Docx("<w:p><w:r><w:t>正文</w:t></w:r></w:p>", null, settings), rules));
+        }
+
         static string[] Row(string key, string old, string new1, string new2, string score)
         {
             return new[] { key, "1", "0", old, new1, new2, "", score, key, "错误" };
