@@ -82,7 +82,7 @@ namespace GalneRa
    "水绿色"  ,"金色","绿色","靛青"  ,"淡紫",
   "浅蓝"  , "浅绿" , "浅桔黄" ,"浅青绿" , "浅黄",
  "橄榄绿" , "桔黄色"  ,  "淡蓝色" , "粉红色" , "梅红",
- "红色" , "玫瑰红"  ,"海绿" ,"天蓝","褐色" ,
+ "红色" , "玫瑰红"  ,"海绿" ,"天蓝","青色" ,
  "青绿色"  ,"紫色" , "白色" , "黄色"};
                 // This translates the Chinese colour name in strNew2 into the WdColor member name.
                 // When no name matches, strNew2 keeps its original text, and every comparison
@@ -98,8 +98,9 @@ namespace GalneRa
                 // Each requested ordinal counts only non-blank paragraphs. For example, if the
                 // document holds a blank paragraph followed by two with text, para is {0,1,2}, so
                 // ordinal 1 maps to Word paragraph 2.
-                for (int i = Star; i <= End; i++)
+                for (int n = Star; n <= End; n++)
                 {
+                    int i = n;
                     int zu = 1;
                     // The table is rebuilt on every pass. Entries for blank paragraphs and page
                     // breaks ("\f") keep the value 0, so no ordinal can ever map to them.
@@ -187,8 +188,9 @@ namespace GalneRa
                     return 0;
                 }
                 //判断当前样式是否与定位后的一致
-                for (int i = Star; i <= End; i++)
+                for (int n = Star; n <= End; n++)
                 {
+                    int i = n;
                     int zu = 1;
                     int[] para = new int[doc.Paragraphs.Count];
                     for (int j = 1; j <= doc.Paragraphs.Count; j++)
@@ -409,8 +411,9 @@ namespace GalneRa
                     // checked here.
                     int K = 0;
                     if (End < Star) { return 0; }
-                    for (int i = Star; i <= End; i++)
+                    for (int n = Star; n <= End; n++)
                     {
+                        int i = n;
                         int zu = 1;
                         int[] para = new int[doc.Paragraphs.Count];
                         for (int j = 1; j <= doc.Paragraphs.Count; j++)
@@ -507,8 +510,9 @@ namespace GalneRa
                         break;
                     }
                 }
-                for (int i = Star; i <= End; i++)
+                for (int n = Star; n <= End; n++)
                 {
+                    int i = n;
                     int zu = 1;
                     int[] para = new int[doc.Paragraphs.Count];
                     for (int j = 1; j <= doc.Paragraphs.Count; j++)
@@ -652,8 +656,9 @@ namespace GalneRa
                 }
                 else
                 {
-                    for (int i = Star; i <= End; i++)
+                    for (int n = Star; n <= End; n++)
                     {
+                        int i = n;
                         int zu = 1;
                         int[] para = new int[doc.Paragraphs.Count];
                         for (int j = 1; j <= doc.Paragraphs.Count; j++)
@@ -837,8 +842,9 @@ namespace GalneRa
                 }
                 else
                 {
-                    for (int i = Star; i <= End; i++)
+                    for (int n = Star; n <= End; n++)
                     {
+                        int i = n;
                         int zu = 1;
                         int[] para = new int[doc.Paragraphs.Count];
                         for (int j = 1; j <= doc.Paragraphs.Count; j++)
