@@ -271,8 +271,19 @@ namespace GalneRa
                     // Any other strOld is a comparison operator, such as "大于" or "小于等于". Here
                     // strStar and strEnd count non-blank paragraphs, and every paragraph in that
                     // range must pass.
+                    if (num2 == 0)
+                    {
+                        for (int i = 1; i <= doc.Paragraphs.Count; i++)
+                        {
+                            if (doc.Paragraphs[i].Range.Text.Trim() != "" && doc.Paragraphs[i].Range.Text != "\f")
+                            {
+                                num2++;
+                            }
+                        }
+                    }
                     for (num3 = num; num3 <= num2; num3++)
                     {
+                        int num6 = num3;
                         int num5 = 1;
                         // The map is rebuilt on each pass. Each slot holds the paragraph's
                         // position among non-blank paragraphs, or 0 for a blank paragraph.
@@ -336,7 +347,7 @@ namespace GalneRa
                                         return 0f;
                                     }
                                 }
-                                else if (Convert.ToSingle(doc.Paragraphs[num3].Range.ParagraphFormat.SpaceBefore) == 0.0 || Convert.ToSingle(doc.Paragraphs[num3].Range.ParagraphFormat.LineUnitBefore) == 0.0)
+                                else if (Convert.ToSingle(doc.Paragraphs[num3].Range.ParagraphFormat.SpaceBefore) == 0.0 && Convert.ToSingle(doc.Paragraphs[num3].Range.ParagraphFormat.LineUnitBefore) == 0.0)
                                 {
                                     this.WriteError(this.strBackError, this.strError);
                                     return 0f;
@@ -551,6 +562,7 @@ namespace GalneRa
                                 }
                             }
                         }
+                        num3 = num6;
                     }
                 }
                 // In the operator branch flag is never cleared, so reaching this point with no
@@ -718,8 +730,19 @@ namespace GalneRa
                 {
                     // In the positional branch strStar and strEnd count non-blank paragraphs, and
                     // every paragraph in that range must pass the indent check.
+                    if (num2 == 0)
+                    {
+                        for (int i = 1; i <= doc.Paragraphs.Count; i++)
+                        {
+                            if (!(doc.Paragraphs[i].Range.Text.Trim() == "") && !(doc.Paragraphs[i].Range.Text == "\f"))
+                            {
+                                num2++;
+                            }
+                        }
+                    }
                     for (num3 = num; num3 <= num2; num3++)
                     {
+                        int num6 = num3;
                         int num5 = 1;
                         // The non-blank ordinal map is rebuilt on each pass. Blank paragraphs and
                         // lone form-feed paragraphs get 0 and are not counted.
@@ -787,6 +810,7 @@ namespace GalneRa
                             }
                             
                         }
+                        num3 = num6;
                     }
                 }
                 // In the positional branch flag stays true, so reaching this point means every
