@@ -132,6 +132,7 @@ namespace GalneRa
                     //align:右侧检查-判断段落数-终----
                     for (int i1 = j; i1 <= k; i1++)
                     {
+                        int rank = i1;
                         // The mapping is rebuilt on every pass, so it always reflects the current
                         // paragraph list.
                         int m = 1;
@@ -207,6 +208,7 @@ namespace GalneRa
                             }
 
                         }
+                        i1 = rank;
                     }
                 }
                 // In the located branch, blz is never cleared, so reaching this point after all
@@ -316,6 +318,7 @@ namespace GalneRa
                         }
                         //align:非空白段序计算-终----
                         //align:非空白段序校正-始----
+                        int rank = i;
                         for (int i4 = 0; i4 <= pp.Length; i4++)
                         {
                             // The rule position counts non-blank paragraphs. It is turned into the
@@ -332,6 +335,7 @@ namespace GalneRa
                             WriteError(strBackError, strError);    //初始化
                             return (float)0;
                         }
+                        i = rank;
                     }
                 }
                 if (mybz)
@@ -531,6 +535,7 @@ namespace GalneRa
                     }
                     //align:非空白段序计算-终----
                     //align:非空白段序校正-始----
+                    int rank = i;
                     for (int i4 = 0; i4 <= pp.Length; i4++)
                     {
                         // The rule position counts non-blank paragraphs. It is turned into the
@@ -562,6 +567,7 @@ namespace GalneRa
                         WriteError(strBackError, strError);    //初始化
                         return (float)0;
                     }
+                    i = rank;
                 }
                 return fltScor;
             }
@@ -601,6 +607,7 @@ namespace GalneRa
                     }
                     for (i = si; i <= ei; i++)
                     {
+                        int rank = i;
                         int m = 1;
                         int[] pp = new int[doc.Paragraphs.Count];
                         //align:非空白段序计算-始----
@@ -632,6 +639,7 @@ namespace GalneRa
                             WriteError(strBackError, strError);    //初始化
                             return (float)0;
                         }
+                        i = rank;
                     }
                     return fltScor;
                 }
@@ -655,6 +663,7 @@ namespace GalneRa
                     strNew3 = strNew3.Replace("厘米", "");
                     for (i = starti; i <= endi; i++)
                     {
+                        int rank = i;
                         int m = 1;
                         int[] pp = new int[doc.Paragraphs.Count];
                         //align:非空白段序计算-始----
@@ -760,6 +769,7 @@ namespace GalneRa
                                 }
                             }
                         }
+                        i = rank;
                     }
                     // Reaching here means every paragraph in the range passed all of its checks.
                     return fltScor;

@@ -147,6 +147,15 @@ namespace GalneRa.Tests
             Assert.Equal(3f, Grade(Docx("<w:p><w:r><w:t>正文</w:t></w:r></w:p>", null, settings), rules));
         }
 
+        [Fact]
+        public void LineSpacingCheckCountsOnlyNonBlankParagraphs()
+        {
+            string rules = Rules(new[] { "Duanluo_hangjj", "1", "3", "", "固定值", "", "", "1", "行距", "错误" });
+            Func<string, string, string> p = (text, rule) => "<w:p><w:pPr><w:spacing w:line=\"400\" w:lineRule=\"" + rule + "\"/></w:pPr><w:r><w:t>" + text + "</w:t></w:r></w:p>";
+            Assert.Equal(1f, Grade(Docx(p("甲", "exact") + "<w:p/>" + p("乙", "exact") + p("丙", "exact"), null, null), rules));
+            Assert.Equal(0f, Grade(Docx(p("甲", "exact") + "<w:p/>" + p("乙", "exact") + p("丙", "auto"), null, null), rules));
+        }
+
         static string[] Row(string key, string old, string new1, string new2, string score)
         {
             return new[] { key, "1", "0", old, new1, new2, "", score, key, "错误" };
