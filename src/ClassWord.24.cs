@@ -76,21 +76,22 @@ namespace GalneRa
                                     ii2++;
                                 }
                             }
-                            // The ordinal i is replaced by the real 1-based paragraph index. If no
-                            // paragraph has that ordinal, i is left unchanged and used directly as
+                            // The ordinal i is resolved to the real 1-based paragraph index p. If no
+                            // paragraph has that ordinal, p stays equal to i and is used directly as
                             // an index.
+                            int p = i;
                             for (int i2 = 0; i2 < ia.Length; i2++)
                             {
                                 if (ia[i2] == i)
                                 {
-                                    i = i2 + 1;
+                                    p = i2 + 1;
                                     break;
                                 }
                             }
 
-                            // Only a drop cap in the text (wdDropMargin) passes. The comparison
-                            // uses the enum name, so a margin-hanging or absent drop cap fails.
-                            if (doc.Paragraphs[i].DropCap.Position.ToString() != "wdDropMargin")
+                            // Only a drop cap in the margin (wdDropMargin) passes. The comparison
+                            // uses the enum name, so an in-text or absent drop cap fails.
+                            if (doc.Paragraphs[p].DropCap.Position.ToString() != "wdDropMargin")
                             {
                                 WriteError(strBackError, strError);
                                 return 0;
@@ -139,11 +140,12 @@ namespace GalneRa
                                     ii2++;
                                 }
                             }
+                            int p = i;
                             for (int i2 = 0; i2 < ia.Length; i2++)
                             {
                                 if (ia[i2] == i)
                                 {
-                                    i = i2 + 1;
+                                    p = i2 + 1;
                                     break;
                                 }
                             }
@@ -152,11 +154,11 @@ namespace GalneRa
                             // upper and a lower centimetre bound, and the expected value must lie
                             // between them. For example, 28.35 pt gives 1.0125 and 0.9947, so an
                             // expected "1" passes. Font name and lines to drop must match exactly.
-                            if (doc.Paragraphs[i].DropCap.Position.ToString() != "wdDropMargin"
-                                || doc.Paragraphs[i].DropCap.FontName != strNew1.Trim()
-                                || doc.Paragraphs[i].DropCap.LinesToDrop != Convert.ToInt32(strNew2.Trim())
-                                || (Convert.ToSingle(Convert.ToSingle(doc.Paragraphs[i].DropCap.DistanceFromText) / Convert.ToSingle(28)) < Convert.ToSingle(strNew3.Trim())
-                                || Convert.ToSingle(Convert.ToSingle(doc.Paragraphs[i].DropCap.DistanceFromText) / Convert.ToSingle(28.5))
+                            if (doc.Paragraphs[p].DropCap.Position.ToString() != "wdDropMargin"
+                                || doc.Paragraphs[p].DropCap.FontName != strNew1.Trim()
+                                || doc.Paragraphs[p].DropCap.LinesToDrop != Convert.ToInt32(strNew2.Trim())
+                                || (Convert.ToSingle(Convert.ToSingle(doc.Paragraphs[p].DropCap.DistanceFromText) / Convert.ToSingle(28)) < Convert.ToSingle(strNew3.Trim())
+                                || Convert.ToSingle(Convert.ToSingle(doc.Paragraphs[p].DropCap.DistanceFromText) / Convert.ToSingle(28.5))
                                 > Convert.ToSingle(strNew3.Trim())))
                             {
                                 WriteError(strBackError, strError);
@@ -294,11 +296,12 @@ namespace GalneRa
                                 ii2++;
                             }
                         }
+                        int p = i;
                         for (int i2 = 0; i2 < ia.Length; i2++)
                         {
                             if (ia[i2] == i)
                             {
-                                i = i2 + 1;
+                                p = i2 + 1;
                                 break;
                             }
                         }
@@ -307,7 +310,7 @@ namespace GalneRa
                         // removing it shortens the trimmed text.
                         for (int i3 = 0; i3 < sa.Length; i3++)
                         {
-                            string str = doc.Paragraphs[i].Range.Text.Trim();
+                            string str = doc.Paragraphs[p].Range.Text.Trim();
                             string str2 = str.Replace(sa[i3], "");
                             if (str2.Length < str.Length) i4++;
                         }
@@ -795,8 +798,13 @@ namespace GalneRa
                     WriteError(strBackError, strError);
                     return 0;
                 }
-                // When the actual gutter position differs from the expected one, neither block
-                // runs and the width goes unchecked.
+                // When the actual gutter position differs from the expected one, the check fails.
+                if (("顶端" == strOld && doc.PageSetup.GutterPos.ToString() != "wdGutterPosTop")
+                    || ("左侧" == strOld && doc.PageSetup.GutterPos.ToString() != "wdGutterPosLeft"))
+                {
+                    WriteError(strBackError, strError);
+                    return 0;
+                }
                 if ("顶端" == strOld && doc.PageSetup.GutterPos.ToString() == "wdGutterPosTop")
                 {
                     str = Convert.ToString(Convert.ToSingle(doc.PageSetup.Gutter.ToString()) / Convert.ToSingle(28.35));
