@@ -103,6 +103,16 @@ namespace GalneRa
                             }
                             else return fltScor;
                         }
+                        else if (strNew1.Trim() == "B5(JIS)")
+                        {
+                            if (Convert.ToSingle((Convert.ToSingle(doc.PageSetup.PageWidth) / Convert.ToSingle(28.35)).ToString("###.##")) != Convert.ToSingle(25.7)
+                                || Convert.ToSingle((Convert.ToSingle(doc.PageSetup.PageHeight) / Convert.ToSingle(28.35)).ToString("###.##")) != Convert.ToSingle(18.2))
+                            {
+                                WriteError(strBackError, strError);//操作不对
+                                return 0;
+                            }
+                            else return fltScor;
+                        }
 
                     }
 

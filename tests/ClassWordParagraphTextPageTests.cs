@@ -156,6 +156,15 @@ namespace GalneRa.Tests
             Assert.Equal(0f, Grade(Docx(p("甲", "exact") + "<w:p/>" + p("乙", "exact") + p("丙", "auto"), null, null), rules));
         }
 
+        [Fact]
+        public void PaperCheckKnowsB5JisInLandscape()
+        {
+            string rules = Rules(Row("Yemian_Zhixingk", "", "B5(JIS)", "", "1"));
+            // 25.7 cm by 18.2 cm, landscape.
+            string page = "<w:p><w:r><w:t>正文</w:t></w:r></w:p><w:sectPr><w:pgSz w:w=\"14570\" w:h=\"10318\" w:orient=\"landscape\"/></w:sectPr>";
+            Assert.Equal(1f, Grade(Docx(page, null, null), rules));
+        }
+
         static string[] Row(string key, string old, string new1, string new2, string score)
         {
             return new[] { key, "1", "0", old, new1, new2, "", score, key, "错误" };
