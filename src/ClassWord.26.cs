@@ -60,7 +60,7 @@ namespace GalneRa
 
                     string[] strColor = {"黑色","蓝色","蓝-灰","鲜绿色","褐色","深蓝","深绿","深红","深灰蓝","深黄","水绿色","金色","绿色","靛青",
                                             "淡紫","浅蓝","浅绿","浅桔黄","浅青绿","浅黄","橄榄绿","桔黄色","淡蓝色","粉红色","梅红","红色","玫瑰红",
-                                            "海绿","天蓝","褐色","青绿色","紫色","白色","黄色" };
+                                            "海绿","天蓝","青色","青绿色","紫色","白色","黄色" };
 
                     // strColor and strYSfont are parallel arrays of 34 entries. A Chinese colour
                     // name becomes the WdColor member name, which is what Font.Color.ToString()
@@ -127,7 +127,7 @@ namespace GalneRa
                 int Indx = 0;
                 // strStar is the 1-based sentence number, and strEnd is the text searched for in
                 // that sentence. A non-numeric strStar throws here, and the catch below scores 0.
-                strSentens = _sentences[Convert.ToInt32(strStar.Trim())].Text.Trim();
+                strSentens = _sentences[Convert.ToInt32(strStar.Trim())].Text;
                 while (bl)
                 {
                     l = strSentens.IndexOf(strEnd, l);
@@ -278,8 +278,9 @@ namespace GalneRa
                 // solid-circle emphasis mark.
                 if (strOld.Trim() == "段落")
                 {
-                    for (int indx = intBegion; indx <= intEnd; indx++)
+                    for (int ruleIndx = intBegion; ruleIndx <= intEnd; ruleIndx++)
                     {
+                        int indx = ruleIndx;
                         int indx1 = 1;
                         // backindx maps each paragraph to its 1-based number among non-blank
                         // paragraphs, and blank or "\f" paragraphs get 0. For example, paragraphs
@@ -306,8 +307,8 @@ namespace GalneRa
                         {
                             if (backindx[i] == indx)
                             {
-                                // This overwrites the loop variable, so the next iteration goes on
-                                // from the mapped document index plus one.
+                                // indx becomes the document paragraph index, and the next iteration
+                                // goes on from the next rule number.
                                 indx = i + 1;
                                 break;
                             }
@@ -331,8 +332,9 @@ namespace GalneRa
 
                 // Otherwise strOld is text inside each paragraph, and only its Indx-th occurrence
                 // is checked.
-                for (int Num = intBegion; Num <= intEnd; Num++)
+                for (int ruleNum = intBegion; ruleNum <= intEnd; ruleNum++)
                 {
+                    int Num = ruleNum;
                     int indx1 = 1;
                     int[] backindx = new int[doc.Paragraphs.Count];
 
@@ -356,7 +358,7 @@ namespace GalneRa
                         if (backindx[i] == Num)
                         {
                             // Num becomes the document paragraph index, and the loop goes on from
-                            // that value.
+                            // the next rule number.
                             Num = i + 1;
                             break;
                         }
@@ -409,7 +411,7 @@ namespace GalneRa
                                 Microsoft.Office.Interop.Word.Range range2 = doc.Range(ref b3, ref e1); //前面加一字符
 
 
-                                if (intBeginIndx <= 0)
+                                if (intBeginIndx > 0)
                                 {
                                     if (range1.Font.EmphasisMark.ToString().Trim() == "wdEmphasisMarkOverSolidCircle" || range2.Font.EmphasisMark.ToString().Trim() == "wdEmphasisMarkOverSolidCircle" || range.Font.EmphasisMark.ToString().Trim() != "wdEmphasisMarkOverSolidCircle")
                                     {
@@ -435,6 +437,8 @@ namespace GalneRa
                                // after the loop.
                                intBeginIndx = doc.Paragraphs[Num].Range.Text.IndexOf(strOld.Trim(), intBeginIndx + strOld.Trim().Length);
                                intEndIndx = intBeginIndx + strOld.Trim().Length;
+                               if (intBeginIndx < 0)
+                                   break;
                             }
                         }
                     }
