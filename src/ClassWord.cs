@@ -104,6 +104,9 @@ namespace GalneRa
 
 
             }
+            if (intKG == 0) pScore -= fltPz;
+            intKG = 2;
+            fltPz = 0;
 
             // This runs only after the last row, since every check reads stud.
             KillProcess("WINWORD");
@@ -120,14 +123,12 @@ namespace GalneRa
             if (strFile.Trim().Length < 1) return null;
             object fileName = strFile;
             object readOnly = false;
-            // Documents is indexed from 1, so this value selects the first open document.
-            Object nullobj = 1;
             try
             {
                 myword = new WORD.ApplicationClass();
-                myword.Documents.Open(ref fileName, ref oMissing, ref readOnly);
+                WORD.Document opened = myword.Documents.Open(ref fileName, ref oMissing, ref readOnly);
                 if (myword.Documents.Count > 0)
-                    return myword.Documents[nullobj];
+                    return opened;
                 else
                     return null;
             }
@@ -1101,7 +1102,7 @@ namespace GalneRa
             try
             {
                 string[] s1 = { "wdColorBlack", "wdColorBlue", "wdColorBlueGray", "wdColorBrightGreen", "wdColorBrown", "wdColorDarkBlue", "wdColorDarkGreen", "wdColorDarkRed", "wdColorDarkTeal", "wdColorDarkYellow", "wdColorAqua", "wdColorGold", "wdColorGreen", "wdColorIndigo", "wdColorLavender", "wdColorLightBlue", "wdColorLightGreen", "wdColorLightOrange", "wdColorLightTurquoise", "wdColorLightYellow", "wdColorOliveGreen", "wdColorOrange", "wdColorPaleBlue", "wdColorPink", "wdColorPlum", "wdColorRed", "wdColorRose", "wdColorSeaGreen", "wdColorSkyBlue", "wdColorTeal", "wdColorTurquoise", "wdColorViolet", "wdColorWhite", "wdColorYellow" };
-                string[] s2 = { "黑色", "蓝色", "蓝-灰", "鲜绿色", "褐色", "深蓝", "深绿", "深红", "深灰蓝", "深黄", "水绿色", "金色", "绿色", "靛青", "淡紫", "浅蓝", "浅绿", "浅桔黄", "浅青绿", "浅黄", "橄榄绿", "桔黄色", "淡蓝色", "粉红色", "梅红", "红色", "玫瑰红", "海绿", "天蓝", "褐色", "青绿色", "紫色", "白色", "黄色" };
+                string[] s2 = { "黑色", "蓝色", "蓝-灰", "鲜绿色", "褐色", "深蓝", "深绿", "深红", "深灰蓝", "深黄", "水绿色", "金色", "绿色", "靛青", "淡紫", "浅蓝", "浅绿", "浅桔黄", "浅青绿", "浅黄", "橄榄绿", "桔黄色", "淡蓝色", "粉红色", "梅红", "红色", "玫瑰红", "海绿", "天蓝", "青色", "青绿色", "紫色", "白色", "黄色" };
                 string strColor = Array.IndexOf(s2, strNew1) >= 0 ? s1[Array.IndexOf(s2, strNew1)] : "";
                 if (strOld == "自定义")
                     strColor = (Convert.ToInt32(strNew2.Substring(4, 3)) + Convert.ToInt32(strNew2.Substring(7, 3)) * 256 + Convert.ToInt32(strNew2.Substring(10, 3)) * 65536).ToString();

@@ -84,6 +84,8 @@ namespace GalneRa.Tests
             Assert.Equal(1f, Grade(docx, Path.Combine(dir, "a.log"), Linked(Size), Linked(Centre), Margin));
             // A group whose members all pass keeps them.
             Assert.Equal(6f, Grade(docx, Path.Combine(dir, "b.log"), Linked(Size), Blank, Linked(Face), Margin));
+            // A failed group that ends the rule sheet gives its points back too.
+            Assert.Equal(1f, Grade(docx, Path.Combine(dir, "c.log"), Margin, Linked(Size), Linked(Centre)));
         }
     }
 }

@@ -19,7 +19,6 @@ namespace Microsoft.Office.Interop.Word
     {
         internal readonly List<Document> L = new List<Document>();
         public int Count => L.Count;
-        public Document this[object Index] => L[Convert.ToInt32(Index) - 1];
 
         /// <summary>Reads the file; the flags are taken as the callers pass them (nothing is written back).</summary>
         public Document Open(ref object FileName, ref object ConfirmConversions, ref object ReadOnly)
