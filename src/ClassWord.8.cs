@@ -61,10 +61,11 @@ namespace GalneRa
                 if (strOld != "无定位")
                 {
                     //循环比较
-                    for (int i = star; i <= end; i++)
+                    for (int n = star; n <= end; n++)
                     {
-                        // The table is rebuilt on every pass because i is reassigned inside the
-                        // loop.
+                        int i = n;
+                        // The table is rebuilt on every pass; i, this pass's copy of n, is
+                        // reassigned inside the loop.
                         int pbj = 1;
                         // aa[j-1] holds the 1-based rank of paragraph j among non-empty
                         // paragraphs, or 0 for a blank or page-break-only paragraph. For
@@ -459,8 +460,9 @@ namespace GalneRa
             {
 
                 //循环比较
-                for (int i = star; i <= end; i++)
+                for (int n = star; n <= end; n++)
                 {
+                    int i = n;
                     int pbj = 1;
                     int[] aa = new int[doc.Paragraphs.Count];
                     for (int j = 1; j <= doc.Paragraphs.Count; j++)
@@ -627,8 +629,9 @@ namespace GalneRa
             {
 
                 //循环比较
-                for (int i = star; i <= end; i++)
+                for (int n = star; n <= end; n++)
                 {
+                    int i = n;
                     int pbj = 1;
                     int[] aa = new int[doc.Paragraphs.Count];
                     for (int j = 1; j <= doc.Paragraphs.Count; j++)
@@ -770,8 +773,9 @@ namespace GalneRa
             {
 
                 //循环比较
-                for (int i = star; i <= end; i++)
+                for (int n = star; n <= end; n++)
                 {
+                    int i = n;
                     int pbj = 1;
                     int[] aa = new int[doc.Paragraphs.Count];
                     for (int j = 1; j <= doc.Paragraphs.Count; j++)
