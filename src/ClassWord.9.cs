@@ -32,8 +32,9 @@ namespace GalneRa
                 int startWhole = 0;
                 int intP = 0;
                 int tempOld = Convert.ToInt32(strNew2.Trim());
-                for (int i = start; i <= end; i++)
+                for (int n = start; n <= end; n++)
                 {
+                    int i = n;
                     //开始检查字符的合法性
                     //判断起始位置是否包含
                     int t = 1;
@@ -54,7 +55,7 @@ namespace GalneRa
                         number[k - 1] = (t++);
                     }
                     // Converts the non-blank rank i back into a 1-based paragraph index by finding
-                    // the slot that holds it. This reassigns the outer loop variable.
+                    // the slot that holds it. This reassigns i, this pass's copy of the loop variable.
                     for (int l = 0; l <= number.Length; l++)
                     {
                         if (number[l] == i)
