@@ -54,7 +54,10 @@ namespace GalneRa
                 for (int i = 0; i < 14; i++)
                 {
                     if (strw[i] == strNew1)
-                        strNew1 =str[i];
+                    {
+                        strNew1 = str[i];
+                        break;
+                    }
                 }
                 // "无定位" selects the branch that finds the paragraph by its text instead of by
                 // position.
@@ -86,8 +89,8 @@ namespace GalneRa
                                 aa[j - 1] = pbj++;
                         }
                         // This turns the rank i into a document index. With aa = {0, 1, 2} and i =
-                        // 2, k is 2 and i becomes 3. The loop variable itself is changed, so the
-                        // next pass continues from the mapped index plus one.
+                        // 2, k is 2 and i becomes 3. Only this pass's copy changes, so the next pass
+                        // takes the next rank.
                         for (int k = 0; k <= aa.Length; k++)
                         {
                             if (aa[k] == i)
@@ -114,9 +117,9 @@ namespace GalneRa
                                     return 0;
                                 }
                                 // ix counts the matched paragraphs, starting at 1. The expected
-                                // text is that count followed by "1.", so the first paragraph must
-                                // show "11.".
-                                if (doc.Paragraphs[i].Range.ListFormat.ListString.ToString() != Convert.ToString(++ix) + "1.")
+                                // text is that count followed by ".", so the first paragraph must
+                                // show "1.".
+                                if (doc.Paragraphs[i].Range.ListFormat.ListString.ToString() != Convert.ToString(++ix) + ".")
                                 {
                                     WriteError(strBackError, strError);
                                     return 0;
@@ -129,7 +132,7 @@ namespace GalneRa
                                     return 0;
                                 }
                                 // Both a full-width and an ASCII closing parenthesis are accepted.
-                                if ((doc.Paragraphs[i].Range.ListFormat.ListString.ToString() == Convert.ToString(++ix) + "）") || (doc.Paragraphs[i].Range.ListFormat.ListString.ToString() == Convert.ToString(++ix) + ")"))
+                                if ((doc.Paragraphs[i].Range.ListFormat.ListString.ToString() == Convert.ToString(++ix) + "）") || (doc.Paragraphs[i].Range.ListFormat.ListString.ToString() == Convert.ToString(ix) + ")"))
                                 {
                                 }
                                 else
@@ -209,7 +212,7 @@ namespace GalneRa
                                 // Styles 8 and 9 build the expected number from the rank of the
                                 // paragraph within the range. The full-width parentheses are
                                 // literal.
-                                if ((doc.Paragraphs[i].Range.ListFormat.ListString.ToString() != "（" + (i - star + 1) + "）"))
+                                if ((doc.Paragraphs[i].Range.ListFormat.ListString.ToString() != "（" + (n - star + 1) + "）"))
                                 {
                                     WriteError(strBackError, strError);
                                     return 0;
@@ -221,7 +224,7 @@ namespace GalneRa
                                     WriteError(strBackError, strError);
                                     return 0;
                                 }
-                                if ((doc.Paragraphs[i].Range.ListFormat.ListString.ToString() != "（" + (i - star + 1) + "）"))
+                                if ((doc.Paragraphs[i].Range.ListFormat.ListString.ToString() != "（" + (n - star + 1) + "）"))
                                 {
                                     WriteError(strBackError, strError);
                                     return 0;
@@ -260,7 +263,7 @@ namespace GalneRa
                                         WriteError(strBackError, strError);
                                         return 0;
                                     }
-                                    if (doc.Paragraphs[i].Range.ListFormat.ListString.ToString() != Convert.ToString(++ix) + "1.")
+                                    if (doc.Paragraphs[i].Range.ListFormat.ListString.ToString() != Convert.ToString(++ix) + ".")
                                     {
                                         WriteError(strBackError, strError);
                                         return 0;
@@ -272,7 +275,7 @@ namespace GalneRa
                                         WriteError(strBackError, strError);
                                         return 0;
                                     }
-                                    if ((doc.Paragraphs[i].Range.ListFormat.ListString.ToString() == Convert.ToString(++ix) + "）") || (doc.Paragraphs[i].Range.ListFormat.ListString.ToString() == Convert.ToString(++ix) + ")"))
+                                    if ((doc.Paragraphs[i].Range.ListFormat.ListString.ToString() == Convert.ToString(++ix) + "）") || (doc.Paragraphs[i].Range.ListFormat.ListString.ToString() == Convert.ToString(ix) + ")"))
                                     {
                                     }
                                     else
@@ -402,9 +405,12 @@ namespace GalneRa
                                     e = false;
                                     break;
                             }
-                            // The score is returned as soon as a matching paragraph passes, even
-                            // when the code was unknown and e was cleared.
-                            return fltScor;
+                            // The score is returned as soon as a matching paragraph passes. An
+                            // unknown code clears e and records a failure.
+                            if (e)
+                                return fltScor;
+                            WriteError(strBackError, strError);
+                            return 0;
                         }
                     }
                     // This point is reached only when no paragraph in the range contains the
@@ -804,7 +810,7 @@ namespace GalneRa
                         {
                             // Point spacing is compared as text after both sides are formatted to
                             // one decimal, so 42.53 and 42.5 count as equal once formatted.
-                            if (doc.Paragraphs[i].Range.ParagraphFormat.SpaceBefore.ToString() != Convert.ToDecimal(te).ToString("###.#"))
+                            if (doc.Paragraphs[i].Range.ParagraphFormat.SpaceBefore.ToString("###.#") != Convert.ToDecimal(te).ToString("###.#"))
                                 return 0;
                         }
                         if (unit == "行")
@@ -818,7 +824,7 @@ namespace GalneRa
                     {
                         if (unit == "磅")
                         {
-                            if (doc.Paragraphs[i].Range.ParagraphFormat.SpaceAfter.ToString() != Convert.ToDecimal(te).ToString("###.#"))
+                            if (doc.Paragraphs[i].Range.ParagraphFormat.SpaceAfter.ToString("###.#") != Convert.ToDecimal(te).ToString("###.#"))
                                 return 0;
                         }
                         if (unit == "行")

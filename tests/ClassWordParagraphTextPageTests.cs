@@ -165,6 +165,20 @@ namespace GalneRa.Tests
             Assert.Equal(1f, Grade(Docx(page, null, null), rules));
         }
 
+        [Fact]
+        public void NumberingCheckWantsEachRankedParagraphsOwnNumber()
+        {
+            // After a blank paragraph, ranks 1 and 2 are numbered 1. and 2., ranks 3 and 4 （1） and （2）.
+            string rules = Rules(
+                new[] { "Duanluo_xianmubh", "1", "2", "", "1.", "", "", "1", "编号", "错误" },
+                new[] { "Duanluo_xianmubh", "3", "4", "", "（1）", "", "", "2", "编号", "错误" });
+            Func<int, string, string> p = (numId, text) => "<w:p><w:pPr><w:numPr><w:ilvl w:val=\"0\"/><w:numId w:val=\"" + numId + "\"/></w:numPr></w:pPr><w:r><w:t>" + text + "</w:t></w:r></w:p>";
+            Func<int, string, string> list = (id, text) => "<w:abstractNum w:abstractNumId=\"" + id + "\"><w:lvl w:ilvl=\"0\"><w:start w:val=\"1\"/><w:numFmt w:val=\"decimal\"/><w:lvlText w:val=\"" + text + "\"/></w:lvl></w:abstractNum>";
+            string numbering = list(1, "%1.") + list(2, "（%1）") + "<w:num w:numId=\"1\"><w:abstractNumId w:val=\"1\"/></w:num><w:num w:numId=\"2\"><w:abstractNumId w:val=\"2\"/></w:num>";
+            Assert.Equal(3f, Grade(Docx("<w:p/>" + p(1, "甲") + p(1, "乙") + p(2, "丙") + p(2, "丁"), null, null, numbering), rules));
+            Assert.Equal(0f, Grade(Docx("<w:p/>" + p(2, "甲") + p(2, "乙") + p(1, "丙") + p(1, "丁"), null, null, numbering), rules));
+        }
+
         static string[] Row(string key, string old, string new1, string new2, string score)
         {
             return new[] { key, "1", "0", old, new1, new2, "", score, key, "错误" };
@@ -214,7 +228,7 @@ namespace GalneRa.Tests
             return "<w:style w:type=\"paragraph\" w:customStyle=\"1\" w:styleId=\"KaoShi\"><w:name w:val=\"考试标题\"/><w:pPr>" + pPr + "</w:pPr><w:rPr>" + rPr + "</w:rPr></w:style>";
         }
 
-        static string Docx(string body, string styles, string settings)
+        static string Docx(string body, string styles, string settings, string numbering = null)
         {
             Directory.CreateDirectory(Dir);
             string path = Path.Combine(Dir, Guid.NewGuid().ToString("N") + ".docx");
@@ -225,6 +239,7 @@ namespace GalneRa.Tests
                 OfficeFiles.WritePart(main, "<w:document " + W + "><w:body>" + body + "</w:body></w:document>");
                 if (styles != null) OfficeFiles.WritePart(main.AddNewPart<StyleDefinitionsPart>(), "<w:styles " + W + ">" + styles + "</w:styles>");
                 if (settings != null) OfficeFiles.WritePart(main.AddNewPart<DocumentSettingsPart>(), "<w:settings " + W + ">" + settings + "</w:settings>");
+                if (numbering != null) OfficeFiles.WritePart(main.AddNewPart<NumberingDefinitionsPart>(), "<w:numbering " + W + ">" + numbering + "</w:numbering>");
             }
             return path;
         }
