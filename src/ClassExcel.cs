@@ -41,8 +41,8 @@ namespace GalneRa
             float fltScor = 0;
             System.Data.DataTable dtExcel = importExcelToDataSet(strExcel);
             if (dtExcel == null || dtExcel.Rows.Count < 1) return 0;
-            // The candidate workbook is opened only when stud is empty, and is then reused by
-            // later calls.
+            // The candidate workbook is opened only when stud is empty. stud is cleared once Excel
+            // is closed at the end of a call, so a later call on the same instance opens strFile.
             if (stud == null) stud = GetWorkbook(strFile);
             try
             {
@@ -115,6 +115,7 @@ namespace GalneRa
             // All spreadsheet processes are ended after grading, whatever their origin, so none is
             // left holding the files.
             KillProcess("EXCEL");
+            stud = null;
             return fltScor;
         }
 

@@ -19,8 +19,8 @@ namespace GalneRa
             // and the old error log is left in place.
             if (dtData==null||dtData.Rows.Count<1) return 0.0f;
 
-            // The document is opened only while stud is null. A later call on the same instance
-            // reuses the document already held and does not open strFile.
+            // The document is opened only while stud is null. stud is cleared once Word is closed
+            // at the end of a call, so a later call on the same instance opens strFile again.
             if (stud == null)
                 stud = GetDocument(strFile);
 
@@ -39,14 +39,14 @@ namespace GalneRa
             strBackError = strError;
 
             // Rows are handled in sheet order. Consecutive rows marked "关联" in column 6 form one
-            // linked group, which scores only if every member scores. A group ends only at the
-            // next row that is not marked, so two marked runs with nothing between them count as
-            // one group. intKG tracks the group: 2 means no open group, 1 means an open group
-            // whose members have all passed so far, and 0 means an open group that has had a
-            // failure. fltPz holds the points the open group has already added to pScore. Example,
-            // starting with intKG at 2: a plain row worth 2 passes (total 2). Linked rows worth 3
-            // and 4 then pass and fail (total 5, intKG 0). A third linked row is not run. A
-            // following plain row worth 1 takes back the 3 and adds 1, ending at 3.
+            // linked group, which scores only if every member scores. A group ends only at the next
+            // row that is not marked or at the end of the sheet, so two marked runs with nothing
+            // between them count as one group. intKG tracks the group: 2 means no open group, 1
+            // means an open group whose members have all passed so far, and 0 means an open group
+            // that has had a failure. fltPz holds the points the open group has already added to
+            // pScore. Example, starting with intKG at 2: a plain row worth 2 passes (total 2).
+            // Linked rows worth 3 and 4 then pass and fail (total 5, intKG 0). A third linked row
+            // is not run. A following plain row worth 1 takes back the 3 and adds 1, ending at 3.
             foreach (DataRow r in dtData.Rows)
             {
                 // Column 0 holds the key passed to CheckPoint. It is trimmed, and a blank key
@@ -110,6 +110,7 @@ namespace GalneRa
 
             // This runs only after the last row, since every check reads stud.
             KillProcess("WINWORD");
+            stud = null;
 
             return pScore;
         }
@@ -785,10 +786,9 @@ namespace GalneRa
                     strdoc = doc.WordOpenXML.ToString().Substring(doc.WordOpenXML.ToString().IndexOf(strOld) + strOld.Length, (doc.WordOpenXML.ToString().Length - doc.WordOpenXML.ToString().IndexOf(strOld) - strOld.Length) - 1);
 
 
-                    // The remainder is searched as it is, not lowered, using the lowered and
-                    // space-free strOld. The check therefore passes only when the text appears
-                    // again after the first occurrence, written in that lowered, space-free form.
-                    if (strdoc.Contains(strOld.ToLower().Replace(" ", "")))
+                    // The remainder is lowered and stripped of spaces like strOld. The check
+                    // therefore passes only when the text appears again after the first occurrence.
+                    if (strdoc.ToLower().Replace(" ", "").Contains(strOld.ToLower().Replace(" ", "")))
                     {
                         return fltScor;
                     }
@@ -1405,9 +1405,8 @@ namespace GalneRa
                     else
                     {
                         string strXML = doc.WordOpenXML.ToString();
-                        // Counts every field that has the \* ARABIC switch, whatever its label,
-                        // figure captions included.
-                        int index = strXML.IndexOf("\\* ARABIC");
+                        // Counts every table SEQ field with the \* ARABIC switch.
+                        int index = strXML.IndexOf("SEQ 表 \\* ARABIC");
                         int intCi = 0;
 
                         int index1 = strXML.IndexOf("表");
@@ -1422,14 +1421,14 @@ namespace GalneRa
                             {
                                 intCi1++;
                             }                                                       
-                            // "\* ARABIC" is 9 characters long, so skipping 7 past its start moves
-                            // beyond it and each switch is counted once.
-                            strXML = strXML.Substring(strXML.IndexOf("\\* ARABIC") + 7, strXML.Length - strXML.IndexOf("\\* ARABIC") - 7);
-                            index = strXML.IndexOf("\\* ARABIC");
+                            // Skipping 7 past the match start moves beyond the label, so each
+                            // field is counted once.
+                            strXML = strXML.Substring(strXML.IndexOf("SEQ 表 \\* ARABIC") + 7, strXML.Length - strXML.IndexOf("SEQ 表 \\* ARABIC") - 7);
+                            index = strXML.IndexOf("SEQ 表 \\* ARABIC");
                         }
 
-                        // Both counts must reach strNew1. Example: with strNew1 "2" and three \*
-                        // ARABIC fields, intCi is 3. The check then passes once "表" is still found
+                        // Both counts must reach strNew1. Example: with strNew1 "2" and three table
+                        // SEQ fields, intCi is 3. The check then passes once "表" is still found
                         // on at least two of those passes.
                         if (intCi >= Convert.ToInt32(strNew1) && intCi1 >= Convert.ToInt32(strNew1))
                         {

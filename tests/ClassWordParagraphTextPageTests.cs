@@ -179,6 +179,15 @@ namespace GalneRa.Tests
             Assert.Equal(0f, Grade(Docx("<w:p/>" + p(2, "甲") + p(2, "乙") + p(1, "丙") + p(1, "丁"), null, null, numbering), rules));
         }
 
+        [Fact]
+        public void TableCaptionCountCountsOnlyTableCaptions()
+        {
+            string rules = Rules(Row("Wenben_ShuoYin", "表", "2", "", "1"));
+            Func<string, string> caption = label => "<w:p><w:r><w:t xml:space=\"preserve\">" + label + " </w:t></w:r>" + Field(" SEQ " + label + " \\* ARABIC ", "<w:r><w:t>1</w:t></w:r>") + "</w:p>";
+            Assert.Equal(1f, Grade(Docx(caption("表") + caption("表"), null, null), rules));
+            Assert.Equal(0f, Grade(Docx(caption("图") + caption("表"), null, null), rules));
+        }
+
         static string[] Row(string key, string old, string new1, string new2, string score)
         {
             return new[] { key, "1", "0", old, new1, new2, "", score, key, "错误" };

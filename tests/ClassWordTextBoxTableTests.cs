@@ -95,6 +95,9 @@ namespace GalneRa.Tests
             string fail = WriteDocx(dir, "fail.docx", "<w:p><w:r><w:t>会议通知</w:t></w:r></w:p>" + TextBox("会议通知", "left", "FF0000"));
             Assert.Equal(1f, Grade(fail, rules));
             Assert.Contains("对齐", File.ReadAllText(Path.Combine(dir, "error.txt")));
+            // Text with capitals and a space, written in the box as the rule gives it.
+            string words = Rules(dir, new[] { "TextBox_YiShuZi", "", "", "Annual Meeting", "", "", "", "8", "文本框", "文字" });
+            Assert.Equal(8f, Grade(WriteDocx(dir, "words.docx", TextBox("Annual Meeting", "left", "FFFFFF")), words));
         }
 
         [Fact]
