@@ -292,6 +292,7 @@ namespace GalneRa
                     RicTexAnes.Rtf = Convert.ToString(myReaderY["IntEva"]);
                 }
             }
+            myReaderY.Close();
             TempNodeMouse = true;
         }
 
