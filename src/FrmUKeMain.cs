@@ -21,8 +21,7 @@ namespace GalneRa
         public string OperNoteBook;//笔记本表
         public string OperExeLog;//标记表
         /// <summary>
-        /// The folder of the database and of the question archives, beside the program. It must
-        /// hold no hyphen, since GeneratorClass.DeCompressTopic reads one as a subfolder marker.
+        /// The folder of the database and of the question archives, beside the program.
         /// </summary>
         public string DataPath = Path.Combine(Path.GetDirectoryName(typeof(FrmUKeMain).Assembly.Location), "Data");
 

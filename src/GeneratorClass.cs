@@ -86,8 +86,8 @@ namespace GalneRa
             string[] dirPathstr = Directory.GetFiles(InputdirPath);
             foreach (string Str_dirpath in dirPathstr)
             {
-                // Tests for a hyphen anywhere in the full path, not just in the file name.
-                Int_pos = Str_dirpath.IndexOf("-");
+                // Tests for a hyphen in the file name only, not in the directory part of the path.
+                Int_pos = Path.GetFileName(Str_dirpath).IndexOf("-");
                 if (Int_pos == -1)
                 {
                     DeCompress(Str_dirpath, OutputdirPath);                    
@@ -270,8 +270,7 @@ namespace GalneRa
             {
                 ArrayList answer = new ArrayList();
                 int pos = AnswerStr.IndexOf("（或 ");
-                // With no "（或 " marker the list stays empty, so the method returns false even for
-                // an exact match.
+                // With no "（或 " marker the whole answer string is the only accepted answer.
                 if (pos != -1)
                 {
                     answer.Add(AnswerStr.Substring(0, pos));
@@ -283,6 +282,8 @@ namespace GalneRa
                         pos = AnswerStr.Length;
                     answer.Add(AnswerStr.Substring(0, pos));
                 }
+                else
+                    answer.Add(AnswerStr);
                 for (int num = 0; num < answer.Count; num++)
                 {
                     string str = Convert.ToString(answer[num]);

@@ -20,9 +20,9 @@ namespace GalneRa.Tests
             foreach (Form f in new System.Collections.ArrayList(Application.OpenForms)) f.Dispose();
             PublicCls.Bool_XZZT = false;
             FrmUKeMain main = new FrmUKeMain();
-            // DeCompressTopic reads any hyphen in its folder's path as a subfolder marker, so the
-            // question archives are read from a copy whose path holds none.
-            main.DataPath = Path.Combine(Path.GetTempPath(), "galneradata" + Guid.NewGuid().ToString("N"));
+            // The question archives are read from a copy whose folder's name holds a hyphen, as an
+            // install folder's may.
+            main.DataPath = Path.Combine(Path.GetTempPath(), "galnera-data" + Guid.NewGuid().ToString("N"));
             foreach (string file in Directory.GetFiles(data, "*", SearchOption.AllDirectories))
             {
                 string copy = main.DataPath + file.Substring(data.Length);

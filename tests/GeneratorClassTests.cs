@@ -29,14 +29,14 @@ namespace GalneRa.Tests
         }
 
         [Fact]
-        public void CheckCFAnswerStrAcceptsEitherAlternativeAndNothingWithoutThem()
+        public void CheckCFAnswerStrAcceptsEitherAlternativeOrTheWholeAnswerWithoutThem()
         {
             Assert.True(GeneratorClass.CheckCFAnswerStr("A（或 B）", "b"));
             Assert.True(GeneratorClass.CheckCFAnswerStr("A（或 B）", "a"));
             Assert.False(GeneratorClass.CheckCFAnswerStr("A（或 B）", "C"));
             Assert.False(GeneratorClass.CheckCFAnswerStr("A（或 B）", ""));
-            // Without the "（或 " marker no answer is accepted, not even the same text.
-            Assert.False(GeneratorClass.CheckCFAnswerStr("A", "A"));
+            // Without the "（或 " marker the whole answer string is the one accepted.
+            Assert.True(GeneratorClass.CheckCFAnswerStr("A", "A"));
         }
 
         [Fact]
