@@ -1,5 +1,5 @@
 // Stand-in: empty declaration of Security,
-// a security interop namespace (src/ClassWord.24.cs names it and uses nothing from it).
+// a security interop namespace (src/ClassWord.ParagraphMovesAndPageLayout.cs names it and uses nothing from it).
 namespace Security
 {
 }
