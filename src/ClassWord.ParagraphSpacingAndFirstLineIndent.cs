@@ -25,19 +25,19 @@ namespace GalneRa
             {
                 // strStar and strEnd are 1-based paragraph positions. A non-numeric value throws
                 // and ends in the catch, which scores 0.
-                int num = Convert.ToInt32(this.strStar.Trim());
-                int num2 = Convert.ToInt32(this.strEnd.Trim());
-                bool flag = true;
+                int star = Convert.ToInt32(this.strStar.Trim());
+                int end = Convert.ToInt32(this.strEnd.Trim());
+                bool pass = true;
                 // An end beyond the document's paragraph count fails at once, so the index can
-                // never run past Paragraphs.Count through num2.
-                if (doc.Paragraphs.Count < num2)
+                // never run past Paragraphs.Count through end.
+                if (doc.Paragraphs.Count < end)
                 {
                     this.WriteError(this.strBackError, this.strError);
                     return 0f;
                 }
                 // An end of 0 means "to the last paragraph" and is resolved later, so it is exempt
                 // from the start-before-end rule.
-                if (num2 != 0 && num2 < num)
+                if (end != 0 && end < star)
                 {
                     this.WriteError(this.strBackError, this.strError);
                     return 0f;
@@ -49,79 +49,79 @@ namespace GalneRa
                     this.WriteError(this.strBackError, this.strError);
                     return 0f;
                 }
-                string text = "";
-                string text2 = "";
+                string value = "";
+                string unit = "";
                 // The unit is found by stripping each unit word in turn: centimetres, then
                 // characters, then lines, then points. A later unit is tried only if the earlier
-                // strip changed nothing. For example, "1.5厘米" gives text "1.5" and unit "厘米".
-                text = this.strNew2.Replace("厘米", "");
+                // strip changed nothing. For example, "1.5厘米" gives value "1.5" and unit "厘米".
+                value = this.strNew2.Replace("厘米", "");
                 // The unit is recorded only when stripping shortened the trimmed value. A value
-                // with no known unit leaves text2 empty, and then no unit branch below runs for
+                // with no known unit leaves unit empty, and then no unit branch below runs for
                 // the paragraph.
-                if (text.Trim().Length < this.strNew2.Trim().Length)
+                if (value.Trim().Length < this.strNew2.Trim().Length)
                 {
-                    text2 = "厘米";
+                    unit = "厘米";
                 }
-                if (text == this.strNew2)
+                if (value == this.strNew2)
                 {
-                    text = this.strNew2.Replace("字符", "");
-                    if (text.Trim().Length < this.strNew2.Trim().Length)
+                    value = this.strNew2.Replace("字符", "");
+                    if (value.Trim().Length < this.strNew2.Trim().Length)
                     {
-                        text2 = "字符";
+                        unit = "字符";
                     }
                 }
-                if (text == this.strNew2)
+                if (value == this.strNew2)
                 {
-                    text = this.strNew2.Replace("行", "");
-                    if (text.Trim().Length < this.strNew2.Trim().Length)
+                    value = this.strNew2.Replace("行", "");
+                    if (value.Trim().Length < this.strNew2.Trim().Length)
                     {
-                        text2 = "行";
+                        unit = "行";
                     }
                 }
-                if (text == this.strNew2)
+                if (value == this.strNew2)
                 {
-                    text = this.strNew2.Replace("磅", "");
-                    if (text.Trim().Length < this.strNew2.Trim().Length)
+                    value = this.strNew2.Replace("磅", "");
+                    if (value.Trim().Length < this.strNew2.Trim().Length)
                     {
-                        text2 = "磅";
+                        unit = "磅";
                     }
                 }
                 // A value that was only a unit word, such as "行", leaves no number to compare and
                 // is rejected here.
-                if (text == "")
+                if (value == "")
                 {
                     this.WriteError(this.strBackError, this.strError);
                     return 0f;
                 }
-                int num3;
-                double num4;
+                int n;
+                double cm;
                 // "无定位段落" locates the paragraph by its whole text. Spaces and case are ignored,
                 // and the trailing "\r" that Word puts at the end of each paragraph's text is
                 // removed so an exact match is possible.
                 if (this.strOld.Replace(" ", "") == "无定位段落")
                 {
                     // End 0 widens the search to the last paragraph of the document.
-                    if (num2 == 0)
+                    if (end == 0)
                     {
-                        num2 = doc.Paragraphs.Count;
+                        end = doc.Paragraphs.Count;
                     }
                     // Only the first matching paragraph in the range is graded, because the loop
-                    // breaks after it. If no paragraph matches, flag ends false and the item
+                    // breaks after it. If no paragraph matches, pass ends false and the item
                     // scores 0.
-                    for (num3 = num; num3 <= num2; num3++)
+                    for (n = star; n <= end; n++)
                     {
-                        if (doc.Paragraphs[num3].Range.Text.ToLower().Replace(" ", "").Replace("\r", "") == this.strNew3.ToLower().Replace(" ", ""))
+                        if (doc.Paragraphs[n].Range.Text.ToLower().Replace(" ", "").Replace("\r", "") == this.strNew3.ToLower().Replace(" ", ""))
                         {
                             if (this.strNew1 == "段前")
                             {
-                                if (text2 == "厘米")
+                                if (unit == "厘米")
                                 {
                                     // Word reports spacing in points, and 0.035 converts points to
                                     // centimetres. Both sides are then rounded to one decimal
                                     // through "###.#". For example, 28.35 pt × 0.035 = 0.99225,
                                     // which formats as "1" and so matches a required "1厘米".
-                                    num4 = doc.Paragraphs[num3].Range.ParagraphFormat.SpaceBefore * 0.035;
-                                    if (num4.ToString("###.#") != Convert.ToDecimal(text).ToString("###.#"))
+                                    cm = doc.Paragraphs[n].Range.ParagraphFormat.SpaceBefore * 0.035;
+                                    if (cm.ToString("###.#") != Convert.ToDecimal(value).ToString("###.#"))
                                     {
                                         this.WriteError(this.strBackError, this.strError);
                                         return 0f;
@@ -130,7 +130,7 @@ namespace GalneRa
                                 // One character is taken as 10.5 pt, so "2字符" requires SpaceBefore
                                 // to be exactly 21 pt. This is an exact float comparison with no
                                 // tolerance.
-                                if (text2 == "字符" && Convert.ToSingle(doc.Paragraphs[num3].Range.ParagraphFormat.SpaceBefore) != Convert.ToSingle(text) * 10.5)
+                                if (unit == "字符" && Convert.ToSingle(doc.Paragraphs[n].Range.ParagraphFormat.SpaceBefore) != Convert.ToSingle(value) * 10.5)
                                 {
                                     this.WriteError(this.strBackError, this.strError);
                                     return 0f;
@@ -138,13 +138,13 @@ namespace GalneRa
                                 // Line units are compared through LineUnitBefore, not the point
                                 // value, so spacing set in points does not satisfy a line
                                 // requirement.
-                                if (text2 == "行" && Convert.ToSingle(doc.Paragraphs[num3].Range.ParagraphFormat.LineUnitBefore) != Convert.ToSingle(text))
+                                if (unit == "行" && Convert.ToSingle(doc.Paragraphs[n].Range.ParagraphFormat.LineUnitBefore) != Convert.ToSingle(value))
                                 {
                                     this.WriteError(this.strBackError, this.strError);
                                     return 0f;
                                 }
                                 // A points requirement is compared exactly against SpaceBefore.
-                                if (text2 == "磅" && Convert.ToSingle(doc.Paragraphs[num3].Range.ParagraphFormat.SpaceBefore) != Convert.ToSingle(text))
+                                if (unit == "磅" && Convert.ToSingle(doc.Paragraphs[n].Range.ParagraphFormat.SpaceBefore) != Convert.ToSingle(value))
                                 {
                                     this.WriteError(this.strBackError, this.strError);
                                     return 0f;
@@ -154,62 +154,62 @@ namespace GalneRa
                             // and LineUnitAfter.
                             if (this.strNew1 == "段后")
                             {
-                                if (text2 == "厘米")
+                                if (unit == "厘米")
                                 {
                                     // Points are converted to centimetres with the same 0.035
                                     // factor and one-decimal rounding as above.
-                                    num4 = doc.Paragraphs[num3].Range.ParagraphFormat.SpaceAfter * 0.035;
-                                    if (num4.ToString("###.#") != Convert.ToDecimal(text).ToString("###.#"))
+                                    cm = doc.Paragraphs[n].Range.ParagraphFormat.SpaceAfter * 0.035;
+                                    if (cm.ToString("###.#") != Convert.ToDecimal(value).ToString("###.#"))
                                     {
                                         this.WriteError(this.strBackError, this.strError);
                                         return 0f;
                                     }
                                 }
-                                if (text2 == "字符" && Convert.ToSingle(doc.Paragraphs[num3].Range.ParagraphFormat.SpaceAfter) != Convert.ToSingle(text) * 10.5)
+                                if (unit == "字符" && Convert.ToSingle(doc.Paragraphs[n].Range.ParagraphFormat.SpaceAfter) != Convert.ToSingle(value) * 10.5)
                                 {
                                     this.WriteError(this.strBackError, this.strError);
                                     return 0f;
                                 }
-                                if (text2 == "行" && Convert.ToSingle(doc.Paragraphs[num3].Range.ParagraphFormat.LineUnitAfter) != Convert.ToSingle(text))
+                                if (unit == "行" && Convert.ToSingle(doc.Paragraphs[n].Range.ParagraphFormat.LineUnitAfter) != Convert.ToSingle(value))
                                 {
                                     this.WriteError(this.strBackError, this.strError);
                                     return 0f;
                                 }
-                                if (text2 == "磅" && Convert.ToSingle(doc.Paragraphs[num3].Range.ParagraphFormat.SpaceAfter) != Convert.ToSingle(text))
+                                if (unit == "磅" && Convert.ToSingle(doc.Paragraphs[n].Range.ParagraphFormat.SpaceAfter) != Convert.ToSingle(value))
                                 {
                                     this.WriteError(this.strBackError, this.strError);
                                     return 0f;
                                 }
                             }
                             // A match that passed every unit check ends the search as a pass.
-                            flag = true;
+                            pass = true;
                             break;
                         }
-                        // This runs only for a paragraph that does not match, so the flag stays
+                        // This runs only for a paragraph that does not match, so pass stays
                         // false unless a later paragraph matches and passes.
-                        flag = false;
+                        pass = false;
                     }
                 }
                 else if (this.strOld.Replace(" ", "") == "无定位")
                 {
-                    if (num2 == 0)
+                    if (end == 0)
                     {
-                        num2 = doc.Paragraphs.Count;
+                        end = doc.Paragraphs.Count;
                     }
-                    for (num3 = num; num3 <= num2; num3++)
+                    for (n = star; n <= end; n++)
                     {
                         // Only the first paragraph whose text contains strNew3 is graded. Spaces
                         // and case are ignored on both sides.
-                        if (doc.Paragraphs[num3].Range.Text.ToLower().Replace(" ", "").Contains(this.strNew3.ToLower().Replace(" ", "")))
+                        if (doc.Paragraphs[n].Range.Text.ToLower().Replace(" ", "").Contains(this.strNew3.ToLower().Replace(" ", "")))
                         {
                             if (this.strNew1 == "段前")
                             {
-                                if (text2 == "厘米")
+                                if (unit == "厘米")
                                 {
                                     // Same centimetre rule as the exact-text branch: points ×
                                     // 0.035, compared at one decimal.
-                                    num4 = doc.Paragraphs[num3].Range.ParagraphFormat.SpaceBefore * 0.035;
-                                    if (num4.ToString("###.#") != Convert.ToDecimal(text).ToString("###.#"))
+                                    cm = doc.Paragraphs[n].Range.ParagraphFormat.SpaceBefore * 0.035;
+                                    if (cm.ToString("###.#") != Convert.ToDecimal(value).ToString("###.#"))
                                     {
                                         this.WriteError(this.strBackError, this.strError);
                                         return 0f;
@@ -217,17 +217,17 @@ namespace GalneRa
                                 }
                                 // Same character rule: each character counts as 10.5 pt and must
                                 // match exactly.
-                                if (text2 == "字符" && Convert.ToSingle(doc.Paragraphs[num3].Range.ParagraphFormat.SpaceBefore) != Convert.ToSingle(text) * 10.5)
+                                if (unit == "字符" && Convert.ToSingle(doc.Paragraphs[n].Range.ParagraphFormat.SpaceBefore) != Convert.ToSingle(value) * 10.5)
                                 {
                                     this.WriteError(this.strBackError, this.strError);
                                     return 0f;
                                 }
-                                if (text2 == "行" && Convert.ToSingle(doc.Paragraphs[num3].Range.ParagraphFormat.LineUnitBefore) != Convert.ToSingle(text))
+                                if (unit == "行" && Convert.ToSingle(doc.Paragraphs[n].Range.ParagraphFormat.LineUnitBefore) != Convert.ToSingle(value))
                                 {
                                     this.WriteError(this.strBackError, this.strError);
                                     return 0f;
                                 }
-                                if (text2 == "磅" && Convert.ToSingle(doc.Paragraphs[num3].Range.ParagraphFormat.SpaceBefore) != Convert.ToSingle(text))
+                                if (unit == "磅" && Convert.ToSingle(doc.Paragraphs[n].Range.ParagraphFormat.SpaceBefore) != Convert.ToSingle(value))
                                 {
                                     this.WriteError(this.strBackError, this.strError);
                                     return 0f;
@@ -235,35 +235,35 @@ namespace GalneRa
                             }
                             if (this.strNew1 == "段后")
                             {
-                                if (text2 == "厘米")
+                                if (unit == "厘米")
                                 {
-                                    num4 = doc.Paragraphs[num3].Range.ParagraphFormat.SpaceAfter * 0.035;
-                                    if (num4.ToString("###.#") != Convert.ToDecimal(text).ToString("###.#"))
+                                    cm = doc.Paragraphs[n].Range.ParagraphFormat.SpaceAfter * 0.035;
+                                    if (cm.ToString("###.#") != Convert.ToDecimal(value).ToString("###.#"))
                                     {
                                         this.WriteError(this.strBackError, this.strError);
                                         return 0f;
                                     }
                                 }
-                                if (text2 == "字符" && Convert.ToSingle(doc.Paragraphs[num3].Range.ParagraphFormat.SpaceAfter) != Convert.ToSingle(text) * 10.5)
+                                if (unit == "字符" && Convert.ToSingle(doc.Paragraphs[n].Range.ParagraphFormat.SpaceAfter) != Convert.ToSingle(value) * 10.5)
                                 {
                                     this.WriteError(this.strBackError, this.strError);
                                     return 0f;
                                 }
-                                if (text2 == "行" && Convert.ToSingle(doc.Paragraphs[num3].Range.ParagraphFormat.LineUnitAfter) != Convert.ToSingle(text))
+                                if (unit == "行" && Convert.ToSingle(doc.Paragraphs[n].Range.ParagraphFormat.LineUnitAfter) != Convert.ToSingle(value))
                                 {
                                     this.WriteError(this.strBackError, this.strError);
                                     return 0f;
                                 }
-                                if (text2 == "磅" && Convert.ToSingle(doc.Paragraphs[num3].Range.ParagraphFormat.SpaceAfter) != Convert.ToSingle(text))
+                                if (unit == "磅" && Convert.ToSingle(doc.Paragraphs[n].Range.ParagraphFormat.SpaceAfter) != Convert.ToSingle(value))
                                 {
                                     this.WriteError(this.strBackError, this.strError);
                                     return 0f;
                                 }
                             }
-                            flag = true;
+                            pass = true;
                             break;
                         }
-                        flag = false;
+                        pass = false;
                     }
                 }
                 else
@@ -271,26 +271,26 @@ namespace GalneRa
                     // Any other strOld is a comparison operator, such as "大于" or "小于等于". Here
                     // strStar and strEnd count non-blank paragraphs, and every paragraph in that
                     // range must pass.
-                    if (num2 == 0)
+                    if (end == 0)
                     {
                         for (int i = 1; i <= doc.Paragraphs.Count; i++)
                         {
                             if (doc.Paragraphs[i].Range.Text.Trim() != "" && doc.Paragraphs[i].Range.Text != "\f")
                             {
-                                num2++;
+                                end++;
                             }
                         }
                     }
-                    for (num3 = num; num3 <= num2; num3++)
+                    for (n = star; n <= end; n++)
                     {
-                        int num6 = num3;
-                        int num5 = 1;
+                        int ordinal = n;
+                        int count = 1;
                         // The map is rebuilt on each pass. Each slot holds the paragraph's
                         // position among non-blank paragraphs, or 0 for a blank paragraph.
-                        int[] array = new int[doc.Paragraphs.Count];
+                        int[] map = new int[doc.Paragraphs.Count];
                         for (int i = 1; i <= doc.Paragraphs.Count; i++)
                         {
-                            array[i - 1] = 0;
+                            map[i - 1] = 0;
                         }
                         for (int i = 1; i <= doc.Paragraphs.Count; i++)
                         {
@@ -299,17 +299,17 @@ namespace GalneRa
                             // page-break paragraph.
                             if (doc.Paragraphs[i].Range.Text.Trim() != "" && doc.Paragraphs[i].Range.Text != "\f")
                             {
-                                array[i - 1] = num5++;
+                                map[i - 1] = count++;
                             }
                         }
-                        // This turns the non-blank ordinal num3 into the real 1-based paragraph
+                        // This turns the non-blank ordinal n into the real 1-based paragraph
                         // index. For example, with paragraphs [text, blank, text], ordinal 2 maps
                         // to index 3.
-                        for (int j = 0; j <= array.Length; j++)
+                        for (int j = 0; j <= map.Length; j++)
                         {
-                            if (array[j] == num3)
+                            if (map[j] == n)
                             {
-                                num3 = j + 1;
+                                n = j + 1;
                                 break;
                             }
                         }
@@ -319,13 +319,13 @@ namespace GalneRa
                             // value in the stated unit.
                             if (this.strOld == "大于")
                             {
-                                if (text2 == "厘米")
+                                if (unit == "厘米")
                                 {
                                     // The centimetre comparisons in this branch use the unrounded
                                     // value, points × 0.035, not the one-decimal string form used
                                     // for exact matches.
-                                    num4 = doc.Paragraphs[num3].Range.ParagraphFormat.SpaceBefore * 0.035;
-                                    if (num4 <= Convert.ToDouble(text))
+                                    cm = doc.Paragraphs[n].Range.ParagraphFormat.SpaceBefore * 0.035;
+                                    if (cm <= Convert.ToDouble(value))
                                     {
                                         this.WriteError(this.strBackError, this.strError);
                                         return 0f;
@@ -333,21 +333,21 @@ namespace GalneRa
                                 }
                                 // Under this operator a characters requirement of n means strictly
                                 // more than n × 10.5 pt.
-                                if (text2 == "字符" && Convert.ToSingle(doc.Paragraphs[num3].Range.ParagraphFormat.SpaceBefore) <= Convert.ToSingle(text) * 10.5)
+                                if (unit == "字符" && Convert.ToSingle(doc.Paragraphs[n].Range.ParagraphFormat.SpaceBefore) <= Convert.ToSingle(value) * 10.5)
                                 {
                                     this.WriteError(this.strBackError, this.strError);
                                     return 0f;
                                 }
                                 // Line units are compared only through LineUnitBefore.
-                                if (text2 == "行")
+                                if (unit == "行")
                                 {
-                                    if (Convert.ToSingle(doc.Paragraphs[num3].Range.ParagraphFormat.LineUnitBefore) <= Convert.ToSingle(text))
+                                    if (Convert.ToSingle(doc.Paragraphs[n].Range.ParagraphFormat.LineUnitBefore) <= Convert.ToSingle(value))
                                     {
                                         this.WriteError(this.strBackError, this.strError);
                                         return 0f;
                                     }
                                 }
-                                else if (Convert.ToSingle(doc.Paragraphs[num3].Range.ParagraphFormat.SpaceBefore) == 0.0 && Convert.ToSingle(doc.Paragraphs[num3].Range.ParagraphFormat.LineUnitBefore) == 0.0)
+                                else if (Convert.ToSingle(doc.Paragraphs[n].Range.ParagraphFormat.SpaceBefore) == 0.0 && Convert.ToSingle(doc.Paragraphs[n].Range.ParagraphFormat.LineUnitBefore) == 0.0)
                                 {
                                     this.WriteError(this.strBackError, this.strError);
                                     return 0f;
@@ -355,21 +355,21 @@ namespace GalneRa
                             }
                             else if (this.strOld == "大于等于")
                             {
-                                if (text2 == "厘米")
+                                if (unit == "厘米")
                                 {
-                                    num4 = doc.Paragraphs[num3].Range.ParagraphFormat.SpaceBefore * 0.035;
-                                    if (num4 < Convert.ToDouble(text))
+                                    cm = doc.Paragraphs[n].Range.ParagraphFormat.SpaceBefore * 0.035;
+                                    if (cm < Convert.ToDouble(value))
                                     {
                                         this.WriteError(this.strBackError, this.strError);
                                         return 0f;
                                     }
                                 }
-                                if (text2 == "字符" && Convert.ToSingle(doc.Paragraphs[num3].Range.ParagraphFormat.SpaceBefore) < Convert.ToSingle(text) * 10.5)
+                                if (unit == "字符" && Convert.ToSingle(doc.Paragraphs[n].Range.ParagraphFormat.SpaceBefore) < Convert.ToSingle(value) * 10.5)
                                 {
                                     this.WriteError(this.strBackError, this.strError);
                                     return 0f;
                                 }
-                                if (text2 == "行" && Convert.ToSingle(doc.Paragraphs[num3].Range.ParagraphFormat.LineUnitBefore) < Convert.ToSingle(text))
+                                if (unit == "行" && Convert.ToSingle(doc.Paragraphs[n].Range.ParagraphFormat.LineUnitBefore) < Convert.ToSingle(value))
                                 {
                                     this.WriteError(this.strBackError, this.strError);
                                     return 0f;
@@ -377,21 +377,21 @@ namespace GalneRa
                             }
                             else if (this.strOld == "小于")
                             {
-                                if (text2 == "厘米")
+                                if (unit == "厘米")
                                 {
-                                    num4 = doc.Paragraphs[num3].Range.ParagraphFormat.SpaceBefore * 0.035;
-                                    if (num4 >= Convert.ToDouble(text))
+                                    cm = doc.Paragraphs[n].Range.ParagraphFormat.SpaceBefore * 0.035;
+                                    if (cm >= Convert.ToDouble(value))
                                     {
                                         this.WriteError(this.strBackError, this.strError);
                                         return 0f;
                                     }
                                 }
-                                if (text2 == "字符" && Convert.ToSingle(doc.Paragraphs[num3].Range.ParagraphFormat.SpaceBefore) >= Convert.ToSingle(text) * 10.5)
+                                if (unit == "字符" && Convert.ToSingle(doc.Paragraphs[n].Range.ParagraphFormat.SpaceBefore) >= Convert.ToSingle(value) * 10.5)
                                 {
                                     this.WriteError(this.strBackError, this.strError);
                                     return 0f;
                                 }
-                                if (text2 == "行" && Convert.ToSingle(doc.Paragraphs[num3].Range.ParagraphFormat.LineUnitBefore) >= Convert.ToSingle(text))
+                                if (unit == "行" && Convert.ToSingle(doc.Paragraphs[n].Range.ParagraphFormat.LineUnitBefore) >= Convert.ToSingle(value))
                                 {
                                     this.WriteError(this.strBackError, this.strError);
                                     return 0f;
@@ -399,21 +399,21 @@ namespace GalneRa
                             }
                             else if (this.strOld == "小于等于")
                             {
-                                if (text2 == "厘米")
+                                if (unit == "厘米")
                                 {
-                                    num4 = doc.Paragraphs[num3].Range.ParagraphFormat.SpaceBefore * 0.035;
-                                    if (num4 > Convert.ToDouble(text))
+                                    cm = doc.Paragraphs[n].Range.ParagraphFormat.SpaceBefore * 0.035;
+                                    if (cm > Convert.ToDouble(value))
                                     {
                                         this.WriteError(this.strBackError, this.strError);
                                         return 0f;
                                     }
                                 }
-                                if (text2 == "字符" && Convert.ToSingle(doc.Paragraphs[num3].Range.ParagraphFormat.SpaceBefore) > Convert.ToSingle(text) * 10.5)
+                                if (unit == "字符" && Convert.ToSingle(doc.Paragraphs[n].Range.ParagraphFormat.SpaceBefore) > Convert.ToSingle(value) * 10.5)
                                 {
                                     this.WriteError(this.strBackError, this.strError);
                                     return 0f;
                                 }
-                                if (text2 == "行" && Convert.ToSingle(doc.Paragraphs[num3].Range.ParagraphFormat.LineUnitBefore) > Convert.ToSingle(text))
+                                if (unit == "行" && Convert.ToSingle(doc.Paragraphs[n].Range.ParagraphFormat.LineUnitBefore) > Convert.ToSingle(value))
                                 {
                                     this.WriteError(this.strBackError, this.strError);
                                     return 0f;
@@ -421,21 +421,21 @@ namespace GalneRa
                             }
                             else
                             {
-                                if (text2 == "厘米")
+                                if (unit == "厘米")
                                 {
-                                    num4 = doc.Paragraphs[num3].Range.ParagraphFormat.SpaceBefore * 0.035;
-                                    if (num4.ToString("###.#") != Convert.ToDecimal(text).ToString("###.#"))
+                                    cm = doc.Paragraphs[n].Range.ParagraphFormat.SpaceBefore * 0.035;
+                                    if (cm.ToString("###.#") != Convert.ToDecimal(value).ToString("###.#"))
                                     {
                                         this.WriteError(this.strBackError, this.strError);
                                         return 0f;
                                     }
                                 }
-                                if (text2 == "字符" && Convert.ToSingle(doc.Paragraphs[num3].Range.ParagraphFormat.SpaceBefore) != Convert.ToSingle(text) * 10.5)
+                                if (unit == "字符" && Convert.ToSingle(doc.Paragraphs[n].Range.ParagraphFormat.SpaceBefore) != Convert.ToSingle(value) * 10.5)
                                 {
                                     this.WriteError(this.strBackError, this.strError);
                                     return 0f;
                                 }
-                                if (text2 == "行" && Convert.ToSingle(doc.Paragraphs[num3].Range.ParagraphFormat.LineUnitBefore) != Convert.ToSingle(text))
+                                if (unit == "行" && Convert.ToSingle(doc.Paragraphs[n].Range.ParagraphFormat.LineUnitBefore) != Convert.ToSingle(value))
                                 {
                                     this.WriteError(this.strBackError, this.strError);
                                     return 0f;
@@ -449,23 +449,23 @@ namespace GalneRa
                         {
                             if (this.strOld == "大于")
                             {
-                                if (text2 == "厘米")
+                                if (unit == "厘米")
                                 {
                                     // Points are converted to centimetres, 1 pt × 0.035, and
                                     // compared without rounding.
-                                    num4 = doc.Paragraphs[num3].Range.ParagraphFormat.SpaceAfter * 0.035;
-                                    if (num4 <= Convert.ToDouble(text))
+                                    cm = doc.Paragraphs[n].Range.ParagraphFormat.SpaceAfter * 0.035;
+                                    if (cm <= Convert.ToDouble(value))
                                     {
                                         this.WriteError(this.strBackError, this.strError);
                                         return 0f;
                                     }
                                 }
-                                if (text2 == "字符" && Convert.ToSingle(doc.Paragraphs[num3].Range.ParagraphFormat.SpaceAfter) <= Convert.ToSingle(text) * 10.5)
+                                if (unit == "字符" && Convert.ToSingle(doc.Paragraphs[n].Range.ParagraphFormat.SpaceAfter) <= Convert.ToSingle(value) * 10.5)
                                 {
                                     this.WriteError(this.strBackError, this.strError);
                                     return 0f;
                                 }
-                                if (text2 == "行" && Convert.ToSingle(doc.Paragraphs[num3].Range.ParagraphFormat.LineUnitAfter) <= Convert.ToSingle(text))
+                                if (unit == "行" && Convert.ToSingle(doc.Paragraphs[n].Range.ParagraphFormat.LineUnitAfter) <= Convert.ToSingle(value))
                                 {
                                     this.WriteError(this.strBackError, this.strError);
                                     return 0f;
@@ -473,21 +473,21 @@ namespace GalneRa
                             }
                             else if (this.strOld == "大于等于")
                             {
-                                if (text2 == "厘米")
+                                if (unit == "厘米")
                                 {
-                                    num4 = doc.Paragraphs[num3].Range.ParagraphFormat.SpaceAfter * 0.035;
-                                    if (num4 < Convert.ToDouble(text))
+                                    cm = doc.Paragraphs[n].Range.ParagraphFormat.SpaceAfter * 0.035;
+                                    if (cm < Convert.ToDouble(value))
                                     {
                                         this.WriteError(this.strBackError, this.strError);
                                         return 0f;
                                     }
                                 }
-                                if (text2 == "字符" && Convert.ToSingle(doc.Paragraphs[num3].Range.ParagraphFormat.SpaceAfter) < Convert.ToSingle(text) * 10.5)
+                                if (unit == "字符" && Convert.ToSingle(doc.Paragraphs[n].Range.ParagraphFormat.SpaceAfter) < Convert.ToSingle(value) * 10.5)
                                 {
                                     this.WriteError(this.strBackError, this.strError);
                                     return 0f;
                                 }
-                                if (text2 == "行" && Convert.ToSingle(doc.Paragraphs[num3].Range.ParagraphFormat.LineUnitAfter) < Convert.ToSingle(text))
+                                if (unit == "行" && Convert.ToSingle(doc.Paragraphs[n].Range.ParagraphFormat.LineUnitAfter) < Convert.ToSingle(value))
                                 {
                                     this.WriteError(this.strBackError, this.strError);
                                     return 0f;
@@ -495,21 +495,21 @@ namespace GalneRa
                             }
                             else if (this.strOld == "小于")
                             {
-                                if (text2 == "厘米")
+                                if (unit == "厘米")
                                 {
-                                    num4 = doc.Paragraphs[num3].Range.ParagraphFormat.SpaceAfter * 0.035;
-                                    if (num4 >= Convert.ToDouble(text))
+                                    cm = doc.Paragraphs[n].Range.ParagraphFormat.SpaceAfter * 0.035;
+                                    if (cm >= Convert.ToDouble(value))
                                     {
                                         this.WriteError(this.strBackError, this.strError);
                                         return 0f;
                                     }
                                 }
-                                if (text2 == "字符" && Convert.ToSingle(doc.Paragraphs[num3].Range.ParagraphFormat.SpaceAfter) >= Convert.ToSingle(text) * 10.5)
+                                if (unit == "字符" && Convert.ToSingle(doc.Paragraphs[n].Range.ParagraphFormat.SpaceAfter) >= Convert.ToSingle(value) * 10.5)
                                 {
                                     this.WriteError(this.strBackError, this.strError);
                                     return 0f;
                                 }
-                                if (text2 == "行" && Convert.ToSingle(doc.Paragraphs[num3].Range.ParagraphFormat.LineUnitAfter) >= Convert.ToSingle(text))
+                                if (unit == "行" && Convert.ToSingle(doc.Paragraphs[n].Range.ParagraphFormat.LineUnitAfter) >= Convert.ToSingle(value))
                                 {
                                     this.WriteError(this.strBackError, this.strError);
                                     return 0f;
@@ -517,21 +517,21 @@ namespace GalneRa
                             }
                             else if (this.strOld == "小于等于")
                             {
-                                if (text2 == "厘米")
+                                if (unit == "厘米")
                                 {
-                                    num4 = doc.Paragraphs[num3].Range.ParagraphFormat.SpaceAfter * 0.035;
-                                    if (num4 > Convert.ToDouble(text))
+                                    cm = doc.Paragraphs[n].Range.ParagraphFormat.SpaceAfter * 0.035;
+                                    if (cm > Convert.ToDouble(value))
                                     {
                                         this.WriteError(this.strBackError, this.strError);
                                         return 0f;
                                     }
                                 }
-                                if (text2 == "字符" && Convert.ToSingle(doc.Paragraphs[num3].Range.ParagraphFormat.SpaceAfter) > Convert.ToSingle(text) * 10.5)
+                                if (unit == "字符" && Convert.ToSingle(doc.Paragraphs[n].Range.ParagraphFormat.SpaceAfter) > Convert.ToSingle(value) * 10.5)
                                 {
                                     this.WriteError(this.strBackError, this.strError);
                                     return 0f;
                                 }
-                                if (text2 == "行" && Convert.ToSingle(doc.Paragraphs[num3].Range.ParagraphFormat.LineUnitAfter) > Convert.ToSingle(text))
+                                if (unit == "行" && Convert.ToSingle(doc.Paragraphs[n].Range.ParagraphFormat.LineUnitAfter) > Convert.ToSingle(value))
                                 {
                                     this.WriteError(this.strBackError, this.strError);
                                     return 0f;
@@ -541,33 +541,33 @@ namespace GalneRa
                             {
                                 // Exact-match fallback for spacing after. The centimetre check
                                 // rounds both sides to one decimal.
-                                if (text2 == "厘米")
+                                if (unit == "厘米")
                                 {
-                                    num4 = doc.Paragraphs[num3].Range.ParagraphFormat.SpaceAfter * 0.035;
-                                    if (num4.ToString("###.#") != Convert.ToDecimal(text).ToString("###.#"))
+                                    cm = doc.Paragraphs[n].Range.ParagraphFormat.SpaceAfter * 0.035;
+                                    if (cm.ToString("###.#") != Convert.ToDecimal(value).ToString("###.#"))
                                     {
                                         this.WriteError(this.strBackError, this.strError);
                                         return 0f;
                                     }
                                 }
-                                if (text2 == "字符" && Convert.ToSingle(doc.Paragraphs[num3].Range.ParagraphFormat.SpaceAfter) != Convert.ToSingle(text) * 10.5)
+                                if (unit == "字符" && Convert.ToSingle(doc.Paragraphs[n].Range.ParagraphFormat.SpaceAfter) != Convert.ToSingle(value) * 10.5)
                                 {
                                     this.WriteError(this.strBackError, this.strError);
                                     return 0f;
                                 }
-                                if (text2 == "行" && Convert.ToSingle(doc.Paragraphs[num3].Range.ParagraphFormat.LineUnitAfter) != Convert.ToSingle(text))
+                                if (unit == "行" && Convert.ToSingle(doc.Paragraphs[n].Range.ParagraphFormat.LineUnitAfter) != Convert.ToSingle(value))
                                 {
                                     this.WriteError(this.strBackError, this.strError);
                                     return 0f;
                                 }
                             }
                         }
-                        num3 = num6;
+                        n = ordinal;
                     }
                 }
-                // In the operator branch flag is never cleared, so reaching this point with no
+                // In the operator branch pass is never cleared, so reaching this point with no
                 // early return means every paragraph in the range passed.
-                if (flag)
+                if (pass)
                 {
                     return this.fltScor;
                 }
@@ -602,75 +602,75 @@ namespace GalneRa
                     this.WriteError(this.strBackError, this.strError);
                     return 0f;
                 }
-                int num = Convert.ToInt32(this.strStar.Trim());
-                int num2 = Convert.ToInt32(this.strEnd.Trim());
-                bool flag = true;
+                int star = Convert.ToInt32(this.strStar.Trim());
+                int end = Convert.ToInt32(this.strEnd.Trim());
+                bool pass = true;
                 // An end beyond the document's paragraph count fails immediately. An end of 0 is
                 // resolved later to the last paragraph.
-                if (doc.Paragraphs.Count < num2)
+                if (doc.Paragraphs.Count < end)
                 {
                     this.WriteError(this.strBackError, this.strError);
                     return 0f;
                 }
-                if (num2 != 0 && num2 < num)
+                if (end != 0 && end < star)
                 {
                     this.WriteError(this.strBackError, this.strError);
                     return 0f;
                 }
-                string text = "";
-                string text2 = "";
+                string value = "";
+                string unit = "";
                 // Units are detected by stripping: centimetres first, then characters only if
-                // nothing was stripped. For example, "2字符" gives text "2" and unit "字符".
-                text = this.strNew2.Replace("厘米", "");
-                if (text.Trim().Length < this.strNew2.Trim().Length)
+                // nothing was stripped. For example, "2字符" gives value "2" and unit "字符".
+                value = this.strNew2.Replace("厘米", "");
+                if (value.Trim().Length < this.strNew2.Trim().Length)
                 {
-                    text2 = "厘米";
+                    unit = "厘米";
                 }
-                if (text == this.strNew2)
+                if (value == this.strNew2)
                 {
-                    text = this.strNew2.Replace("字符", "");
-                    if (text.Trim().Length < this.strNew2.Trim().Length)
+                    value = this.strNew2.Replace("字符", "");
+                    if (value.Trim().Length < this.strNew2.Trim().Length)
                     {
-                        text2 = "字符";
+                        unit = "字符";
                     }
                 }
                 // Unlike the spacing check, a value with no recognised unit is rejected here, as
                 // is a value that holds only a unit word.
-                if (text == "" || text2 == "")
+                if (value == "" || unit == "")
                 {
                     this.WriteError(this.strBackError, this.strError);
                     return 0f;
                 }
                 // Word stores a hanging indent as a negative first-line indent. The required value
                 // is negated so it can be compared directly, turning "2" into "-2".
-                if(this.strNew1=="悬挂缩进") text = "-" + text;
-                int num3;
-                double num4;
+                if(this.strNew1=="悬挂缩进") value = "-" + value;
+                int n;
+                double cm;
                 // "无定位" grades the first paragraph in the range whose text contains strNew3,
                 // ignoring spaces and case.
                 if (this.strOld.Replace(" ", "") == "无定位")
                 {
-                    if (num2 == 0)
+                    if (end == 0)
                     {
-                        num2 = doc.Paragraphs.Count;
+                        end = doc.Paragraphs.Count;
                     }
-                    for (num3 = num; num3 <= num2; num3++)
+                    for (n = star; n <= end; n++)
                     {
-                        if (doc.Paragraphs[num3].Range.Text.ToLower().Replace(" ", "").Contains(this.strNew3.ToLower().Replace(" ", "")))
+                        if (doc.Paragraphs[n].Range.Text.ToLower().Replace(" ", "").Contains(this.strNew3.ToLower().Replace(" ", "")))
                         {
-                            if (text2 == "厘米")
+                            if (unit == "厘米")
                             {
                                 // "非" requires only that an indent be present, meaning a
                                 // first-line indent greater than zero, whatever its size.
                                 if (this.strOld == "非")
                                 {
-                                    num4 = doc.Paragraphs[num3].Range.ParagraphFormat.FirstLineIndent * 0.035;
-                                    if (num4 <= 0.0)
+                                    cm = doc.Paragraphs[n].Range.ParagraphFormat.FirstLineIndent * 0.035;
+                                    if (cm <= 0.0)
                                     {
                                         this.WriteError(this.strBackError, this.strError);
                                         return 0f;
                                     }
-                                    flag = true;
+                                    pass = true;
                                     break;
                                 }
                                 else 
@@ -678,34 +678,34 @@ namespace GalneRa
                                     // Points are converted to centimetres with 0.035 and compared
                                     // at one decimal. For example, a hanging "0.7厘米" needs
                                     // FirstLineIndent × 0.035 to format as "-.7".
-                                    num4 = doc.Paragraphs[num3].Range.ParagraphFormat.FirstLineIndent * 0.035;
-                                    if (num4.ToString("###.#") != Convert.ToDecimal(text).ToString("###.#"))
+                                    cm = doc.Paragraphs[n].Range.ParagraphFormat.FirstLineIndent * 0.035;
+                                    if (cm.ToString("###.#") != Convert.ToDecimal(value).ToString("###.#"))
                                     {
                                         this.WriteError(this.strBackError, this.strError);
                                         return 0f;
                                     }
                                     else
                                     {
-                                        flag = true;
+                                        pass = true;
                                         break;
                                     }
                                 }
                             }
-                            if (text2 == "字符")
+                            if (unit == "字符")
                             {
                                 if (this.strOld == "非")
                                 {
                                     // In characters, "非" requires CharacterUnitFirstLineIndent to
                                     // be greater than zero.
-                                    if (doc.Paragraphs[num3].Range.ParagraphFormat.CharacterUnitFirstLineIndent <= 0.0)
+                                    if (doc.Paragraphs[n].Range.ParagraphFormat.CharacterUnitFirstLineIndent <= 0.0)
                                     {
                                         this.WriteError(this.strBackError, this.strError);
                                         return 0f;
                                     }
-                                    flag = true;
+                                    pass = true;
                                     break;
                                 }
-                                else if (doc.Paragraphs[num3].Range.ParagraphFormat.CharacterUnitFirstLineIndent != Convert.ToDouble(text))
+                                else if (doc.Paragraphs[n].Range.ParagraphFormat.CharacterUnitFirstLineIndent != Convert.ToDouble(value))
                                 {
 
                                     this.WriteError(this.strBackError, this.strError);
@@ -713,16 +713,16 @@ namespace GalneRa
                                 }
                                 else
                                 {
-                                    flag = true;
+                                    pass = true;
                                     break;
                                 }
                             }
                         }
                         else
                         {
-                            // A non-matching paragraph clears the flag, so if no paragraph in the
+                            // A non-matching paragraph clears pass, so if no paragraph in the
                             // range matches, the item scores 0.
-                            flag = false;
+                            pass = false;
                         }
                     }
                 }
@@ -730,50 +730,50 @@ namespace GalneRa
                 {
                     // In the positional branch strStar and strEnd count non-blank paragraphs, and
                     // every paragraph in that range must pass the indent check.
-                    if (num2 == 0)
+                    if (end == 0)
                     {
                         for (int i = 1; i <= doc.Paragraphs.Count; i++)
                         {
                             if (!(doc.Paragraphs[i].Range.Text.Trim() == "") && !(doc.Paragraphs[i].Range.Text == "\f"))
                             {
-                                num2++;
+                                end++;
                             }
                         }
                     }
-                    for (num3 = num; num3 <= num2; num3++)
+                    for (n = star; n <= end; n++)
                     {
-                        int num6 = num3;
-                        int num5 = 1;
+                        int ordinal = n;
+                        int count = 1;
                         // The non-blank ordinal map is rebuilt on each pass. Blank paragraphs and
                         // lone form-feed paragraphs get 0 and are not counted.
-                        int[] array = new int[doc.Paragraphs.Count];
+                        int[] map = new int[doc.Paragraphs.Count];
                         for (int i = 1; i <= doc.Paragraphs.Count; i++)
                         {
-                            array[i - 1] = 0;
+                            map[i - 1] = 0;
                         }
                         for (int i = 1; i <= doc.Paragraphs.Count; i++)
                         {
                             if (!(doc.Paragraphs[i].Range.Text.Trim() == "") && !(doc.Paragraphs[i].Range.Text == "\f"))
                             {
-                                array[i - 1] = num5++;
+                                map[i - 1] = count++;
                             }
                         }
                         // This converts the non-blank ordinal into the real paragraph index before
                         // the indent is read.
-                        for (int j = 0; j <= array.Length; j++)
+                        for (int j = 0; j <= map.Length; j++)
                         {
-                            if (array[j] == num3)
+                            if (map[j] == n)
                             {
-                                num3 = j + 1;
+                                n = j + 1;
                                 break;
                             }
                         }
-                        if (text2 == "厘米")
+                        if (unit == "厘米")
                         {
                             if (this.strOld == "非")
                             {
-                                num4 = doc.Paragraphs[num3].Range.ParagraphFormat.FirstLineIndent * 0.035;
-                                if (num4 <= 0.0)
+                                cm = doc.Paragraphs[n].Range.ParagraphFormat.FirstLineIndent * 0.035;
+                                if (cm <= 0.0)
                                 {
                                     this.WriteError(this.strBackError, this.strError);
                                     return 0f;
@@ -783,8 +783,8 @@ namespace GalneRa
                             {  
                                 // Exact centimetre match at one decimal, with the sign included
                                 // for a hanging indent.
-                                num4 = doc.Paragraphs[num3].Range.ParagraphFormat.FirstLineIndent * 0.035;
-                                if (num4.ToString("###.#") != Convert.ToDecimal(text).ToString("###.#"))
+                                cm = doc.Paragraphs[n].Range.ParagraphFormat.FirstLineIndent * 0.035;
+                                if (cm.ToString("###.#") != Convert.ToDecimal(value).ToString("###.#"))
                                 {
                                     this.WriteError(this.strBackError, this.strError);
                                     return 0f;
@@ -792,17 +792,17 @@ namespace GalneRa
                             }
                             
                         }
-                        if (text2 == "字符")
+                        if (unit == "字符")
                         {
                             if (this.strOld == "非")
                             {
-                                if (doc.Paragraphs[num3].Range.ParagraphFormat.CharacterUnitFirstLineIndent <= 0.0)
+                                if (doc.Paragraphs[n].Range.ParagraphFormat.CharacterUnitFirstLineIndent <= 0.0)
                                 {
                                     this.WriteError(this.strBackError, this.strError);
                                     return 0f;
                                 }
                             }
-                            else if (doc.Paragraphs[num3].Range.ParagraphFormat.CharacterUnitFirstLineIndent != Convert.ToDouble(text))
+                            else if (doc.Paragraphs[n].Range.ParagraphFormat.CharacterUnitFirstLineIndent != Convert.ToDouble(value))
                             {
 
                                 this.WriteError(this.strBackError, this.strError);
@@ -810,12 +810,12 @@ namespace GalneRa
                             }
                             
                         }
-                        num3 = num6;
+                        n = ordinal;
                     }
                 }
-                // In the positional branch flag stays true, so reaching this point means every
+                // In the positional branch pass stays true, so reaching this point means every
                 // paragraph in the range passed.
-                if (flag)
+                if (pass)
                 {
                     return this.fltScor;
                 }
