@@ -462,15 +462,15 @@ namespace GalneRa
                             match2 = regex2.Match(yanse.Trim());
                             min = yanse.Trim().Substring(0, match2.Index);
                             max = yanse.Trim().Substring(match2.Index + 1, (yanse.Length - match2.Index) - 2);
-                            string[] strArray2 = new string[] { "介于", "未介于", "等于", "不等于", "大于", "小于", "大于或等于", "小于或等于" };
-                            string[] strArray = new string[] { "1", "2", "3", "4", "5", "6", "7", "8" };
+                            string[] strOperatorName = new string[] { "介于", "未介于", "等于", "不等于", "大于", "小于", "大于或等于", "小于或等于" };
+                            string[] strOperatorNo = new string[] { "1", "2", "3", "4", "5", "6", "7", "8" };
                             // This maps the operator text to its position number 1 to 8, in the
                             // order of the operator list. Unknown text is left as it is.
                             for (int i = 0; i < 8; i++)
                             {
-                                if (strArray2[i].Trim() == jianyan.Trim())
+                                if (strOperatorName[i].Trim() == jianyan.Trim())
                                 {
-                                    jianyan = strArray[i].ToString();
+                                    jianyan = strOperatorNo[i].ToString();
                                     break;
                                 }
                             }
@@ -498,13 +498,13 @@ namespace GalneRa
                             Match match4 = regex4.Match(yanse.Trim());
                             min = yanse.Trim().Substring(0, match4.Index);
                             max = yanse.Trim().Substring(match4.Index + 1, (yanse.Length - match4.Index) - 1);
-                            string[] strArray2 = new string[] { "介于", "未介于", "等于", "不等于", "大于", "小于", "大于或等于", "小于或等于" };
-                            string[] strArray3 = new string[] { "1", "2", "3", "4", "5", "6", "7", "8" };
+                            string[] strOperatorName = new string[] { "介于", "未介于", "等于", "不等于", "大于", "小于", "大于或等于", "小于或等于" };
+                            string[] strOperatorNo = new string[] { "1", "2", "3", "4", "5", "6", "7", "8" };
                             for (int j = 0; j < 8; j++)
                             {
-                                if (strArray2[j].Trim() == jianyan.Trim())
+                                if (strOperatorName[j].Trim() == jianyan.Trim())
                                 {
-                                    jianyan = strArray3[j].ToString();
+                                    jianyan = strOperatorNo[j].ToString();
                                     break;
                                 }
                             }
@@ -554,13 +554,13 @@ namespace GalneRa
                             Match match6 = regex6.Match(yanse.Trim());
                             min = yanse.Trim().Substring(0, match6.Index);
                             max = yanse.Trim().Substring(match6.Index + 1, (yanse.Length - match6.Index) - 1);
-                            string[] strArray2 = new string[] { "介于", "未介于", "等于", "不等于", "大于", "小于", "大于或等于", "小于或等于" };
-                            string[] strArray4 = new string[] { "1", "2", "3", "4", "5", "6", "7", "8" };
+                            string[] strOperatorName = new string[] { "介于", "未介于", "等于", "不等于", "大于", "小于", "大于或等于", "小于或等于" };
+                            string[] strOperatorNo = new string[] { "1", "2", "3", "4", "5", "6", "7", "8" };
                             for (int k = 0; k < 8; k++)
                             {
-                                if (strArray2[k].Trim() == jianyan.Trim())
+                                if (strOperatorName[k].Trim() == jianyan.Trim())
                                 {
-                                    jianyan = strArray4[k].ToString();
+                                    jianyan = strOperatorNo[k].ToString();
                                     break;
                                 }
                             }
@@ -649,21 +649,20 @@ namespace GalneRa
                     WriteError(strBackError, strError);
                     return 0f;
                 }
-                string[] strArray;
-                float[] numArray2;
-                int num2;
+                string[] strColorName;
+                float[] fltColorIndex;
 
                 if (this.strOld.Trim() == "单元格数值")
                 {
                     if (this.strNew1.Trim() == "颜色")
                     {
-                        strArray = new string[]{"黑色","白色","红色","鲜绿","蓝色","黄色","粉红","青绿","深红","绿色","深蓝","深黄","紫色","青色","灰度-25%",
+                        strColorName = new string[]{"黑色","白色","红色","鲜绿","蓝色","黄色","粉红","青绿","深红","绿色","深蓝","深黄","紫色","青色","灰度-25%",
                 "灰色-50%","天蓝","浅青绿","浅绿","浅黄","淡蓝","玫瑰红","淡紫","棕黄","浅蓝","宝石蓝","酸橙色","金色","浅桔黄","桔黄","蓝-灰",
                 "灰度-50%","深灰蓝","海绿","深绿","橄榄绿","褐色","梅红","靛蓝","灰色-80%"};
                         // The color names pair by position with these numbers. After 16 the
                         // numbers jump to 33 and run to 56, so the lists must stay in the same
                         // order and length, 40 each.
-                        numArray2 = new float[40]
+                        fltColorIndex = new float[40]
                  {
                   1f, 2f, 3f, 4f,5f, 6f, 7f, 8f, 9f, 10f, 11f, 12f, 13f, 14f, 15f,16f,
 				33f, 34f, 35f, 36f, 37f, 38f, 39f, 40f, 41f, 42f, 43f, 44f, 45f, 46f, 47f, 48f,49f, 50f, 51f, 52f, 53f, 54f, 55f, 56f
@@ -672,11 +671,11 @@ namespace GalneRa
                         // This replaces strNew2 with its number when the name is listed. An
                         // unlisted name, such as "非黑", keeps its text, which the next test relies
                         // on.
-                        for (int index2 = 0; index2 < 40; ++index2)
+                        for (int i = 0; i < 40; ++i)
                         {
-                            if (strArray[index2].Trim() == this.strNew2.Trim())
+                            if (strColorName[i].Trim() == this.strNew2.Trim())
                             {
-                                this.strNew2 = numArray2[index2].ToString();
+                                this.strNew2 = fltColorIndex[i].ToString();
                                 break;
                             }
                         }
@@ -703,19 +702,19 @@ namespace GalneRa
                     // condition.
                     if (this.strNew1.Trim() == "颜色")
                     {
-                        strArray = new string[]{"黑色","白色","红色","鲜绿","蓝色","黄色","粉红","青绿","深红","绿色","深蓝","深黄","紫色","青色","灰度-25%",
+                        strColorName = new string[]{"黑色","白色","红色","鲜绿","蓝色","黄色","粉红","青绿","深红","绿色","深蓝","深黄","紫色","青色","灰度-25%",
                 "灰色-50%","天蓝","浅青绿","浅绿","浅黄","淡蓝","玫瑰红","淡紫","棕黄","浅蓝","宝石蓝","酸橙色","金色","浅桔黄","桔黄","蓝-灰","灰度-50%",
                 "深灰蓝","海绿","深绿","橄榄绿","褐色","梅红","靛蓝","灰色-80%"};
-                        numArray2 = new float[40]
+                        fltColorIndex = new float[40]
                  {
                   1f, 2f, 3f, 4f,5f, 6f, 7f, 8f, 9f, 10f, 11f, 12f, 13f, 14f, 15f,16f,
 				33f, 34f, 35f, 36f, 37f, 38f, 39f, 40f, 41f, 42f, 43f, 44f, 45f, 46f, 47f, 48f,49f, 50f, 51f, 52f, 53f, 54f, 55f, 56f
 				};
-                        for (num2 = 0; num2 < 40; num2++)
+                        for (int i = 0; i < 40; i++)
                         {
-                            if (strArray[num2].Trim() == this.strNew2.Trim())
+                            if (strColorName[i].Trim() == this.strNew2.Trim())
                             {
-                                this.strNew2 = numArray2[num2].ToString();
+                                this.strNew2 = fltColorIndex[i].ToString();
                                 break;
                             }
                         }
@@ -798,8 +797,8 @@ namespace GalneRa
                 Excel.Range range3 = sheet1.get_Range(this.strStar, this.strEnd);
                 star1 = this.strStar.Substring(0, 1);//截取开始中的列
                 end1 = this.strEnd.Substring(0, 1);//截取结束中的列
-                string[] numArray = new string[]{"A","B","C","D","E","F","G","H","I","J","K","L","M","N","O","P","Q","R","S","T","U","V","W","X","Y","Z"};
-                float[] numArray2 = new float[26]
+                string[] strColumnLetter = new string[]{"A","B","C","D","E","F","G","H","I","J","K","L","M","N","O","P","Q","R","S","T","U","V","W","X","Y","Z"};
+                float[] fltColumnNo = new float[26]
                  {
                   1f, 2f, 3f, 4f, 5f, 6f, 7f, 8f, 9f, 10f, 11f, 12f, 13f, 14f, 15f,16f,
 				17f, 18f, 19f, 20f, 21f, 22f, 23f, 24f, 25f, 26f
@@ -809,17 +808,17 @@ namespace GalneRa
                 // lands in the catch.
                 for (int j = 0; j < 40; j++)
                 {
-                    if (numArray[j].Trim() == star1.Trim())
+                    if (strColumnLetter[j].Trim() == star1.Trim())
                     {
-                        star1 = numArray2[j].ToString();//转换为列表
+                        star1 = fltColumnNo[j].ToString();//转换为列表
                         break;
                     }
                 }
                 for (int k = 0; k < 40; k++)
                 {
-                    if (numArray[k].Trim() == end1.Trim())
+                    if (strColumnLetter[k].Trim() == end1.Trim())
                     {
-                        end1 = numArray2[k].ToString();//转换为列表
+                        end1 = fltColumnNo[k].ToString();//转换为列表
                         break;
                     }
                 }

@@ -75,7 +75,7 @@ namespace GalneRa
                                 // position in strColorName is not its index; e.g. entry 16 "天蓝"
                                 // maps to 33. Both arrays must stay 40 long and in step, because
                                 // the loop below reads them by position.
-                                float[] fltColorProFerty = { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15, 16,
+                                float[] fltColorIndex = { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15, 16,
                                                             33, 34, 35, 36, 37, 38, 39, 40, 41, 42, 43, 44, 45, 46,47,48,
                                                             49, 50, 51, 52, 53, 54, 55 , 56};
                             #endregion
@@ -88,7 +88,7 @@ namespace GalneRa
                                 {
                                     if (strColorName[i].Trim() == strNew2.Trim())
                                     {
-                                        strNew2 = fltColorProFerty[i].ToString();
+                                        strNew2 = fltColorIndex[i].ToString();
                                         break;
                                     }
                                 }

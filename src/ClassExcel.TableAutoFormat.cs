@@ -101,16 +101,16 @@ namespace GalneRa
                 strStarColumn = strStar.Substring(0, 1);
                 strEndColumn = strEnd.Substring(0, 1);
                 // These two arrays line up by index: letter A maps to 1, and letter Z maps to 26.
-                string[] strEngs = { "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N", "O", "P", "Q", "R", "S", "T", "U", "V", "W", "X", "Y", "Z" };
-                float[] strInts = { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15, 16, 17, 18, 19, 20, 21, 22, 23, 24, 25, 26 };
+                string[] strColumnLetter = { "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N", "O", "P", "Q", "R", "S", "T", "U", "V", "W", "X", "Y", "Z" };
+                float[] fltColumnNo = { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15, 16, 17, 18, 19, 20, 21, 22, 23, 24, 25, 26 };
                 // The loop bound is 40, but the arrays hold 26 entries. A start letter that is not
                 // A to Z runs past the end of the array, and the catch then scores zero. On a
                 // match, the loop breaks and the string holds the number, such as "3" for C.
                 for (int si = 0; si < 40; si++)
                 {
-                    if (strEngs[si].Trim() == strStarColumn.Trim())
+                    if (strColumnLetter[si].Trim() == strStarColumn.Trim())
                     {
-                        strStarColumn = strInts[si].ToString();
+                        strStarColumn = fltColumnNo[si].ToString();
                         break;
                     }
                 }
@@ -118,9 +118,9 @@ namespace GalneRa
                 // letter is not A to Z.
                 for (int si = 0; si < 40; si++)
                 {
-                    if (strEngs[si].Trim() == strEndColumn.Trim())
+                    if (strColumnLetter[si].Trim() == strEndColumn.Trim())
                     {
-                        strEndColumn = strInts[si].ToString();
+                        strEndColumn = fltColumnNo[si].ToString();
                         break;
                     }
                 }

@@ -83,17 +83,17 @@ namespace GalneRa
                 // "AA" are read as "A".
                 BeginHang = strStar.Substring(0, 1);
                 EndHang = strEnd.Substring(0, 1);
-                // array and array2 are parallel lists: the letter at index k maps to the column
-                // number k+1, so "C" becomes "3".
-                String[] array = new String[] { "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N", "O", "P", "Q", "R", "S", "T", "U", "V", "W", "X", "Y", "Z" };
-                float[] array2 = new float[] { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15, 16, 17, 18, 19, 20, 21, 22, 23, 24, 25, 26 };
+                // strColumnLetter and fltColumnNo are parallel lists: the letter at index k maps to
+                // the column number k+1, so "C" becomes "3".
+                String[] strColumnLetter = new String[] { "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N", "O", "P", "Q", "R", "S", "T", "U", "V", "W", "X", "Y", "Z" };
+                float[] fltColumnNo = new float[] { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15, 16, 17, 18, 19, 20, 21, 22, 23, 24, 25, 26 };
                 // BeginHang is rewritten from a letter to its column number as a string, and is
                 // later parsed with Convert.ToInt16.
                 for (i = 0; i < 40; i++)
                 {
-                    if (array[i].Trim() == BeginHang.Trim())
+                    if (strColumnLetter[i].Trim() == BeginHang.Trim())
                     {
-                        BeginHang = array2[i].ToString();
+                        BeginHang = fltColumnNo[i].ToString();
                         break;
                     }
                 }
@@ -101,9 +101,9 @@ namespace GalneRa
                 // below.
                 for (i = 0; i < 40; i++)
                 {
-                    if (array[i].Trim() == EndHang.Trim())
+                    if (strColumnLetter[i].Trim() == EndHang.Trim())
                     {
-                        EndHang = array2[i].ToString();
+                        EndHang = fltColumnNo[i].ToString();
                         break;
                     }
                 }
