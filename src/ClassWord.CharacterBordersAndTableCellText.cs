@@ -29,7 +29,6 @@ namespace GalneRa
                 return 0;
             try
             {
-                int startWhole = 0;
                 int intP = 0;
                 int tempOld = Convert.ToInt32(strNew2.Trim());
                 for (int n = start; n <= end; n++)
@@ -64,23 +63,23 @@ namespace GalneRa
                             break;
                         }
                     }
-                    // A match at index 0 gives j == 0, so it is not counted by the test below.
-                    j = doc.Paragraphs[i + 1].Range.Text.IndexOf(strOld.Trim());
-                    // The end of the checked span is derived from start, not from j. With start 2
-                    // and strOld "ab", tempIndex is 4 before startWhole is added.
-                    int tempIndex = start + strOld.Trim().Length;
-                    if (j > 0)
+                    // j is the offset of strOld in paragraph i, 0 for a match at its start and -1
+                    // for none.
+                    j = doc.Paragraphs[i].Range.Text.IndexOf(strOld.Trim());
+                    // The checked span ends after strOld. With j 2 and strOld "ab", tempIndex is 4
+                    // before the paragraph's start is added.
+                    int tempIndex = j + strOld.Trim().Length;
+                    if (j >= 0)
                     {
                         intP++;
                         // Only the tempOld-th paragraph that contains strOld is examined. Earlier
                         // matches only advance intP.
                         if (intP == tempOld)
                         {
-                            // startWhole holds the summed text length of the paragraphs passed so
-                            // far, so adding it turns the in-paragraph offset into a document
-                            // offset.
-                            j = startWhole + j;
-                            tempIndex = startWhole + tempIndex;
+                            // Adding the paragraph's start turns the in-paragraph offsets into
+                            // document offsets.
+                            j = doc.Paragraphs[i].Range.Start + j;
+                            tempIndex = doc.Paragraphs[i].Range.Start + tempIndex;
                             Range startRange = doc.Range(j, tempIndex); //该范围
                             Range endRange = doc.Range(j, tempIndex + 1);
                             Range twoRange = doc.Range(j - 1, tempIndex);
@@ -106,9 +105,6 @@ namespace GalneRa
                             }
                         }
                     }
-                    // Accumulated after every iteration, matched or not, so later offsets stay
-                    // aligned with the document.
-                    startWhole = startWhole + doc.Paragraphs[i + 1].Range.Text.Length;
                 }
             }
             catch

@@ -94,9 +94,9 @@ namespace GalneRa
                 else if (strOld == "引用")
                 {
                     // This branch searches the whole WordOpenXML package text rather than single
-                    // fields. The search only runs when the document has at least one merge field;
-                    // with none, isok stays 0.
-                    for (int i = 1; i <= doc.MailMerge.Fields.Count; i++)
+                    // fields. The search only runs when the document has at least one field, as a
+                    // cross-reference is; with none, isok stays 0.
+                    for (int i = 1; i <= doc.Content.Fields.Count; i++)
                     {
                         if (strNew3 != "" && strNew1 != "")
                         {

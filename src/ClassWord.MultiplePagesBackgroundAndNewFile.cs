@@ -429,14 +429,14 @@ namespace GalneRa
                 int a, b;
                 a = Convert.ToInt32(strStar.Trim());
                 b = Convert.ToInt32(strEnd.Trim());
-                // An end of 0 means "through the last paragraph". The loop below stops before b.
+                // An end of 0 means "through the last paragraph". The loop below runs through b.
                 if (b == 0)
                 {
                     b = doc.Paragraphs.Count;
                 }
                 if (strOld == "插图")
                 {
-                    for (int i = a; i < b; i++)
+                    for (int i = a; i <= b; i++)
                     {
                         // With strNew3 set to "图片", the whole document XML must contain strNew1,
                         // ignoring case and spaces. This returns on the first pass, so the

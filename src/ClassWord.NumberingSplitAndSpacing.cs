@@ -224,7 +224,11 @@ namespace GalneRa
                                     WriteError(strBackError, strError);
                                     return 0;
                                 }
-                                if ((doc.Paragraphs[i].Range.ListFormat.ListString.ToString() != "（" + (n - star + 1) + "）"))
+                                // Style 9 writes the rank in Chinese numerals before "、": 一、, then
+                                // 十、, 十一、 and 二十、.
+                                string cn = "〇一二三四五六七八九";
+                                int rank = n - star + 1;
+                                if ((doc.Paragraphs[i].Range.ListFormat.ListString.ToString() != (rank < 10 ? cn[rank].ToString() : (rank / 10 > 1 ? cn[rank / 10].ToString() : "") + "十" + (rank % 10 > 0 ? cn[rank % 10].ToString() : "")) + "、"))
                                 {
                                     WriteError(strBackError, strError);
                                     return 0;

@@ -125,7 +125,7 @@ namespace GalneRa
 							    };//wps
                     string[] New = {"wdPaperA3","wdPaperA4","wdPaperA4Small","wdPaperA5","wdPaperB4","wdPaperB5","wdPaperCSheet","wdPaperCustom","wdPaperDSheet","wdPaperEnvelope10",
 								 "wdPaperFanfoldLegalGerman","wdPaperFanfoldStdGerman","wdPaperFanfoldUS","wdPaperFolio","wdPaperLedger","wdPaperLegal","wdPaperLetter","wdPaperLetterSmall","wdPaperNote","wdPaperQuarto",
-								 "wdPaperStatement","wdPaperTabloid","wdPaperExecutive","wdPaperEnvelopeDL","wdPaperEnvelopeB5"
+								 "wdPaperStatement","wdPaperTabloid","wdPaperExecutive","wdPaperCustom","wdPaperEnvelopeB5"
 								  };//word
                     // A rule value written as a WPS display name is replaced by the Word enum
                     // name. A value not in the list is kept unchanged and then compared to the

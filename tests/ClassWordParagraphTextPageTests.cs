@@ -157,26 +157,32 @@ namespace GalneRa.Tests
         }
 
         [Fact]
-        public void PaperCheckKnowsB5JisInLandscape()
+        public void PaperCheckKnowsB5JisInLandscapeAndTheCustomSizeName()
         {
             string rules = Rules(Row("Yemian_Zhixingk", "", "B5(JIS)", "", "1"));
             // 25.7 cm by 18.2 cm, landscape.
             string page = "<w:p><w:r><w:t>正文</w:t></w:r></w:p><w:sectPr><w:pgSz w:w=\"14570\" w:h=\"10318\" w:orient=\"landscape\"/></w:sectPr>";
             Assert.Equal(1f, Grade(Docx(page, null, null), rules));
+            // 20 cm by 20 cm is no named paper: Word's custom size.
+            string custom = "<w:p><w:r><w:t>正文</w:t></w:r></w:p><w:sectPr><w:pgSz w:w=\"11340\" w:h=\"11340\"/></w:sectPr>";
+            Assert.Equal(1f, Grade(Docx(custom, null, null), Rules(Row("Yemian_Zhixingk", "", "自定义大小", "", "1"))));
         }
 
         [Fact]
         public void NumberingCheckWantsEachRankedParagraphsOwnNumber()
         {
-            // After a blank paragraph, ranks 1 and 2 are numbered 1. and 2., ranks 3 and 4 （1） and （2）.
+            // After a blank paragraph, ranks 1 and 2 are numbered 1. and 2., ranks 3 and 4 （1） and （2）,
+            // ranks 5 and 6 一、 and 二、.
             string rules = Rules(
                 new[] { "Duanluo_xianmubh", "1", "2", "", "1.", "", "", "1", "编号", "错误" },
-                new[] { "Duanluo_xianmubh", "3", "4", "", "（1）", "", "", "2", "编号", "错误" });
+                new[] { "Duanluo_xianmubh", "3", "4", "", "（1）", "", "", "2", "编号", "错误" },
+                new[] { "Duanluo_xianmubh", "5", "6", "", "一、", "", "", "4", "编号", "错误" });
             Func<int, string, string> p = (numId, text) => "<w:p><w:pPr><w:numPr><w:ilvl w:val=\"0\"/><w:numId w:val=\"" + numId + "\"/></w:numPr></w:pPr><w:r><w:t>" + text + "</w:t></w:r></w:p>";
-            Func<int, string, string> list = (id, text) => "<w:abstractNum w:abstractNumId=\"" + id + "\"><w:lvl w:ilvl=\"0\"><w:start w:val=\"1\"/><w:numFmt w:val=\"decimal\"/><w:lvlText w:val=\"" + text + "\"/></w:lvl></w:abstractNum>";
-            string numbering = list(1, "%1.") + list(2, "（%1）") + "<w:num w:numId=\"1\"><w:abstractNumId w:val=\"1\"/></w:num><w:num w:numId=\"2\"><w:abstractNumId w:val=\"2\"/></w:num>";
-            Assert.Equal(3f, Grade(Docx("<w:p/>" + p(1, "甲") + p(1, "乙") + p(2, "丙") + p(2, "丁"), null, null, numbering), rules));
-            Assert.Equal(0f, Grade(Docx("<w:p/>" + p(2, "甲") + p(2, "乙") + p(1, "丙") + p(1, "丁"), null, null, numbering), rules));
+            Func<int, string, string, string> list = (id, format, text) => "<w:abstractNum w:abstractNumId=\"" + id + "\"><w:lvl w:ilvl=\"0\"><w:start w:val=\"1\"/><w:numFmt w:val=\"" + format + "\"/><w:lvlText w:val=\"" + text + "\"/></w:lvl></w:abstractNum>";
+            string numbering = list(1, "decimal", "%1.") + list(2, "decimal", "（%1）") + list(3, "chineseCounting", "%1、")
+                + "<w:num w:numId=\"1\"><w:abstractNumId w:val=\"1\"/></w:num><w:num w:numId=\"2\"><w:abstractNumId w:val=\"2\"/></w:num><w:num w:numId=\"3\"><w:abstractNumId w:val=\"3\"/></w:num>";
+            Assert.Equal(7f, Grade(Docx("<w:p/>" + p(1, "甲") + p(1, "乙") + p(2, "丙") + p(2, "丁") + p(3, "戊") + p(3, "己"), null, null, numbering), rules));
+            Assert.Equal(0f, Grade(Docx("<w:p/>" + p(2, "甲") + p(2, "乙") + p(1, "丙") + p(1, "丁") + p(1, "戊") + p(1, "己"), null, null, numbering), rules));
         }
 
         [Fact]
@@ -186,6 +192,41 @@ namespace GalneRa.Tests
             Func<string, string> caption = label => "<w:p><w:r><w:t xml:space=\"preserve\">" + label + " </w:t></w:r>" + Field(" SEQ " + label + " \\* ARABIC ", "<w:r><w:t>1</w:t></w:r>") + "</w:p>";
             Assert.Equal(1f, Grade(Docx(caption("表") + caption("表"), null, null), rules));
             Assert.Equal(0f, Grade(Docx(caption("图") + caption("表"), null, null), rules));
+        }
+
+        [Fact]
+        public void CharacterBorderCheckReadsTheMatchInTheRankedParagraph()
+        {
+            // Only the words "Boxed" have a character border: at the start of paragraph 2 and after
+            // "to " in paragraph 3.
+            string rules = Rules(
+                new[] { "Wenben_ZFBiankuang", "2", "2", "Boxed", "无", "1", "", "1", "字符边框", "错误" },
+                new[] { "Wenben_ZFBiankuang", "2", "2", "text", "无", "1", "", "2", "字符边框", "错误" },
+                new[] { "Wenben_ZFBiankuang", "3", "3", "to", "无", "1", "", "4", "字符边框", "错误" });
+            Func<string, string> run = text => "<w:r><w:t xml:space=\"preserve\">" + text + "</w:t></w:r>";
+            string boxed = "<w:r><w:rPr><w:bdr w:val=\"single\" w:sz=\"4\" w:space=\"0\" w:color=\"auto\"/></w:rPr><w:t>Boxed</w:t></w:r>";
+            string body = "<w:p>" + run("Plain text") + "</w:p><w:p>" + boxed + run(" text") + "</w:p><w:p>" + run("to ") + boxed + "</w:p>";
+            Assert.Equal(6f, Grade(Docx(body, null, null), rules));
+        }
+
+        [Fact]
+        public void PictureCheckReadsTheEndParagraphOfTheRange()
+        {
+            string rules = Rules(new[] { "Yemian_BackgroundFill", "1", "1", "插图", "荷花.jpg", "", "图片", "1", "插图", "错误" });
+            string picture = "<w:p><w:r><w:drawing><wp:inline xmlns:wp=\"http://schemas.openxmlformats.org/drawingml/2006/wordprocessingDrawing\"><wp:extent cx=\"914400\" cy=\"914400\"/>"
+                + "<wp:docPr id=\"1\" name=\"荷花.jpg\"/></wp:inline></w:drawing></w:r></w:p>";
+            Assert.Equal(1f, Grade(Docx(picture, null, null), rules));
+            Assert.Equal(0f, Grade(Docx("<w:p><w:r><w:t>荷花</w:t></w:r></w:p>", null, null), rules));
+        }
+
+        [Fact]
+        public void CrossReferenceCheckNeedsNoMergeFields()
+        {
+            string rules = Rules(new[] { "Biaoge_JiaoChaYinYong", "1", "0", "引用", "REF _Ref1", "", "", "1", "交叉引用", "错误" });
+            string body = "<w:p><w:bookmarkStart w:id=\"0\" w:name=\"_Ref1\"/><w:r><w:t>表一</w:t></w:r><w:bookmarkEnd w:id=\"0\"/></w:p>"
+                + "<w:p><w:r><w:t>见</w:t></w:r>" + Field(" REF _Ref1 \\h ", "<w:r><w:t>表一</w:t></w:r>") + "</w:p>";
+            Assert.Equal(1f, Grade(Docx(body, null, null), rules));
+            Assert.Equal(0f, Grade(Docx("<w:p><w:r><w:t>见表一</w:t></w:r></w:p>", null, null), rules));
         }
 
         static string[] Row(string key, string old, string new1, string new2, string score)
