@@ -406,11 +406,12 @@ namespace GalneRa
 
                             }
 
-                            // For "大于等于", strNew1 holds the minimum number of animated shapes. For
-                            // example, 2 animated shapes pass a value of "2" and fail "3".
+                            // For "大于等于", strNew3 holds the minimum number of animated shapes, as
+                            // strNew1 holds the 有动画 marker. For example, 2 animated shapes pass a
+                            // value of "2" and fail "3".
                             if (strOld == "大于等于")
                             {
-                                if (number >= Convert.ToInt32(strNew1.Trim()))
+                                if (number >= Convert.ToInt32(strNew3.Trim()))
                                 {
                                     return fltScor;
 

@@ -116,15 +116,20 @@ namespace GalneRa
                 }
                 if (strSlider.Trim().Length == 0)
                 {
+                    // With no page number in column two, one slide with the required layout is
+                    // enough; the score is lost only when no slide has it.
+                    bool found = false;
                     foreach (Slide slide in ppt.Slides)
                     {
-                        // With no page number in column two, every slide must have the required
-                        // layout. A single slide with another layout costs the whole score.
-                        if (slide.Layout.ToString() != strNew1.Trim())//如若列二中无页码同时列一版式未配置在文件中
+                        if (slide.Layout.ToString() == strNew1.Trim())
                         {
-                            WriteError(strBackError, strError);//扣分
-                            return 0.0F;
+                            found = true;
                         }
+                    }
+                    if (!found)//如若列二中无页码同时列一版式未配置在文件中
+                    {
+                        WriteError(strBackError, strError);//扣分
+                        return 0.0F;
                     }
                 }
                 if (strSlider.Trim().Length > 0)//如若列二代表的页数的版式与列一不同

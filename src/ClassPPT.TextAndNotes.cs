@@ -204,7 +204,27 @@ namespace GalneRa
                             {
                                 if (shps.TextFrame.HasText.ToString() == "msoTrue")
                                 {
-                                    if (strNew2 != "")//拉丁字
+                                    if (strOld == "非")
+                                    {
+                                        // With "非" no shape may use a listed font, as in the
+                                        // single-shape branch: the far-east font (Font.Name when
+                                        // no Latin font is given) is neither name of strNew1, and
+                                        // the Latin font is not strNew2.
+                                        strZit = strNew1.Trim();
+                                        strZit2 = strNew1.Trim();
+                                        if (strNew1.IndexOf("^") >= 0)
+                                        {
+                                            strZit = strNew1.Trim().Substring(0, strNew1.Trim().IndexOf("^"));
+                                            strZit2 = strNew1.Trim().Substring(strNew1.Trim().IndexOf("^") + 1, strNew1.Trim().Length - strNew1.Trim().IndexOf("^") - 1);
+                                        }
+                                        string strFont = strNew2 != "" ? shps.TextFrame.TextRange.Font.NameFarEast.Trim() : shps.TextFrame.TextRange.Font.Name.Trim();
+                                        if (strFont == strZit || strFont == strZit2 || (strNew2 != "" && shps.TextFrame.TextRange.Font.NameAscii.Trim() == strNew2.Trim()))
+                                        {
+                                            WriteError(strBackError, strError);
+                                            return 0.0f;
+                                        }
+                                    }
+                                    else if (strNew2 != "")//拉丁字
                                     {
                                         if (strNew1.IndexOf("^") >= 0)
                                         {

@@ -120,14 +120,41 @@ namespace GalneRa.Tests
         public void Zit_NegatedFontPair_FailsOnlyAListedFont()
         {
             // The text box is in 黑体 and Arial: neither far-east name nor the Latin name of the
-            // first rule is used, while the second rule forbids Arial.
+            // first rule is used, while the second rule forbids Arial. The third rule forbids the
+            // first rule's fonts on the whole slide, where no shape uses them.
             string rules = Path.Combine(Dir, "notfonts.xlsx");
             OfficeFiles.WriteSheet(rules, Header,
                 new[] { "Huandengpian_Zit", "1", "2", "非", "宋体^楷体", "Times New Roman", "", "5", "1", "字体" },
-                new[] { "Huandengpian_Zit", "1", "2", "非", "Arial^Calibri", "", "", "3", "2", "字体" });
+                new[] { "Huandengpian_Zit", "1", "2", "非", "Arial^Calibri", "", "", "3", "2", "字体" },
+                new[] { "Huandengpian_Zit", "1", "", "非", "宋体^楷体", "Times New Roman", "", "8", "3", "字体" });
 
-            Assert.Equal(5f, new ClassPPT().CheckPPT(Presentation("fonts.pptx", "dissolve", "Arial"), rules, Log));
+            Assert.Equal(13f, new ClassPPT().CheckPPT(Presentation("fonts.pptx", "dissolve", "Arial"), rules, Log));
             Assert.Equal(new[] { "2^字体" }, File.ReadAllLines(Log));
+        }
+
+        [Fact]
+        public void Charu_WithoutASlideNumber_WantsOneSlideWithTheLayout()
+        {
+            // Slide 1 has the title layout, slide 2 the title-and-content layout; none is blank.
+            string rules = Path.Combine(Dir, "inserted.xlsx");
+            OfficeFiles.WriteSheet(rules, Header,
+                new[] { "Huandengpian_Charu", "", "", "", "标题和内容", "", "", "2", "1", "版式" },
+                new[] { "Huandengpian_Charu", "", "", "", "空白", "", "", "3", "2", "版式" });
+
+            Assert.Equal(2f, new ClassPPT().CheckPPT(Presentation("inserted.pptx", "dissolve", "Arial"), rules, Log));
+        }
+
+        [Fact]
+        public void Dongh_AtLeastCountOfAnimatedShapes_IsReadFromColumnSix()
+        {
+            // No shape on the slide is animated, so a count of at least 0 passes and at least 1 fails.
+            string rules = Path.Combine(Dir, "animated.xlsx");
+            OfficeFiles.WriteSheet(rules, Header,
+                new[] { "Huandengpian_Dongh", "1", "0", "大于等于", "有动画", "", "0", "2", "1", "动画" },
+                new[] { "Huandengpian_Dongh", "1", "0", "大于等于", "有动画", "", "1", "3", "2", "动画" });
+
+            Assert.Equal(2f, new ClassPPT().CheckPPT(Presentation("animated.pptx", "dissolve", "Arial"), rules, Log));
+            Assert.Equal(new[] { "2^动画" }, File.ReadAllLines(Log));
         }
 
         [Fact]
