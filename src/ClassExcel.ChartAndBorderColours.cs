@@ -681,11 +681,11 @@ namespace GalneRa
                         }
                     }
 
-                    // strNew3 is checked against the same PatternColorIndex as strNew2, so when
-                    // both are set they must be equal for the rule to pass.
+                    // strNew3 is the second colour of the pattern, the background that
+                    // Interior.ColorIndex holds; strNew2 is its foreground.
                     if (strNew3.Length > 1)
                     {
-                        if (chartObj.Chart.Walls.Interior.PatternColorIndex.ToString() != strNew3.Trim())
+                        if (chartObj.Chart.Walls.Interior.ColorIndex.ToString() != strNew3.Trim())
                         {
                             WriteError(strBackError, strError);
                             return 0;
