@@ -426,8 +426,9 @@ namespace GalneRa
                                     namesEast = strNew1.Trim().Substring(strNew1.Trim().IndexOf("^") + 1, strNew1.Trim().Length - strNew1.Trim().IndexOf("^") - 1);
                                     // Only the first merge field whose code contains strNew2 is
                                     // judged, and both branches break. If no field matches, tt
-                                    // keeps its previous value. The same field check repeats for
+                                    // stays 1 and the rule fails. The same field check repeats for
                                     // every cell in the block.
+                                    tt = 1;
                                     for (int k = 1; k <= doc.MailMerge.Fields.Count; k++)
                                     {
                                         if (doc.MailMerge.Fields[k].Code.Sentences.First.Text.ToString().Contains(strNew2)

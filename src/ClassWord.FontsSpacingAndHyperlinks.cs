@@ -54,9 +54,9 @@ namespace GalneRa
                     }
                     // The markup is normalised the same way on both sides of each comparison, and
                     // the rule passes only if strOld appears before strNew1 and strNew1 before
-                    // strNew2. IndexOf gives -1 for an absent item, so an absent strOld still
-                    // counts as earlier than any strNew1 that is found.
-                    if (doc.Sections.First.Range.WordOpenXML.ToString().Replace(" ", "").Replace("/", "").Replace("\"","").ToLower().IndexOf(strOld.ToString().ToLower()) < doc.Sections.First.Range.WordOpenXML.ToString().Replace(" ", "").Replace("/", "").Replace("\"", "").ToLower().IndexOf(strNew1.ToString().ToLower())
+                    // strNew2. IndexOf gives -1 for an absent item, so strOld must also be found.
+                    if (-1 < doc.Sections.First.Range.WordOpenXML.ToString().Replace(" ", "").Replace("/", "").Replace("\"","").ToLower().IndexOf(strOld.ToString().ToLower())
+                        && doc.Sections.First.Range.WordOpenXML.ToString().Replace(" ", "").Replace("/", "").Replace("\"","").ToLower().IndexOf(strOld.ToString().ToLower()) < doc.Sections.First.Range.WordOpenXML.ToString().Replace(" ", "").Replace("/", "").Replace("\"", "").ToLower().IndexOf(strNew1.ToString().ToLower())
                         && doc.Sections.First.Range.WordOpenXML.ToString().Replace(" ", "").Replace("/", "").Replace("\"", "").ToLower().IndexOf(strNew1.ToString().ToLower()) < doc.Sections.First.Range.WordOpenXML.ToString().Replace(" ", "").Replace("/", "").Replace("\"", "").ToLower().IndexOf(strNew2.ToString().ToLower()))
                     {
                         return fltScor;

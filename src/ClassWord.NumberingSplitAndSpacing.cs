@@ -567,14 +567,13 @@ namespace GalneRa
                             }
                             break;
                         case "7":
-                            // Code 7 fails for both an empty and a non-empty number, so it never
-                            // passes.
+                            // Code 7, the chapter style, wants its first number, "第一章".
                             if ((doc.Paragraphs[i].Range.ListFormat.ListString.ToString() == ""))
                             {
                                 WriteError(strBackError, strError);
                                 return 0;
                             }
-                            if ((doc.Paragraphs[i].Range.ListFormat.ListString.ToString() != ""))
+                            if ((doc.Paragraphs[i].Range.ListFormat.ListString.ToString() != "第一章"))
                             {
                                 WriteError(strBackError, strError);
                                 return 0;

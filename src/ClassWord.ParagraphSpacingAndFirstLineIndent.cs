@@ -642,8 +642,10 @@ namespace GalneRa
                     return 0f;
                 }
                 // Word stores a hanging indent as a negative first-line indent. The required value
-                // is negated so it can be compared directly, turning "2" into "-2".
+                // is negated so it can be compared directly, turning "2" into "-2", and sign turns
+                // the indent read for "非" so that a hanging indent counts as present.
                 if(this.strNew1=="悬挂缩进") value = "-" + value;
+                double sign = this.strNew1 == "悬挂缩进" ? -1 : 1;
                 int n;
                 double cm;
                 // "无定位" grades the first paragraph in the range whose text contains strNew3,
@@ -660,12 +662,12 @@ namespace GalneRa
                         {
                             if (unit == "厘米")
                             {
-                                // "非" requires only that an indent be present, meaning a
-                                // first-line indent greater than zero, whatever its size.
+                                // "非" requires only that an indent of the rule's kind be present,
+                                // whatever its size.
                                 if (this.strOld == "非")
                                 {
                                     cm = doc.Paragraphs[n].Range.ParagraphFormat.FirstLineIndent * 0.035;
-                                    if (cm <= 0.0)
+                                    if (cm * sign <= 0.0)
                                     {
                                         this.WriteError(this.strBackError, this.strError);
                                         return 0f;
@@ -696,8 +698,8 @@ namespace GalneRa
                                 if (this.strOld == "非")
                                 {
                                     // In characters, "非" requires CharacterUnitFirstLineIndent to
-                                    // be greater than zero.
-                                    if (doc.Paragraphs[n].Range.ParagraphFormat.CharacterUnitFirstLineIndent <= 0.0)
+                                    // be on the kind's side of zero.
+                                    if (doc.Paragraphs[n].Range.ParagraphFormat.CharacterUnitFirstLineIndent * sign <= 0.0)
                                     {
                                         this.WriteError(this.strBackError, this.strError);
                                         return 0f;
@@ -773,7 +775,7 @@ namespace GalneRa
                             if (this.strOld == "非")
                             {
                                 cm = doc.Paragraphs[n].Range.ParagraphFormat.FirstLineIndent * 0.035;
-                                if (cm <= 0.0)
+                                if (cm * sign <= 0.0)
                                 {
                                     this.WriteError(this.strBackError, this.strError);
                                     return 0f;
@@ -796,7 +798,7 @@ namespace GalneRa
                         {
                             if (this.strOld == "非")
                             {
-                                if (doc.Paragraphs[n].Range.ParagraphFormat.CharacterUnitFirstLineIndent <= 0.0)
+                                if (doc.Paragraphs[n].Range.ParagraphFormat.CharacterUnitFirstLineIndent * sign <= 0.0)
                                 {
                                     this.WriteError(this.strBackError, this.strError);
                                     return 0f;

@@ -244,6 +244,9 @@ namespace GalneRa
                                         break;
                                     }
                                 }
+                                // When no property branch left the loop, the scan goes on in this
+                                // paragraph, so the match offset turns back into a paragraph offset.
+                                i -= s;
                             }
                             // Moves on to the next occurrence after the current match, inside the
                             // same paragraph.

@@ -229,6 +229,37 @@ namespace GalneRa.Tests
             Assert.Equal(0f, Grade(Docx("<w:p><w:r><w:t>见表一</w:t></w:r></w:p>", null, null), rules));
         }
 
+        [Fact]
+        public void PictureTablePositionCheckWantsEveryMarkerInOrder()
+        {
+            string rules = Rules(new[] { "Wenben_PicTableWeiZhi", "1", "1", "甲", "乙", "丙", "", "1", "位置", "错误" });
+            Func<string, string> p = text => "<w:p><w:r><w:t>" + text + "</w:t></w:r></w:p>";
+            Assert.Equal(1f, Grade(Docx(p("甲") + p("乙") + p("丙"), null, null), rules));
+            Assert.Equal(0f, Grade(Docx(p("乙") + p("丙"), null, null), rules));
+        }
+
+        [Fact]
+        public void IndentPresenceCheckTakesAHangingIndentAsPresent()
+        {
+            string rules = Rules(
+                new[] { "Duanluo_Shouhangsj", "1", "1", "非", "悬挂缩进", "2字符", "", "1", "缩进", "错误" },
+                new[] { "Duanluo_Shouhangsj", "1", "1", "非", "悬挂缩进", "0.7厘米", "", "2", "缩进", "错误" });
+            Func<string, string> p = ind => "<w:p><w:pPr><w:ind " + ind + "/></w:pPr><w:r><w:t>正文</w:t></w:r></w:p>";
+            Assert.Equal(3f, Grade(Docx(p("w:hangingChars=\"200\" w:hanging=\"420\""), null, null), rules));
+            Assert.Equal(0f, Grade(Docx(p("w:firstLineChars=\"200\" w:firstLine=\"420\""), null, null), rules));
+        }
+
+        [Fact]
+        public void OutlineNumberingCheckPassesAChapterNumber()
+        {
+            string rules = Rules(new[] { "Duanluo_xianmudjfh", "1", "1", "", "第二章", "", "", "1", "编号", "错误" });
+            string numbering = "<w:abstractNum w:abstractNumId=\"1\"><w:multiLevelType w:val=\"multilevel\"/><w:lvl w:ilvl=\"0\"><w:start w:val=\"1\"/><w:numFmt w:val=\"chineseCounting\"/>"
+                + "<w:lvlText w:val=\"第%1章\"/></w:lvl></w:abstractNum><w:num w:numId=\"1\"><w:abstractNumId w:val=\"1\"/></w:num>";
+            string chapter = "<w:p><w:pPr><w:numPr><w:ilvl w:val=\"0\"/><w:numId w:val=\"1\"/></w:numPr></w:pPr><w:r><w:t>绪论</w:t></w:r></w:p>";
+            Assert.Equal(1f, Grade(Docx(chapter, null, null, numbering), rules));
+            Assert.Equal(0f, Grade(Docx("<w:p><w:r><w:t>绪论</w:t></w:r></w:p>", null, null), rules));
+        }
+
         static string[] Row(string key, string old, string new1, string new2, string score)
         {
             return new[] { key, "1", "0", old, new1, new2, "", score, key, "错误" };

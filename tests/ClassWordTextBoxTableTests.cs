@@ -127,5 +127,16 @@ namespace GalneRa.Tests
             string docx = WriteDocx(dir, "fit.docx", table("<w:tblW w:w=\"2000\" w:type=\"dxa\"/><w:tblLayout w:type=\"fixed\"/>") + table("<w:tblW w:w=\"5000\" w:type=\"pct\"/>"));
             Assert.Equal(5f, Grade(docx, rules));
         }
+
+        [Fact]
+        public void FieldFontCheckWantsTheNamedMergeField()
+        {
+            string dir = NewFolder();
+            string rules = Rules(dir, new[] { "Biaoge_WenZhizt", "1-1-1", "1-1-1", "域", "Arial^宋体", "姓名", "", "1", "表格", "域字体" });
+            string field = "<w:p><w:r><w:fldChar w:fldCharType=\"begin\"/></w:r><w:r><w:rPr><w:rFonts w:ascii=\"Arial\" w:hAnsi=\"Arial\" w:eastAsia=\"宋体\"/></w:rPr>"
+                + "<w:instrText xml:space=\"preserve\"> MERGEFIELD 姓名 </w:instrText></w:r><w:r><w:fldChar w:fldCharType=\"end\"/></w:r></w:p>";
+            Assert.Equal(1f, Grade(WriteDocx(dir, "field.docx", Table("FFFFFF", false) + field), rules));
+            Assert.Equal(0f, Grade(WriteDocx(dir, "none.docx", Table("FFFFFF", false)), rules));
+        }
     }
 }
